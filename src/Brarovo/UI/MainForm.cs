@@ -17,6 +17,7 @@ namespace Brarovo.UI
         {
             InitializeComponent();
             TabManager.INSTANCE.Attach(tabs);
+            AddPage(new PreparedRegisterTab("Prepared registers"));
         }
 
         private void InitializeComponent()

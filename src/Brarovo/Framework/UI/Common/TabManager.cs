@@ -67,6 +67,16 @@ namespace Brarovo.Framework.UI.Common
             {
                 return;
             }
+            // Mono's TabControl fails when the selected page goes while the focus is in it: select a neighbour first.
+            var index = tabControl.TabPages.IndexOf(page);
+            if (tabControl.SelectedTab == page && tabControl.TabPages.Count > 1)
+            {
+                tabControl.SelectedIndex = index > 0 ? index - 1 : index + 1;
+            }
+            else if (page.ContainsFocus)
+            {
+                tabControl.Focus();
+            }
             tabControl.TabPages.Remove(page);
             page.Dispose();
         }

@@ -36,6 +36,7 @@ namespace Brarovo.UI
                 preparedRegister.Id.ToString(),
                 ControlExtensions.CheckForClose);
             preparedRegisterForm.SetData(preparedRegister);
+            preparedRegisterForm.UpdateForNewDocument(false);
         }
 
         public void OpenPreparedRegisterAsNew(PreparedRegisterDocument preparedRegister)

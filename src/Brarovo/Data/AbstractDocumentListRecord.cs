@@ -1,0 +1,22 @@
+using System;
+
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// A row of a document list, as the server gives it for a period.
+    /// </summary>
+    public class AbstractDocumentListRecord
+    {
+        public Guid? DocumentID { get; set; }
+
+        public DocumentType DocumentType { get; set; }
+
+        public string DocumentNumber { get; set; }
+
+        public DateTime DateIncoming { get; set; }
+
+        public DocumentStatus Status { get; set; }
+
+        public string Comment { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// The state of a document: pending (not processed), processed (its transactions are made) or deleted.
+    /// </summary>
+    public enum DocumentStatus
+    {
+        PENDING,
+        PROCESSED,
+        DELETED
+    }
+}

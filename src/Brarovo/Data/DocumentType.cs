@@ -1,0 +1,11 @@
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// The kinds of documents the server stores.
+    /// </summary>
+    public enum DocumentType
+    {
+        PREPARED_REGISTER,
+        INTERNAL_TRANSFER
+    }
+}

@@ -1,0 +1,12 @@
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// A document row with a product and its amount.
+    /// </summary>
+    public interface IDocumentRecordWithProductSize
+    {
+        Product Product { get; }
+
+        decimal Amount { get; }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// An internal transfer: products moved from one store to another; once processed, it moves the stock.
+    /// </summary>
+    public class InternalTransfer : AbstractDocument
+    {
+        public InternalTransfer(Guid id, DateTime date, string documentNumber)
+            : base(id, DocumentType.INTERNAL_TRANSFER, date, documentNumber)
+        {
+            Items = new List<InternalTransferItem>();
+        }
+
+        public List<InternalTransferItem> Items { get; private set; }
+
+        public Store StoreFrom { get; set; }
+
+        public Store StoreTo { get; set; }
+
+        public override DepartmentEntity DepartmentTo
+        {
+            get { return StoreTo != null ? StoreTo.GetDepartmentEntity() : DocDepartmentTo; }
+        }
+
+        protected override string DocumentName
+        {
+            get { return "Internal transfer"; }
+        }
+    }
+}

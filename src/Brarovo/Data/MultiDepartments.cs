@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Framework.Data;
+
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// The departments of the organisation.
+    /// </summary>
+    public class MultiDepartments
+    {
+        public static readonly MultiDepartments Instance = new MultiDepartments();
+
+        private MultiDepartments()
+        {
+        }
+
+        public IEnumerable<DepartmentEntity> NotDeletedDepartments
+        {
+            get { return EntityManager.INSTANCE.GetAllNotDeleted<DepartmentEntity>().OrderBy(department => department.NameLocal).ToList(); }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// A row of a production document list (prepared registers...): the document's department too.
+    /// </summary>
+    public class ProductionListRecord : AbstractDocumentListRecord
+    {
+        public string DepartmentToAsString { get; set; }
+    }
+}

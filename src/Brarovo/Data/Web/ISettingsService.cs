@@ -1,0 +1,10 @@
+namespace Brarovo.Data.Web
+{
+    /// <summary>
+    /// The server's settings.
+    /// </summary>
+    public interface ISettingsService
+    {
+        CallOperator<BackOfficeSettings> GetSettings();
+    }
+}

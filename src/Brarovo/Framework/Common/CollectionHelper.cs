@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Brarovo.Framework.Common
+{
+    public static class CollectionHelper
+    {
+        /// <summary>
+        /// Replaces the collection's content with the given items.
+        /// </summary>
+        public static void Set<T>(this ICollection<T> target, IEnumerable<T> items)
+        {
+            var newItems = items == null ? new List<T>() : items.ToList();
+            target.Clear();
+            foreach (var item in newItems)
+            {
+                target.Add(item);
+            }
+        }
+
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source.ToList())
+            {
+                action(item);
+            }
+        }
+
+        /// <summary>
+        /// Removes each of the given items from the collection.
+        /// </summary>
+        public static void Remove<T>(this ICollection<T> target, IEnumerable<T> items)
+        {
+            foreach (var item in items.ToList())
+            {
+                target.Remove(item);
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Linq;
+
+namespace Brarovo.Framework.Common
+{
+    public static class ObjectExtensions
+    {
+        /// <summary>
+        /// True when the value equals none of the given values.
+        /// </summary>
+        public static bool NotIn<T>(this T value, params T[] values)
+        {
+            return !values.Contains(value);
+        }
+    }
+}

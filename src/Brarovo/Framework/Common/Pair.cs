@@ -1,0 +1,18 @@
+namespace Brarovo.Framework.Common
+{
+    /// <summary>
+    /// Two typed values kept together (a product and its amount...).
+    /// </summary>
+    public class Pair<T1, T2>
+    {
+        public Pair(T1 first, T2 second)
+        {
+            First = first;
+            Second = second;
+        }
+
+        public T1 First { get; private set; }
+
+        public T2 Second { get; private set; }
+    }
+}

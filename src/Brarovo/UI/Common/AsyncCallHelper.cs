@@ -1,0 +1,46 @@
+using System;
+using System.Windows.Forms;
+using Brarovo.Data.Web;
+using Brarovo.Framework.Common;
+using Brarovo.UI.Common.Helpers;
+
+namespace Brarovo.UI.Common
+{
+    /// <summary>
+    /// Runs a server call for a window: on failure it shows the error over the owner (the main window when none).
+    /// </summary>
+    public class AsyncCallHelper<T>
+    {
+        private readonly IWin32Window owner;
+
+        public AsyncCallHelper() : this(null)
+        {
+        }
+
+        public AsyncCallHelper(IWin32Window owner)
+        {
+            this.owner = owner;
+        }
+
+        public T Value { get; private set; }
+
+        public bool HasReturnValue { get; private set; }
+
+        public bool Call(CallOperator<T> callOperator)
+        {
+            try
+            {
+                Value = callOperator.CallSync();
+                HasReturnValue = Value != null;
+                return true;
+            }
+            catch (Exception e)
+            {
+                Value = default(T);
+                HasReturnValue = false;
+                GuiUtil.ShowErrorMessage(owner ?? MainFormInstance.MainForm, e.Message);
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using DevExpress.XtraGrid;
+
+namespace Brarovo.UI.Common.Controls.BrarovoGrid
+{
+    /// <summary>
+    /// The program's grid: a GridControl with a clipboard of rows.
+    /// </summary>
+    public class BrarovoGrid : GridControl
+    {
+        public BrarovoGrid()
+        {
+            Clipboard = new BrarovoGridClipboard(this);
+        }
+
+        /// <summary>
+        /// Copies, cuts and pastes the selected rows.
+        /// </summary>
+        public BrarovoGridClipboard Clipboard { get; }
+
+        /// <summary>
+        /// Makes the items of the grid's own row menu (shown when ShowContextMenu is set).
+        /// </summary>
+        public DefaultMenuItemsFactory MenuItemsFactory { get; set; }
+
+        public bool ShowContextMenu { get; set; }
+
+        public bool ShowClipboardMenu { get; set; }
+
+        public bool ShowAddMenuItem { get; set; }
+
+        public bool ShowEditMenuItem { get; set; }
+
+        public bool ShowDeleteMenuItem { get; set; }
+
+        public bool ColumnsRemovingAvailable { get; set; }
+
+        public bool RestoreLayout { get; set; }
+
+        public bool SaveLayout { get; set; }
+
+        public bool UseMultyColumnSortHelper { get; set; }
+    }
+}

@@ -1,0 +1,139 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace Brarovo.UI.Common.Controls.BrarovoGrid
+{
+    /// <summary>
+    /// Copies the selected rows of a grid and pastes copies of them into the same or another grid's list
+    /// (before the focused row). A pasted row is a new record: a copy of the copied one with a new Id.
+    /// Rows with no value in any of the grid's data columns (BoundedDataId) are not copied.
+    /// </summary>
+    public class BrarovoGridClipboard
+    {
+        private static readonly List<object> copiedRecords = new List<object>();
+
+        private static readonly MethodInfo memberwiseClone =
+            typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        private readonly BrarovoGrid grid;
+
+        public BrarovoGridClipboard(BrarovoGrid grid)
+        {
+            this.grid = grid;
+        }
+
+        /// <summary>
+        /// Raised for each pasted record, once it is in the list.
+        /// </summary>
+        public event Action<object> AfterPasteRecord;
+
+        public void CopyToClipboard()
+        {
+            var view = grid.MainView as ColumnView;
+            var brarovoView = view as BrarovoGridView;
+            if (view == null || (brarovoView != null && !brarovoView.AllowCopy))
+            {
+                return;
+            }
+            var records = GetSelectedRecords(view);
+            if (records.Count == 0)
+            {
+                return;
+            }
+            copiedRecords.Clear();
+            copiedRecords.AddRange(records.Select(CloneRecord));
+        }
+
+        public void CutToClipBoard()
+        {
+            var view = grid.MainView as ColumnView;
+            var brarovoView = view as BrarovoGridView;
+            var list = grid.DataSource as IList;
+            if (view == null || list == null || (brarovoView != null && (!brarovoView.AllowCut || !brarovoView.AllowCopy)))
+            {
+                return;
+            }
+            var records = GetSelectedRecords(view);
+            if (records.Count == 0)
+            {
+                return;
+            }
+            copiedRecords.Clear();
+            copiedRecords.AddRange(records.Select(CloneRecord));
+            foreach (var record in records)
+            {
+                list.Remove(record);
+            }
+            grid.RefreshDataSource();
+        }
+
+        public void PasteFromClipBoard()
+        {
+            var view = grid.MainView as ColumnView;
+            var brarovoView = view as BrarovoGridView;
+            var list = grid.DataSource as IList;
+            if (view == null || list == null || (brarovoView != null && !brarovoView.AllowPaste))
+            {
+                return;
+            }
+            var itemType = GetItemType(list);
+            var index = view.GetDataSourceRowIndex(view.FocusedRowHandle);
+            if (index < 0)
+            {
+                index = list.Count;
+            }
+            foreach (var record in copiedRecords.Where(record => itemType.IsInstanceOfType(record)).ToList())
+            {
+                var pasted = CloneRecord(record);
+                list.Insert(index++, pasted);
+                AfterPasteRecord?.Invoke(pasted);
+            }
+            grid.RefreshDataSource();
+        }
+
+        private static List<object> GetSelectedRecords(ColumnView view)
+        {
+            var dataColumns = view.Columns.Where(column => !string.IsNullOrEmpty(GetBoundedDataId(column))).ToList();
+            return view.GetSelectedRows()
+                .Where(handle => dataColumns.Count == 0 || dataColumns.Any(column => view.GetRowCellValue(handle, column) != null))
+                .Select(view.GetRow)
+                .Where(record => record != null)
+                .ToList();
+        }
+
+        private static string GetBoundedDataId(GridColumn column)
+        {
+            var gridColumn = column as BrarovoGridColumn;
+            if (gridColumn != null)
+            {
+                return gridColumn.BoundedDataId;
+            }
+            var bandedColumn = column as BrarovoBandedGridColumn;
+            return bandedColumn != null ? bandedColumn.BoundedDataId : null;
+        }
+
+        private static Type GetItemType(IList list)
+        {
+            var listInterface = list.GetType().GetInterfaces()
+                .FirstOrDefault(type => type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IList<>));
+            return listInterface != null ? listInterface.GetGenericArguments()[0] : typeof(object);
+        }
+
+        private static object CloneRecord(object record)
+        {
+            var copy = memberwiseClone.Invoke(record, null);
+            var idProperty = copy.GetType().GetProperty("Id", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var setter = idProperty != null && idProperty.PropertyType == typeof(Guid) ? idProperty.GetSetMethod(true) : null;
+            if (setter != null)
+            {
+                setter.Invoke(copy, new object[] { Guid.NewGuid() });
+            }
+            return copy;
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using Brarovo.Data;
+
+namespace Brarovo.UI.Common.Controls.BrarovoGrid
+{
+    public static class BrarovoGridExtentions
+    {
+        /// <summary>
+        /// The colours of the focused cell: it stands out of the selected row.
+        /// </summary>
+        private static readonly Color FocusedCellBackColor = Color.FromArgb(255, 255, 192);
+
+        public static T GetRow<T>(this ColumnView view, int rowHandle) where T : class
+        {
+            return view.GetRow(rowHandle) as T;
+        }
+
+        public static T GetFocusedRow<T>(this ColumnView view) where T : class
+        {
+            return view.GetFocusedRow() as T;
+        }
+
+        /// <summary>
+        /// The selected rows that are of type T, in their shown order.
+        /// </summary>
+        public static List<T> GetSelectedRecords<T>(this ColumnView view) where T : class
+        {
+            return view.GetSelectedRows().Select(view.GetRow).OfType<T>().ToList();
+        }
+
+        /// <summary>
+        /// Whether the focused row is a row of the data.
+        /// </summary>
+        public static bool IsValidFocusedDataRow(this ColumnView view)
+        {
+            return view.IsValidRowHandle(view.FocusedRowHandle) && view.GetFocusedRow() != null;
+        }
+
+        public static void ApplyFocusedCellCustomColor(this GridView view)
+        {
+            view.Appearance.FocusedCell.BackColor = FocusedCellBackColor;
+            view.Appearance.FocusedCell.ForeColor = Color.Black;
+        }
+
+        /// <summary>
+        /// Strikes the cell's text out when the entity it shows is deleted.
+        /// </summary>
+        public static void StrikeOutDeletable(this RowCellStyleEventArgs e, PersistedEntity entity)
+        {
+            if (entity != null && entity.Deleted)
+            {
+                var font = e.Appearance.Font ?? SystemFonts.DefaultFont;
+                e.Appearance.Font = new Font(font, font.Style | FontStyle.Strikeout);
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Linq;
+using Brarovo.Data;
+
+namespace Brarovo.UI.DocumentManager
+{
+    /// <summary>
+    /// Copies a document as a new, unsaved one: a new id and number, today's date, pending, new rows.
+    /// </summary>
+    public static class DocumentDuplicator
+    {
+        public static AbstractDocument CopyAsNew(AbstractDocument document)
+        {
+            var preparedRegister = document as PreparedRegisterDocument;
+            if (preparedRegister != null)
+            {
+                return CopyAsNew(preparedRegister);
+            }
+            throw new NotSupportedException("Documents of type " + document.DocumentType + " cannot be copied.");
+        }
+
+        private static PreparedRegisterDocument CopyAsNew(PreparedRegisterDocument document)
+        {
+            var copy = new PreparedRegisterDocument(Guid.NewGuid(), DateTime.Today,
+                DocumentNumbers.NextDocumentNumber(DocumentType.PREPARED_REGISTER))
+            {
+                Comment = document.Comment,
+                DocDepartmentTo = document.DocDepartmentTo,
+                IngredientsStoreFrom = document.IngredientsStoreFrom,
+                IngredientsStoreTo = document.IngredientsStoreTo
+            };
+            copy.Items.AddRange(document.Items.Select(item =>
+                new PreparedRegisterItem(Guid.NewGuid(), copy, item.Product, item.Amount, item.Session, item.AmountUnit)));
+            return copy;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Drawing.Printing;
+using Brarovo.Framework.Common;
+using ReportRenderer;
+
+namespace Brarovo.UI.PrintTemplates
+{
+    /// <summary>
+    /// Shows a printout in the preview window or sends it to a printer.
+    /// </summary>
+    public class PrintTemplateProvider
+    {
+        private static readonly PrintTemplateProvider instance = new PrintTemplateProvider();
+
+        public static PrintTemplateProvider Instance
+        {
+            get { return instance; }
+        }
+
+        public void ShowReport(IPrintTemplateContainer container, bool modal)
+        {
+            var preview = new ReportPreviewForm(CreateReport(container));
+            if (modal)
+            {
+                using (preview)
+                {
+                    preview.ShowDialog(MainFormInstance.MainForm);
+                }
+                return;
+            }
+            preview.Show(MainFormInstance.MainForm);
+        }
+
+        public void PrintReport(IPrintTemplateContainer container, PrinterSettings printerSettings)
+        {
+            ReportPrinter.Print(CreateReport(container), printerSettings);
+        }
+
+        private static ReportDocument CreateReport(IPrintTemplateContainer container)
+        {
+            var report = new ReportDocument(container.ReportName);
+            container.FillReport(report);
+            return report;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+namespace DevExpress.Data
+{
+    public enum UnboundColumnType
+    {
+        Bound,
+        Integer,
+        Decimal,
+        DateTime,
+        String,
+        Boolean,
+        Object,
+    }
+}

@@ -1,0 +1,26 @@
+// Part of the stand-in for the DevExpress WinForms suite (added by the list page base, which opens a row on a
+// double click).
+using System.Windows.Forms;
+
+namespace DevExpress.XtraGrid
+{
+    public partial class GridControl
+    {
+        /// <summary>A double click on a row of the grid underneath is the grid control's DoubleClick.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            var rows = e.Control as DataGridView;
+            if (rows != null)
+            {
+                rows.CellDoubleClick += (sender, args) =>
+                {
+                    if (args.RowIndex >= 0)
+                    {
+                        OnDoubleClick(args);
+                    }
+                };
+            }
+        }
+    }
+}

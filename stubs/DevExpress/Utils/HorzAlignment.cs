@@ -1,0 +1,11 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+namespace DevExpress.Utils
+{
+    public enum HorzAlignment
+    {
+        Default,
+        Near,
+        Center,
+        Far,
+    }
+}

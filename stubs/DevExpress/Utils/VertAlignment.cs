@@ -1,0 +1,11 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+namespace DevExpress.Utils
+{
+    public enum VertAlignment
+    {
+        Default,
+        Top,
+        Center,
+        Bottom,
+    }
+}

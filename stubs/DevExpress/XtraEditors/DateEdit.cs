@@ -1,0 +1,97 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>A date picker; EditValue is a DateTime (or null until one is set), shown in DisplayFormat/EditMask.</summary>
+    public partial class DateEdit : PopupBaseEdit
+    {
+        public new RepositoryItemDateEdit Properties
+        {
+            get { return (RepositoryItemDateEdit)base.Properties; }
+        }
+
+        /// <summary>The date shown; DateTime.MinValue while EditValue is null.</summary>
+        public DateTime DateTime
+        {
+            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
+            set { EditValue = value; }
+        }
+
+        private DateTimePicker Picker
+        {
+            get { return (DateTimePicker)Inner; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemDateEdit();
+        }
+
+        protected override Control CreateInnerControl()
+        {
+            var picker = new DateTimePicker { Format = DateTimePickerFormat.Custom };
+            picker.ValueChanged += (sender, e) =>
+            {
+                if (IsUpdatingInner)
+                {
+                    return;
+                }
+                if (Properties.MinValue != DateTime.MinValue && picker.Value < Properties.MinValue)
+                {
+                    UpdateInnerDisplay();
+                    return;
+                }
+                SetValueFromInner(picker.Value);
+            };
+            return picker;
+        }
+
+        protected override bool ShowsButton(EditorButton button)
+        {
+            return base.ShowsButton(button) && button.Kind != ButtonPredefines.Combo && button.Kind != ButtonPredefines.DropDown;
+        }
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            Picker.Enabled = !Properties.ReadOnly;
+        }
+
+        protected override void ShowValue()
+        {
+            var picker = Picker;
+            picker.CustomFormat = GetFormatPattern();
+            var value = EditValue is DateTime ? (DateTime)EditValue : DateTime.Today;
+            if (value < picker.MinDate)
+            {
+                value = picker.MinDate;
+            }
+            if (value > picker.MaxDate)
+            {
+                value = picker.MaxDate;
+            }
+            picker.Value = value;
+        }
+
+        private string GetFormatPattern()
+        {
+            var format = !string.IsNullOrEmpty(Properties.EditMask) ? Properties.EditMask : Properties.DisplayFormat.FormatString;
+            var dateFormat = CultureInfo.CurrentCulture.DateTimeFormat;
+            if (string.IsNullOrEmpty(format))
+            {
+                return dateFormat.ShortDatePattern + " " + dateFormat.ShortTimePattern;
+            }
+            if (format.Length == 1)
+            {
+                var patterns = dateFormat.GetAllDateTimePatterns(format[0]);
+                return patterns.Length > 0 ? patterns[0] : dateFormat.ShortDatePattern;
+            }
+            return format;
+        }
+    }
+}

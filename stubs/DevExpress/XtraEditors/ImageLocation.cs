@@ -1,0 +1,13 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation
+    {
+        Default,
+        MiddleCenter,
+        MiddleLeft,
+        MiddleRight,
+        TopCenter,
+        BottomCenter,
+    }
+}

@@ -1,0 +1,9 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public partial class XtraUserControl : UserControl
+    {
+    }
+}

@@ -1,0 +1,65 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+using System.Collections.ObjectModel;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public partial class GridColumnCollection : Collection<GridColumn>
+    {
+        private readonly ColumnView view;
+
+        internal GridColumnCollection(ColumnView view)
+        {
+            this.view = view;
+        }
+
+        public void AddRange(GridColumn[] columns)
+        {
+            foreach (var column in columns)
+            {
+                Add(column);
+            }
+        }
+
+        public GridColumn ColumnByFieldName(string fieldName)
+        {
+            foreach (var column in this)
+            {
+                if (column.FieldName == fieldName)
+                {
+                    return column;
+                }
+            }
+            return null;
+        }
+
+        protected override void InsertItem(int index, GridColumn item)
+        {
+            if (Contains(item))
+            {
+                return;
+            }
+            base.InsertItem(index, item);
+            item.View = view;
+            view.OnColumnChanged(item);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            var item = this[index];
+            base.RemoveItem(index);
+            item.View = null;
+            view.OnColumnChanged(item);
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (var column in this)
+            {
+                column.View = null;
+            }
+            base.ClearItems();
+            view.OnColumnChanged(null);
+        }
+    }
+}

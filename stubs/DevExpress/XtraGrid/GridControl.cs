@@ -1,0 +1,107 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>
+    /// A grid: shows its DataSource through its MainView. Underneath is a DataGridView (and a footer strip for
+    /// column totals) that the main view fills.
+    /// </summary>
+    public partial class GridControl : Control, ISupportInitialize
+    {
+        /// <summary>The handle of no row.</summary>
+        public const int InvalidRowHandle = int.MinValue;
+
+        private BaseView mainView;
+        private object dataSource;
+
+        public GridControl()
+        {
+            Grid = new GridDataGridView(this) { Dock = DockStyle.Fill };
+            Footer = new GridFooterPanel { Dock = DockStyle.Bottom, Height = 22, Visible = false };
+            Controls.Add(Grid);
+            Controls.Add(Footer);
+            Grid.BringToFront();
+            Size = new Size(400, 200);
+        }
+
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                (mainView as ColumnView)?.SetDataSource(value);
+            }
+        }
+
+        public BaseView MainView
+        {
+            get { return mainView; }
+            set
+            {
+                if (mainView == value)
+                {
+                    return;
+                }
+                var oldView = mainView;
+                mainView = value;
+                oldView?.LayoutChanged();
+                if (value != null)
+                {
+                    if (value.GridControl == this)
+                    {
+                        value.LayoutChanged();
+                    }
+                    value.GridControl = this;
+                    (value as ColumnView)?.SetDataSource(dataSource);
+                }
+            }
+        }
+
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+
+        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+
+        internal DataGridView Grid { get; }
+
+        internal Panel Footer { get; }
+
+        public void BeginUpdate()
+        {
+            mainView?.BeginUpdate();
+        }
+
+        public void EndUpdate()
+        {
+            mainView?.EndUpdate();
+        }
+
+        /// <summary>Reloads the rows from the data source.</summary>
+        public void RefreshDataSource()
+        {
+            mainView?.RefreshData();
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            mainView?.LayoutChanged();
+        }
+    }
+}

@@ -1,0 +1,135 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    /// <summary>A way of showing a GridControl's data. Updates are held back between BeginUpdate/EndUpdate (and BeginInit/EndInit).</summary>
+    public abstract partial class BaseView : Component, ISupportInitialize
+    {
+        private GridControl gridControl;
+        private int lockCount;
+        private bool layoutPending;
+        private bool dataPending;
+
+        public event KeyEventHandler KeyDown;
+
+        public string Name { get; set; } = string.Empty;
+
+        public BorderStyles BorderStyle { get; set; }
+
+        public GridControl GridControl
+        {
+            get { return gridControl; }
+            set
+            {
+                if (gridControl == value)
+                {
+                    return;
+                }
+                gridControl = value;
+                OnGridControlChanged();
+            }
+        }
+
+        public abstract int RowCount { get; }
+
+        protected bool IsLocked
+        {
+            get { return lockCount > 0; }
+        }
+
+        public void BeginUpdate()
+        {
+            lockCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (lockCount > 0)
+            {
+                lockCount--;
+            }
+            if (lockCount == 0)
+            {
+                FlushPending();
+            }
+        }
+
+        public void BeginDataUpdate()
+        {
+            BeginUpdate();
+        }
+
+        public void EndDataUpdate()
+        {
+            dataPending = true;
+            EndUpdate();
+        }
+
+        public void BeginInit()
+        {
+            BeginUpdate();
+        }
+
+        public void EndInit()
+        {
+            layoutPending = true;
+            EndUpdate();
+        }
+
+        /// <summary>Reloads the rows from the data source (sorting them again) and shows them.</summary>
+        public void RefreshData()
+        {
+            if (IsLocked)
+            {
+                dataPending = true;
+                return;
+            }
+            OnRefreshData();
+        }
+
+        /// <summary>Rebuilds the shown columns and rows.</summary>
+        public void LayoutChanged()
+        {
+            if (IsLocked)
+            {
+                layoutPending = true;
+                return;
+            }
+            OnLayoutChanged();
+        }
+
+        protected abstract void OnRefreshData();
+
+        protected abstract void OnLayoutChanged();
+
+        protected virtual void OnGridControlChanged()
+        {
+            LayoutChanged();
+        }
+
+        protected internal virtual void RaiseKeyDown(KeyEventArgs e)
+        {
+            KeyDown?.Invoke(this, e);
+        }
+
+        private void FlushPending()
+        {
+            var layout = layoutPending;
+            var data = dataPending;
+            layoutPending = false;
+            dataPending = false;
+            if (data)
+            {
+                OnRefreshData();
+            }
+            else if (layout)
+            {
+                OnLayoutChanged();
+            }
+        }
+    }
+}

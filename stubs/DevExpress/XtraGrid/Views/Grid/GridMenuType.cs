@@ -1,0 +1,13 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum GridMenuType
+    {
+        User,
+        Row,
+        Column,
+        Group,
+        Summary,
+        AutoFilter,
+    }
+}

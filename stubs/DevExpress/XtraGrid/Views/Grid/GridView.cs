@@ -1,0 +1,949 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    /// <summary>
+    /// The table view: fills its GridControl's DataGridView with the rows (one DataGridView column per visible
+    /// column). Cells are edited in an editor that the column's ColumnEdit creates, laid over the cell; check box
+    /// cells toggle on click. A click on a header sorts by that column; the right mouse button opens the row menu
+    /// that PopupMenuShowing fills.
+    /// </summary>
+    public partial class GridView : ColumnView
+    {
+        private readonly List<GridColumn> shownColumns = new List<GridColumn>();
+        private DataGridView grid;
+        private Panel footer;
+        private int syncing;
+        private bool columnsDirty = true;
+        private bool clickOnFocusedCell;
+        private GridEditorHost editorHost;
+        private object editingRow;
+        private GridColumn editingColumn;
+        private object editingOriginal;
+        private RepositoryItemTextEdit defaultTextItem;
+        private RepositoryItemDateEdit defaultDateItem;
+
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+        public event RowCellStyleEventHandler RowCellStyle;
+
+        public event RowCellAlignmentEventHandler RowCellDefaultAlignment;
+
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+
+        public GridViewPrintAppearances AppearancePrint { get; } = new GridViewPrintAppearances();
+
+        /// <summary>Totals per group of rows; the stand-in groups no rows and keeps them only.</summary>
+        public GridSummaryItemCollection GroupSummary { get; } = new GridSummaryItemCollection();
+
+        public int FixedLineWidth { get; set; } = 2;
+
+        /// <summary>The height of the column header row (0 for the default).</summary>
+        public int ColumnPanelRowHeight { get; set; }
+
+        protected override bool AutoPopulateColumns
+        {
+            get { return OptionsBehavior.AutoPopulateColumns; }
+        }
+
+        protected override bool IsMultiSelect
+        {
+            get { return OptionsSelection.MultiSelect; }
+        }
+
+        private bool IsShown
+        {
+            get { return grid != null && GridControl.IsHandleCreated; }
+        }
+
+        public override void ShowEditor()
+        {
+            if (editorHost != null || !IsShown)
+            {
+                return;
+            }
+            var handle = FocusedRowHandle;
+            var column = FocusedColumn ?? shownColumns.FirstOrDefault();
+            var columnIndex = shownColumns.IndexOf(column);
+            if (!IsValidRowHandle(handle) || columnIndex < 0 || !CanEditColumn(column) || IsCheckColumn(column))
+            {
+                return;
+            }
+            if (column != FocusedColumn)
+            {
+                SetFocus(handle, column);
+            }
+            if (!RaiseShowingEditor())
+            {
+                return;
+            }
+            var item = column.ColumnEdit ?? GetDefaultRepositoryItem(column);
+            var editor = item.CreateEditor();
+            editor.AttachProperties(item);
+            editingOriginal = GetRowCellValue(handle, column);
+            editor.EditValue = editingOriginal;
+            editingRow = GetRow(handle);
+            editingColumn = column;
+            editor.EditValueChanged += EditorValueChanged;
+            editor.KeyDown += EditorKeyDown;
+            editorHost = new GridEditorHost(this, editor);
+            editorHost.Leave += EditorHostLeave;
+            Sync(() =>
+            {
+                if (!grid.Rows[handle].Displayed && grid.DisplayedRowCount(false) > 0)
+                {
+                    grid.FirstDisplayedScrollingRowIndex = handle;
+                }
+                grid.CurrentCell = grid[columnIndex, handle];
+            });
+            PositionEditor();
+            GridControl.Controls.Add(editorHost);
+            editorHost.BringToFront();
+            editor.Focus();
+        }
+
+        public override void HideEditor()
+        {
+            DetachEditor();
+        }
+
+        public override void CloseEditor()
+        {
+            if (editorHost == null)
+            {
+                return;
+            }
+            var row = editingRow;
+            var column = editingColumn;
+            var original = editingOriginal;
+            var value = editorHost.Editor.EditValue;
+            DetachEditor();
+            PostValue(row, column, original, value);
+        }
+
+        /// <summary>Handles a key pressed in the grid while no cell is edited; true when the view took it.</summary>
+        internal bool ProcessGridKey(Keys keyData)
+        {
+            if (editorHost != null)
+            {
+                return false;
+            }
+            if (keyData != Keys.Enter && keyData != Keys.F2 && keyData != Keys.Tab && keyData != (Keys.Tab | Keys.Shift) && keyData != Keys.Escape)
+            {
+                return false;
+            }
+            var e = new KeyEventArgs(keyData);
+            RaiseKeyDown(e);
+            if (e.Handled)
+            {
+                return true;
+            }
+            if (keyData == Keys.Enter || keyData == Keys.F2)
+            {
+                ShowEditor();
+                return editorHost != null;
+            }
+            return false;
+        }
+
+        /// <summary>Handles Enter, Tab and Escape in the in-place editor; true when the view took the key.</summary>
+        internal bool ProcessEditorKey(Keys keyData)
+        {
+            if (editorHost == null || (keyData != Keys.Enter && keyData != Keys.Tab && keyData != (Keys.Tab | Keys.Shift) && keyData != Keys.Escape))
+            {
+                return false;
+            }
+            var e = new KeyEventArgs(keyData);
+            RaiseKeyDown(e);
+            if (e.Handled)
+            {
+                return true;
+            }
+            if (keyData == Keys.Escape)
+            {
+                HideEditor();
+                return true;
+            }
+            CloseEditor();
+            if (keyData != Keys.Enter)
+            {
+                MoveFocusedColumn(keyData == Keys.Tab ? 1 : -1);
+            }
+            return true;
+        }
+
+        /// <summary>Runs a change of the DataGridView that is not the user's doing, then shows the view's focus and selection again.</summary>
+        internal void RunWithoutUserFocus(Action action)
+        {
+            Sync(action);
+            if (IsShown)
+            {
+                Sync(ShowFocusAndSelection);
+            }
+        }
+
+        internal override bool CanEditColumn(GridColumn column)
+        {
+            return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && base.CanEditColumn(column);
+        }
+
+        /// <summary>The text of a column's header.</summary>
+        internal virtual string GetHeaderText(GridColumn column)
+        {
+            return string.IsNullOrEmpty(column.Caption) ? column.FieldName : column.Caption;
+        }
+
+        protected override void OnGridControlChanged()
+        {
+            DetachEditor();
+            if (grid != null)
+            {
+                UnhookGrid();
+            }
+            var target = GridControl != null && GridControl.MainView == this ? GridControl : null;
+            grid = target?.Grid;
+            footer = target?.Footer;
+            if (grid != null)
+            {
+                HookGrid();
+            }
+            base.OnGridControlChanged();
+        }
+
+        protected override void OnRefreshData()
+        {
+            LoadRows();
+            if (GridControl != null && GridControl.MainView == this && grid == null)
+            {
+                OnGridControlChanged();
+                return;
+            }
+            Render();
+        }
+
+        protected override void OnLayoutChanged()
+        {
+            var target = GridControl != null && GridControl.MainView == this ? GridControl.Grid : null;
+            if (target != grid)
+            {
+                OnGridControlChanged();
+                return;
+            }
+            columnsDirty = true;
+            Render();
+        }
+
+        protected override void OnFocusChanged()
+        {
+            if (editorHost != null && (GetRow(FocusedRowHandle) != editingRow || FocusedColumn != editingColumn))
+            {
+                CloseEditor();
+            }
+            if (IsShown && syncing == 0)
+            {
+                Sync(ShowFocusAndSelection);
+            }
+        }
+
+        protected override void OnSelectionChanged()
+        {
+            if (IsShown && syncing == 0)
+            {
+                Sync(ShowFocusAndSelection);
+            }
+        }
+
+        protected override void OnRowValuesChanged(int rowHandle)
+        {
+            if (IsShown && rowHandle < grid.Rows.Count && shownColumns.Count > 0)
+            {
+                Sync(() => FillRow(rowHandle));
+                footer.Invalidate();
+            }
+        }
+
+        private void Render()
+        {
+            if (!IsShown)
+            {
+                return;
+            }
+            Sync(() =>
+            {
+                if (columnsDirty)
+                {
+                    BuildColumns();
+                }
+                ApplyOptions();
+                grid.Rows.Clear();
+                if (RowCount > 0 && shownColumns.Count > 0)
+                {
+                    grid.Rows.Add(RowCount);
+                    for (var handle = 0; handle < RowCount; handle++)
+                    {
+                        FillRow(handle);
+                    }
+                }
+                ShowFocusAndSelection();
+            });
+            UpdateFooter();
+            PositionEditor();
+        }
+
+        private void BuildColumns()
+        {
+            columnsDirty = false;
+            grid.Columns.Clear();
+            shownColumns.Clear();
+            shownColumns.AddRange(VisibleColumns);
+            foreach (var column in shownColumns)
+            {
+                var isCheck = IsCheckColumn(column);
+                DataGridViewColumn gridColumn = isCheck ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                gridColumn.HeaderText = GetHeaderText(column);
+                gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+                gridColumn.ReadOnly = true;
+                gridColumn.Tag = column;
+                if (OptionsView.ColumnAutoWidth)
+                {
+                    gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                    gridColumn.FillWeight = Math.Max(1, column.Width);
+                }
+                else
+                {
+                    gridColumn.Width = Math.Max(10, column.Width);
+                }
+                if (!isCheck)
+                {
+                    gridColumn.DefaultCellStyle.Alignment = ToContentAlignment(GetDefaultAlignment(column));
+                }
+                if (column.AppearanceCell.Options.UseForeColor)
+                {
+                    gridColumn.DefaultCellStyle.ForeColor = column.AppearanceCell.ForeColor;
+                }
+                if (column.AppearanceCell.Options.UseBackColor)
+                {
+                    gridColumn.DefaultCellStyle.BackColor = column.AppearanceCell.BackColor;
+                }
+                if (column.AppearanceCell.Options.UseFont && column.AppearanceCell.Font != null)
+                {
+                    gridColumn.DefaultCellStyle.Font = column.AppearanceCell.Font;
+                }
+                if (column.AppearanceHeader.TextOptions.HAlignment != HorzAlignment.Default)
+                {
+                    gridColumn.HeaderCell.Style.Alignment = ToContentAlignment(column.AppearanceHeader.TextOptions.HAlignment);
+                }
+                gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending
+                    ? SortOrder.Ascending
+                    : column.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+                grid.Columns.Add(gridColumn);
+            }
+        }
+
+        private void ApplyOptions()
+        {
+            grid.MultiSelect = OptionsSelection.MultiSelect;
+            grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceOddRow && Appearance.OddRow.Options.UseBackColor
+                ? Appearance.OddRow.BackColor
+                : Color.Empty;
+            if (Appearance.SelectedRow.Options.UseBackColor)
+            {
+                grid.DefaultCellStyle.SelectionBackColor = Appearance.SelectedRow.BackColor;
+            }
+            if (Appearance.SelectedRow.Options.UseForeColor)
+            {
+                grid.DefaultCellStyle.SelectionForeColor = Appearance.SelectedRow.ForeColor;
+            }
+            if (ColumnPanelRowHeight > 0)
+            {
+                grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+                grid.ColumnHeadersHeight = ColumnPanelRowHeight;
+            }
+            var horizontal = OptionsView.ShowHorizontalLines != DefaultBoolean.False;
+            var vertical = OptionsView.ShowVerticalLines != DefaultBoolean.False;
+            grid.CellBorderStyle = horizontal && vertical
+                ? DataGridViewCellBorderStyle.Single
+                : horizontal ? DataGridViewCellBorderStyle.SingleHorizontal
+                : vertical ? DataGridViewCellBorderStyle.SingleVertical
+                : DataGridViewCellBorderStyle.None;
+            foreach (var column in shownColumns)
+            {
+                var sortGlyph = column.SortOrder == ColumnSortOrder.Ascending
+                    ? SortOrder.Ascending
+                    : column.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+                grid.Columns[shownColumns.IndexOf(column)].HeaderCell.SortGlyphDirection = sortGlyph;
+            }
+        }
+
+        private void FillRow(int handle)
+        {
+            var cells = grid.Rows[handle].Cells;
+            for (var i = 0; i < shownColumns.Count; i++)
+            {
+                var column = shownColumns[i];
+                var value = GetRowCellValue(handle, column);
+                cells[i].Value = IsCheckColumn(column) ? (object)(value is bool && (bool)value) : GetDisplayText(column, value);
+            }
+        }
+
+        private void ShowFocusAndSelection()
+        {
+            var handle = FocusedRowHandle;
+            if (!IsValidRowHandle(handle) || shownColumns.Count == 0 || handle >= grid.Rows.Count)
+            {
+                return;
+            }
+            var columnIndex = shownColumns.IndexOf(FocusedColumn);
+            if (columnIndex < 0)
+            {
+                columnIndex = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : 0;
+            }
+            grid.CurrentCell = grid[columnIndex, handle];
+            grid.ClearSelection();
+            foreach (var selected in GetSelectedRows())
+            {
+                if (selected < grid.Rows.Count)
+                {
+                    grid.Rows[selected].Selected = true;
+                }
+            }
+        }
+
+        private void UpdateFooter()
+        {
+            footer.Visible = OptionsView.ShowFooter && shownColumns.Any(c => c.Summary.Count > 0);
+            footer.Invalidate();
+        }
+
+        private void FooterPaint(object sender, PaintEventArgs e)
+        {
+            if (syncing > 0)
+            {
+                return;
+            }
+            for (var i = 0; i < shownColumns.Count && i < grid.Columns.Count; i++)
+            {
+                var column = shownColumns[i];
+                if (column.Summary.Count == 0)
+                {
+                    continue;
+                }
+                var text = string.Join(" ", column.Summary.Select(item => GetSummaryText(column, item)));
+                var rect = grid.GetColumnDisplayRectangle(i, false);
+                if (rect.Width <= 0)
+                {
+                    continue;
+                }
+                var bounds = new Rectangle(rect.X, 0, rect.Width, footer.Height);
+                var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine;
+                switch (GetDefaultAlignment(column))
+                {
+                    case HorzAlignment.Far:
+                        flags |= TextFormatFlags.Right;
+                        break;
+                    case HorzAlignment.Center:
+                        flags |= TextFormatFlags.HorizontalCenter;
+                        break;
+                }
+                TextRenderer.DrawText(e.Graphics, text, grid.Font, bounds, footer.ForeColor, flags);
+            }
+        }
+
+        private string GetSummaryText(GridColumn column, GridSummaryItem item)
+        {
+            var valueColumn = string.IsNullOrEmpty(item.FieldName) ? column : Columns.ColumnByFieldName(item.FieldName) ?? column;
+            var values = Enumerable.Range(0, RowCount).Select(h => GetRowCellValue(h, valueColumn)).Where(v => v != null && !(v is DBNull)).ToList();
+            object result;
+            switch (item.SummaryType)
+            {
+                case SummaryItemType.Count:
+                    result = values.Count;
+                    break;
+                case SummaryItemType.Sum:
+                case SummaryItemType.Average:
+                    var numbers = values.Select(ToDecimal).Where(d => d.HasValue).Select(d => d.Value).ToList();
+                    result = item.SummaryType == SummaryItemType.Sum ? numbers.Sum() : numbers.Count > 0 ? numbers.Average() : 0m;
+                    break;
+                default:
+                    return string.Empty;
+            }
+            var format = string.IsNullOrEmpty(item.DisplayFormat) ? "{0}" : item.DisplayFormat;
+            return string.Format(CultureInfo.CurrentCulture, format, result);
+        }
+
+        private static decimal? ToDecimal(object value)
+        {
+            try
+            {
+                return Convert.ToDecimal(value, CultureInfo.CurrentCulture);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        private HorzAlignment GetDefaultAlignment(GridColumn column)
+        {
+            if (column.AppearanceCell.TextOptions.HAlignment != HorzAlignment.Default)
+            {
+                return column.AppearanceCell.TextOptions.HAlignment;
+            }
+            var type = GetColumnType(column);
+            type = type == null ? null : Nullable.GetUnderlyingType(type) ?? type;
+            var numeric = type == typeof(decimal) || type == typeof(int) || type == typeof(long) || type == typeof(double) || type == typeof(float)
+                || column.UnboundType == UnboundColumnType.Decimal || column.UnboundType == UnboundColumnType.Integer;
+            return numeric ? HorzAlignment.Far : HorzAlignment.Near;
+        }
+
+        private static DataGridViewContentAlignment ToContentAlignment(HorzAlignment alignment)
+        {
+            switch (alignment)
+            {
+                case HorzAlignment.Center:
+                    return DataGridViewContentAlignment.MiddleCenter;
+                case HorzAlignment.Far:
+                    return DataGridViewContentAlignment.MiddleRight;
+                default:
+                    return DataGridViewContentAlignment.MiddleLeft;
+            }
+        }
+
+        private bool IsCheckColumn(GridColumn column)
+        {
+            if (column.ColumnEdit != null)
+            {
+                return column.ColumnEdit is RepositoryItemCheckEdit;
+            }
+            var type = GetColumnType(column);
+            return type == typeof(bool) || type == typeof(bool?);
+        }
+
+        private RepositoryItem GetDefaultRepositoryItem(GridColumn column)
+        {
+            var type = GetColumnType(column);
+            if (type == typeof(DateTime) || type == typeof(DateTime?))
+            {
+                return defaultDateItem ?? (defaultDateItem = new RepositoryItemDateEdit());
+            }
+            return defaultTextItem ?? (defaultTextItem = new RepositoryItemTextEdit());
+        }
+
+        private void MoveFocusedColumn(int step)
+        {
+            if (shownColumns.Count == 0)
+            {
+                return;
+            }
+            var index = shownColumns.IndexOf(FocusedColumn) + step;
+            var handle = FocusedRowHandle;
+            if (index >= shownColumns.Count)
+            {
+                index = 0;
+                handle++;
+            }
+            else if (index < 0)
+            {
+                index = shownColumns.Count - 1;
+                handle--;
+            }
+            if (!IsValidRowHandle(handle))
+            {
+                return;
+            }
+            SetFocus(handle, shownColumns[index]);
+        }
+
+        private void PostValue(object row, GridColumn column, object original, object value)
+        {
+            var handle = GetRowHandleOf(row);
+            if (handle >= 0 && !Equals(original, value))
+            {
+                SetRowCellValue(handle, column, value);
+            }
+        }
+
+        private int GetRowHandleOf(object row)
+        {
+            for (var handle = 0; handle < RowCount; handle++)
+            {
+                if (ReferenceEquals(GetRow(handle), row))
+                {
+                    return handle;
+                }
+            }
+            return GridControl.InvalidRowHandle;
+        }
+
+        private void DetachEditor()
+        {
+            if (editorHost == null)
+            {
+                return;
+            }
+            var host = editorHost;
+            editorHost = null;
+            host.Editor.EditValueChanged -= EditorValueChanged;
+            host.Editor.KeyDown -= EditorKeyDown;
+            host.Leave -= EditorHostLeave;
+            var hadFocus = host.ContainsFocus;
+            if (host.Parent != null)
+            {
+                host.Parent.Controls.Remove(host);
+            }
+            if (grid != null)
+            {
+                if (hadFocus)
+                {
+                    grid.Focus();
+                }
+            }
+            if (host.IsHandleCreated)
+            {
+                host.BeginInvoke(new MethodInvoker(host.Dispose));
+            }
+            else
+            {
+                host.Dispose();
+            }
+        }
+
+        private void PositionEditor()
+        {
+            if (editorHost == null || grid == null)
+            {
+                return;
+            }
+            var columnIndex = shownColumns.IndexOf(editingColumn);
+            var handle = GetRowHandleOf(editingRow);
+            if (columnIndex < 0 || handle < 0 || handle >= grid.Rows.Count)
+            {
+                HideEditor();
+                return;
+            }
+            var rect = grid.GetCellDisplayRectangle(columnIndex, handle, false);
+            editorHost.Visible = rect.Width > 0 && rect.Height > 0;
+            if (editorHost.Visible)
+            {
+                rect.Offset(grid.Location);
+                editorHost.Bounds = rect;
+            }
+        }
+
+        private void Sync(Action action)
+        {
+            syncing++;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                syncing--;
+            }
+        }
+
+        private void EditorValueChanged(object sender, EventArgs e)
+        {
+            var handle = GetRowHandleOf(editingRow);
+            RaiseCellValueChanging(handle, editingColumn, ((BaseEdit)sender).EditValue);
+        }
+
+        private void EditorKeyDown(object sender, KeyEventArgs e)
+        {
+            RaiseKeyDown(e);
+        }
+
+        private void EditorHostLeave(object sender, EventArgs e)
+        {
+            var host = editorHost;
+            if (host == null || (Form.ActiveForm != null && Form.ActiveForm != grid.FindForm()))
+            {
+                return;
+            }
+            PostValue(editingRow, editingColumn, editingOriginal, host.Editor.EditValue);
+            editingOriginal = host.Editor.EditValue;
+            grid.BeginInvoke(new MethodInvoker(() =>
+            {
+                if (editorHost == host && !host.ContainsFocus)
+                {
+                    HideEditor();
+                }
+            }));
+        }
+
+        private void HookGrid()
+        {
+            grid.CellMouseDown += GridCellMouseDown;
+            grid.CellMouseClick += GridCellMouseClick;
+            grid.ColumnHeaderMouseClick += GridColumnHeaderMouseClick;
+            grid.CurrentCellChanged += GridFocusOrSelectionChanged;
+            grid.SelectionChanged += GridFocusOrSelectionChanged;
+            grid.CellFormatting += GridCellFormatting;
+            grid.CellPainting += GridCellPainting;
+            grid.KeyDown += GridKeyDown;
+            grid.KeyPress += GridKeyPress;
+            grid.Scroll += GridLayoutMoved;
+            grid.ColumnWidthChanged += GridLayoutMoved;
+            grid.SizeChanged += GridLayoutMoved;
+            footer.Paint += FooterPaint;
+        }
+
+        private void UnhookGrid()
+        {
+            grid.CellMouseDown -= GridCellMouseDown;
+            grid.CellMouseClick -= GridCellMouseClick;
+            grid.ColumnHeaderMouseClick -= GridColumnHeaderMouseClick;
+            grid.CurrentCellChanged -= GridFocusOrSelectionChanged;
+            grid.SelectionChanged -= GridFocusOrSelectionChanged;
+            grid.CellFormatting -= GridCellFormatting;
+            grid.CellPainting -= GridCellPainting;
+            grid.KeyDown -= GridKeyDown;
+            grid.KeyPress -= GridKeyPress;
+            grid.Scroll -= GridLayoutMoved;
+            grid.ColumnWidthChanged -= GridLayoutMoved;
+            grid.SizeChanged -= GridLayoutMoved;
+            footer.Paint -= FooterPaint;
+            columnsDirty = true;
+        }
+
+        private void GridLayoutMoved(object sender, EventArgs e)
+        {
+            PositionEditor();
+            footer.Invalidate();
+        }
+
+        private void GridFocusOrSelectionChanged(object sender, EventArgs e)
+        {
+            if (syncing > 0)
+            {
+                return;
+            }
+            var cell = grid.CurrentCell;
+            if (cell == null)
+            {
+                return;
+            }
+            var handle = cell.RowIndex;
+            var column = cell.ColumnIndex >= 0 && cell.ColumnIndex < shownColumns.Count ? shownColumns[cell.ColumnIndex] : FocusedColumn;
+            var selected = grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList();
+            if (selected.Count == 0)
+            {
+                selected.Add(handle);
+            }
+            if (editorHost != null && (GetRow(handle) != editingRow || column != editingColumn))
+            {
+                CloseEditor();
+            }
+            TakeUserFocus(handle, column, selected);
+        }
+
+        private void GridCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            CloseEditor();
+            var current = grid.CurrentCell;
+            clickOnFocusedCell = e.Button == MouseButtons.Left && Control.ModifierKeys == Keys.None && current != null
+                && current.RowIndex == e.RowIndex && current.ColumnIndex == e.ColumnIndex;
+            if (e.Button != MouseButtons.Right)
+            {
+                return;
+            }
+            var columnIndex = e.ColumnIndex >= 0 ? e.ColumnIndex : 0;
+            if (!grid.Rows[e.RowIndex].Selected && columnIndex < grid.Columns.Count)
+            {
+                grid.CurrentCell = grid[columnIndex, e.RowIndex];
+            }
+            var cellRect = grid.GetCellDisplayRectangle(columnIndex, e.RowIndex, false);
+            ShowRowMenu(new Point(cellRect.X + e.X, cellRect.Y + e.Y));
+        }
+
+        private void ShowRowMenu(Point point)
+        {
+            var menu = new GridViewMenu(this);
+            var args = new PopupMenuShowingEventArgs(GridMenuType.Row, menu, point);
+            PopupMenuShowing?.Invoke(this, args);
+            if (args.Allow && args.Menu != null)
+            {
+                args.Menu.ShowPopup(grid, point);
+            }
+        }
+
+        private void GridCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left || e.RowIndex < 0 || e.ColumnIndex < 0 || e.ColumnIndex >= shownColumns.Count)
+            {
+                return;
+            }
+            var column = shownColumns[e.ColumnIndex];
+            if (IsCheckColumn(column))
+            {
+                if (CanEditColumn(column) && RaiseShowingEditor())
+                {
+                    var value = GetRowCellValue(e.RowIndex, column);
+                    SetRowCellValue(e.RowIndex, column, !(value is bool && (bool)value));
+                }
+                return;
+            }
+            if (clickOnFocusedCell)
+            {
+                ShowEditor();
+            }
+        }
+
+        private void GridColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left || e.ColumnIndex < 0 || e.ColumnIndex >= shownColumns.Count)
+            {
+                return;
+            }
+            CloseEditor();
+            var column = shownColumns[e.ColumnIndex];
+            var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+            BeginDataUpdate();
+            try
+            {
+                if (Control.ModifierKeys != Keys.Control)
+                {
+                    foreach (var other in Columns.Where(c => c != column))
+                    {
+                        other.SortOrder = ColumnSortOrder.None;
+                    }
+                }
+                column.SortOrder = order;
+            }
+            finally
+            {
+                EndDataUpdate();
+            }
+        }
+
+        private void GridCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (syncing > 0 || e.RowIndex < 0 || e.ColumnIndex < 0 || e.ColumnIndex >= shownColumns.Count || !IsValidRowHandle(e.RowIndex))
+            {
+                return;
+            }
+            var column = shownColumns[e.ColumnIndex];
+            if (e.RowIndex == FocusedRowHandle && column == FocusedColumn)
+            {
+                if (Appearance.FocusedCell.Options.UseBackColor)
+                {
+                    e.CellStyle.BackColor = Appearance.FocusedCell.BackColor;
+                    e.CellStyle.SelectionBackColor = Appearance.FocusedCell.BackColor;
+                }
+                if (Appearance.FocusedCell.Options.UseForeColor)
+                {
+                    e.CellStyle.ForeColor = Appearance.FocusedCell.ForeColor;
+                    e.CellStyle.SelectionForeColor = Appearance.FocusedCell.ForeColor;
+                }
+            }
+            if (RowCellStyle != null)
+            {
+                var appearance = new AppearanceObject();
+                appearance.SetDefaults(e.CellStyle.BackColor, e.CellStyle.ForeColor, e.CellStyle.Font ?? grid.Font);
+                RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, column, GetRowCellValue(e.RowIndex, column), appearance));
+                if (appearance.Options.UseBackColor)
+                {
+                    e.CellStyle.BackColor = appearance.BackColor;
+                }
+                if (appearance.Options.UseForeColor)
+                {
+                    e.CellStyle.ForeColor = appearance.ForeColor;
+                    e.CellStyle.SelectionForeColor = appearance.ForeColor;
+                }
+                if (appearance.Options.UseFont && appearance.Font != null)
+                {
+                    e.CellStyle.Font = appearance.Font;
+                }
+            }
+            if (RowCellDefaultAlignment != null)
+            {
+                var args = new RowCellAlignmentEventArgs(e.RowIndex, column, GetDefaultAlignment(column));
+                RowCellDefaultAlignment(this, args);
+                e.CellStyle.Alignment = ToContentAlignment(args.HorzAlignment);
+            }
+        }
+
+        /// <summary>Draws the line of a struck-out font itself (Mono's text drawing leaves it out).</summary>
+        private void GridCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            var font = e.CellStyle.Font;
+            var text = e.FormattedValue as string;
+            if (e.RowIndex < 0 || font == null || !font.Strikeout || string.IsNullOrEmpty(text))
+            {
+                return;
+            }
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            var size = TextRenderer.MeasureText(e.Graphics, text, font);
+            var width = Math.Min(size.Width, e.CellBounds.Width - 4);
+            int left;
+            switch (e.CellStyle.Alignment)
+            {
+                case DataGridViewContentAlignment.MiddleRight:
+                    left = e.CellBounds.Right - 2 - width;
+                    break;
+                case DataGridViewContentAlignment.MiddleCenter:
+                    left = e.CellBounds.Left + (e.CellBounds.Width - width) / 2;
+                    break;
+                default:
+                    left = e.CellBounds.Left + 2;
+                    break;
+            }
+            var y = e.CellBounds.Top + e.CellBounds.Height / 2;
+            var selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            using (var pen = new Pen(selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor))
+            {
+                e.Graphics.DrawLine(pen, left, y, left + width, y);
+            }
+            e.Handled = true;
+        }
+
+        private void GridKeyDown(object sender, KeyEventArgs e)
+        {
+            RaiseKeyDown(e);
+        }
+
+        private void GridKeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (editorHost != null || char.IsControl(e.KeyChar) || !CanEditColumn(FocusedColumn ?? shownColumns.FirstOrDefault()))
+            {
+                return;
+            }
+            ShowEditor();
+            if (editorHost != null)
+            {
+                editorHost.Editor.StartTyping(e.KeyChar);
+                e.Handled = true;
+            }
+        }
+    }
+}

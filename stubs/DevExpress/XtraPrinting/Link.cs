@@ -1,0 +1,23 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+namespace DevExpress.XtraPrinting
+{
+    /// <summary>A link whose content its CreateDetailArea handlers draw.</summary>
+    public partial class Link : LinkBase
+    {
+        public Link()
+        {
+        }
+
+        public Link(PrintingSystem printingSystem)
+            : base(printingSystem)
+        {
+        }
+
+        public event CreateAreaEventHandler CreateDetailArea;
+
+        protected override void Draw(BrickGraphics graph)
+        {
+            CreateDetailArea?.Invoke(this, new CreateAreaEventArgs(graph));
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Part of the stand-in for the DevExpress WinForms suite.
+namespace DevExpress.XtraPrinting
+{
+    public enum TextAlignment
+    {
+        TopLeft,
+        TopCenter,
+        TopRight,
+        MiddleLeft,
+        MiddleCenter,
+        MiddleRight,
+        BottomLeft,
+        BottomCenter,
+        BottomRight,
+    }
+}
