@@ -163,6 +163,13 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Sets the value to start editing from, raising no change events (the grid's in-place editors).</summary>
+        internal void InitEditValue(object value)
+        {
+            editValue = value;
+            UpdateInnerDisplay();
+        }
+
         /// <summary>Starts editing with a typed character (the grid opens its editor on a key press).</summary>
         internal void StartTyping(char character)
         {

@@ -5,7 +5,7 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace DevExpress.XtraGrid
 {
     /// <summary>The DataGridView a GridControl shows its rows in; keys go to the main view first.</summary>
-    internal sealed class GridDataGridView : DataGridView
+    internal sealed partial class GridDataGridView : DataGridView
     {
         private readonly GridControl owner;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraGrid
 {
     /// <summary>The strip under the rows where the main view paints the column totals.</summary>
-    internal sealed class GridFooterPanel : Panel
+    internal sealed partial class GridFooterPanel : Panel
     {
         public GridFooterPanel()
         {

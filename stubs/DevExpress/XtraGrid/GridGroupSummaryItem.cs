@@ -10,9 +10,6 @@ namespace DevExpress.XtraGrid
         public GridGroupSummaryItem(SummaryItemType summaryType, string fieldName, GridColumn showInGroupColumnFooter, string displayFormat)
             : base(summaryType, fieldName, displayFormat)
         {
-            ShowInGroupColumnFooter = showInGroupColumnFooter;
         }
-
-        public GridColumn ShowInGroupColumnFooter { get; set; }
     }
 }

@@ -6,7 +6,7 @@ using System.Globalization;
 namespace DevExpress.XtraGrid
 {
     /// <summary>Reads and writes a field of a row object by name (a public property, or a path "A.B" through properties).</summary>
-    internal static class RowValueAccessor
+    internal static partial class RowValueAccessor
     {
         public static object GetValue(object row, string fieldName)
         {

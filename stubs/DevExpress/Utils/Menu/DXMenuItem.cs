@@ -1,6 +1,5 @@
 // Part of the stand-in for the DevExpress WinForms suite.
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Menu
@@ -27,12 +26,6 @@ namespace DevExpress.Utils.Menu
             }
         }
 
-        public DXMenuItem(string caption, EventHandler click, Image image)
-            : this(caption, click)
-        {
-            Image = image;
-        }
-
         public event EventHandler Click;
 
         public string Caption { get; set; }
@@ -43,15 +36,6 @@ namespace DevExpress.Utils.Menu
 
         public bool BeginGroup { get; set; }
 
-        public Image Image { get; set; }
-
-        public object Tag { get; set; }
-
-        public void PerformClick()
-        {
-            OnClick(EventArgs.Empty);
-        }
-
         protected virtual void OnClick(EventArgs e)
         {
             Click?.Invoke(this, e);
@@ -59,7 +43,7 @@ namespace DevExpress.Utils.Menu
 
         internal virtual ToolStripItem CreateToolStripItem()
         {
-            var item = new ToolStripMenuItem(Caption, Image);
+            var item = new ToolStripMenuItem(Caption);
             item.Enabled = Enabled;
             item.Tag = this;
             item.Click += (sender, e) => OnClick(EventArgs.Empty);

@@ -28,8 +28,6 @@ namespace DevExpress.XtraEditors.Controls
             Visible = visible;
             IsLeft = isLeft;
             Image = image;
-            ToolTip = toolTip;
-            Tag = tag;
         }
 
         public ButtonPredefines Kind { get; set; }
@@ -45,9 +43,5 @@ namespace DevExpress.XtraEditors.Controls
         public bool IsLeft { get; set; }
 
         public Image Image { get; set; }
-
-        public string ToolTip { get; set; } = string.Empty;
-
-        public object Tag { get; set; }
     }
 }

@@ -50,11 +50,6 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return rows.Count; }
         }
 
-        public int DataRowCount
-        {
-            get { return rows.Count; }
-        }
-
         /// <summary>The visible columns in the order they are shown.</summary>
         public virtual IList<GridColumn> VisibleColumns
         {
@@ -142,30 +137,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return selectedRows.Select(r => rows.IndexOf(r)).Where(h => h >= 0).OrderBy(h => h).ToArray();
         }
 
-        public void SelectRow(int rowHandle)
-        {
-            var row = GetRow(rowHandle);
-            if (row != null && !selectedRows.Contains(row))
-            {
-                selectedRows.Add(row);
-                OnSelectionChanged();
-            }
-        }
-
-        public void UnselectRow(int rowHandle)
-        {
-            if (selectedRows.Remove(GetRow(rowHandle)))
-            {
-                OnSelectionChanged();
-            }
-        }
-
-        public void ClearSelection()
-        {
-            selectedRows.Clear();
-            OnSelectionChanged();
-        }
-
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
             var row = GetRow(rowHandle);
@@ -173,7 +144,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return null;
             }
-            if (column.UnboundType == UnboundColumnType.Bound)
+            if (IsBound(row, column))
             {
                 return RowValueAccessor.GetValue(row, column.FieldName);
             }
@@ -203,7 +174,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
-            if (column.UnboundType == UnboundColumnType.Bound)
+            if (IsBound(row, column))
             {
                 if (!RowValueAccessor.SetValue(row, column.FieldName, value))
                 {
@@ -410,10 +381,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
         }
 
-        protected virtual void OnSelectionChanged()
-        {
-        }
-
         protected virtual void OnRowValuesChanged(int rowHandle)
         {
         }
@@ -476,10 +443,16 @@ namespace DevExpress.XtraGrid.Views.Base
             return string.Compare(GetDisplayText(column, value1), GetDisplayText(column, value2), StringComparison.CurrentCulture);
         }
 
+        /// <summary>A column reads the row's field when the row has one by its FieldName, whatever its UnboundType.</summary>
+        private static bool IsBound(object row, GridColumn column)
+        {
+            return column.UnboundType == UnboundColumnType.Bound || RowValueAccessor.GetValueType(row, column.FieldName) != null;
+        }
+
         private object GetCellValueOfRow(object row, GridColumn column)
         {
             var handle = rows.IndexOf(row);
-            if (column.UnboundType == UnboundColumnType.Bound || handle < 0)
+            if (IsBound(row, column) || handle < 0)
             {
                 return RowValueAccessor.GetValue(row, column.FieldName);
             }

@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 namespace DevExpress.XtraGrid.Views.Grid
 {
     /// <summary>Holds the in-place editor over a grid cell (a child of the GridControl, above its DataGridView); Enter, Tab and Escape go to the view.</summary>
-    internal sealed class GridEditorHost : Panel
+    internal sealed partial class GridEditorHost : Panel
     {
         private readonly GridView view;
 

@@ -106,7 +106,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var editor = item.CreateEditor();
             editor.AttachProperties(item);
             editingOriginal = GetRowCellValue(handle, column);
-            editor.EditValue = editingOriginal;
+            editor.InitEditValue(editingOriginal);
             editingRow = GetRow(handle);
             editingColumn = column;
             editor.EditValueChanged += EditorValueChanged;
@@ -264,14 +264,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 CloseEditor();
             }
-            if (IsShown && syncing == 0)
-            {
-                Sync(ShowFocusAndSelection);
-            }
-        }
-
-        protected override void OnSelectionChanged()
-        {
             if (IsShown && syncing == 0)
             {
                 Sync(ShowFocusAndSelection);
