@@ -92,25 +92,25 @@ namespace ReportRenderer
             var captions = table.Columns.Select(column => column.Caption).ToArray();
             var headerHeight = MeasureRow(graphics, captions, widths, true);
             var firstRowHeight = rowIndex < table.Rows.Count
-                ? MeasureRow(graphics, table.Rows[rowIndex].Cells, widths, table.Rows[rowIndex].Bold)
+                ? MeasureRow(graphics, table.Rows[rowIndex].Cells, widths, false)
                 : 0f;
             if (y + headerHeight + firstRowHeight > bottom && !pageEmpty)
             {
                 return false;
             }
-            DrawRow(graphics, table, captions, widths, left, y, headerHeight, true, true);
+            DrawRow(graphics, table, captions, widths, left, y, headerHeight, true);
             y += headerHeight;
             pageEmpty = false;
             var rowsOnPage = 0;
             while (rowIndex < table.Rows.Count)
             {
                 var row = table.Rows[rowIndex];
-                var height = MeasureRow(graphics, row.Cells, widths, row.Bold);
+                var height = MeasureRow(graphics, row.Cells, widths, false);
                 if (y + height > bottom && rowsOnPage > 0)
                 {
                     return false;
                 }
-                DrawRow(graphics, table, row.Cells, widths, left, y, height, row.Bold, false);
+                DrawRow(graphics, table, row.Cells, widths, left, y, height, false);
                 y += height;
                 rowIndex++;
                 rowsOnPage++;
@@ -118,9 +118,9 @@ namespace ReportRenderer
             return true;
         }
 
-        private static float MeasureRow(Graphics graphics, string[] cells, float[] widths, bool bold)
+        private static float MeasureRow(Graphics graphics, string[] cells, float[] widths, bool header)
         {
-            using (var font = CreateFont(TableFontSize, bold))
+            using (var font = CreateFont(TableFontSize, header))
             {
                 var height = font.GetHeight(graphics);
                 for (var i = 0; i < widths.Length && i < cells.Length; i++)
@@ -133,9 +133,9 @@ namespace ReportRenderer
         }
 
         private static void DrawRow(Graphics graphics, ReportTable table, string[] cells, float[] widths, float left,
-            float y, float height, bool bold, bool header)
+            float y, float height, bool header)
         {
-            using (var font = CreateFont(TableFontSize, bold))
+            using (var font = CreateFont(TableFontSize, header))
             using (var format = new StringFormat { Trimming = StringTrimming.EllipsisWord })
             {
                 var x = left;

@@ -22,12 +22,6 @@ namespace ReportRenderer
 
         public ReportDocument Document { get; }
 
-        /// <summary>The pages as drawn for the printer.</summary>
-        public IList<Bitmap> Pages
-        {
-            get { return pages; }
-        }
-
         private void RenderPages()
         {
             var painter = new ReportPainter(Document);

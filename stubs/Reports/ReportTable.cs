@@ -18,12 +18,7 @@ namespace ReportRenderer
 
         public ReportTableRow AddRow(params object[] cells)
         {
-            return AddRow(false, cells);
-        }
-
-        public ReportTableRow AddRow(bool bold, params object[] cells)
-        {
-            var row = new ReportTableRow(bold, cells);
+            var row = new ReportTableRow(cells);
             Rows.Add(row);
             return row;
         }

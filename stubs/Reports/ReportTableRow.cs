@@ -6,13 +6,10 @@ namespace ReportRenderer
 {
     public class ReportTableRow
     {
-        public ReportTableRow(bool bold, object[] cells)
+        public ReportTableRow(object[] cells)
         {
-            Bold = bold;
             Cells = cells.Select(Format).ToArray();
         }
-
-        public bool Bold { get; }
 
         public string[] Cells { get; }
 

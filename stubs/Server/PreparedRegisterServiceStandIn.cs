@@ -38,9 +38,7 @@ namespace Brarovo.Server
                     }
                     foreach (var row in Rows(document))
                     {
-                        decimal amount;
-                        orderMap.TryGetValue(row.Key, out amount);
-                        orderMap[row.Key] = amount + row.Value;
+                        Add(orderMap, row.Key, row.Value);
                     }
                 }
 

@@ -15,6 +15,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Brarovo.Data;
 using Brarovo.UI.Common;
+using Brarovo.UI.Common.Controls.BrarovoGrid;
 using Brarovo.UI.DocumentManager;
 using Brarovo.UI.MultiPrintMenuItem;
 using Brarovo.UI.PrintTemplates.MultiPrintDialog;
@@ -273,15 +274,6 @@ namespace Brarovo.UI
             OpenFocusedDocument();
         }
 
-        private GridColumn CreateColumn(string fieldName, string caption, bool visible)
-        {
-            var column = new GridColumn { FieldName = fieldName, Caption = caption, Name = "column" + fieldName };
-            column.OptionsColumn.AllowEdit = false;
-            gridViewControl.Columns.Add(column);
-            column.Visible = visible;
-            return column;
-        }
-
         private void InitializeComponent()
         {
             toolTipDocumentController = new ToolTipController();
@@ -302,24 +294,24 @@ namespace Brarovo.UI
             gridControl.MainView = gridViewControl;
             gridViewControl.OptionsBehavior.Editable = false;
             gridViewControl.OptionsSelection.MultiSelect = true;
-            columnNumber = CreateColumn("DocumentNumber", "Number", true);
-            columnDate = CreateColumn("DateIncoming", "Date", true);
-            columnStatus = CreateColumn("StatusText", Production.Resources.ColumnStatusCaption, true);
+            columnNumber = gridViewControl.AddReadOnlyColumn("DocumentNumber", "Number");
+            columnDate = gridViewControl.AddReadOnlyColumn("DateIncoming", "Date");
+            columnStatus = gridViewControl.AddReadOnlyColumn("StatusText", Production.Resources.ColumnStatusCaption);
             columnStatus.UnboundType = UnboundColumnType.String;
-            columnComment = CreateColumn("Comment", "Comment", true);
-            columnFacture = CreateColumn("Facture", "Invoice", false);
-            columnNDSSumm = CreateColumn("NdsSum", "VAT", false);
-            columnSumWithoutNDS = CreateColumn("SumWithoutNds", "Sum without VAT", false);
-            columnSum = CreateColumn("Sum", "Sum", false);
-            columnStoreFromAsString = CreateColumn("StoreFromAsString", "Store from", false);
-            columnStoreToAsString = CreateColumn("StoreToAsString", "Store to", false);
-            columnServiceCustomerType = CreateColumn("ServiceCustomerType", "Customer type", false);
-            columnServiceDocDate = CreateColumn("ServiceDocDate", "Service document date", false);
-            columnServiceDocumentNumber = CreateColumn("ServiceDocumentNumber", "Service document number", false);
-            columnIncomingServiceEmployee = CreateColumn("IncomingServiceEmployee", "Employee", false);
-            columnServiceFrom = CreateColumn("ServiceFrom", "Service from", false);
-            columnDueDate = CreateColumn("DueDate", "Due date", false);
-            columnConception = CreateColumn("Conception", "Conception", false);
+            columnComment = gridViewControl.AddReadOnlyColumn("Comment", "Comment");
+            columnFacture = gridViewControl.AddReadOnlyColumn("Facture", "Invoice", false);
+            columnNDSSumm = gridViewControl.AddReadOnlyColumn("NdsSum", "VAT", false);
+            columnSumWithoutNDS = gridViewControl.AddReadOnlyColumn("SumWithoutNds", "Sum without VAT", false);
+            columnSum = gridViewControl.AddReadOnlyColumn("Sum", "Sum", false);
+            columnStoreFromAsString = gridViewControl.AddReadOnlyColumn("StoreFromAsString", "Store from", false);
+            columnStoreToAsString = gridViewControl.AddReadOnlyColumn("StoreToAsString", "Store to", false);
+            columnServiceCustomerType = gridViewControl.AddReadOnlyColumn("ServiceCustomerType", "Customer type", false);
+            columnServiceDocDate = gridViewControl.AddReadOnlyColumn("ServiceDocDate", "Service document date", false);
+            columnServiceDocumentNumber = gridViewControl.AddReadOnlyColumn("ServiceDocumentNumber", "Service document number", false);
+            columnIncomingServiceEmployee = gridViewControl.AddReadOnlyColumn("IncomingServiceEmployee", "Employee", false);
+            columnServiceFrom = gridViewControl.AddReadOnlyColumn("ServiceFrom", "Service from", false);
+            columnDueDate = gridViewControl.AddReadOnlyColumn("DueDate", "Due date", false);
+            columnConception = gridViewControl.AddReadOnlyColumn("Conception", "Conception", false);
             columnDate.SortOrder = ColumnSortOrder.Descending;
             gridViewControl.CustomUnboundColumnData += gridViewControl_CustomUnboundColumnData;
             gridViewControl.RowCellStyle += gridViewControl_RowCellStyle;

@@ -6,7 +6,6 @@ namespace DevExpress.Data
         Bound,
         Integer,
         Decimal,
-        DateTime,
         String,
         Boolean,
         Object,

@@ -91,25 +91,9 @@ namespace DevExpress.XtraEditors
                 case ButtonPredefines.Ellipsis:
                     return "...";
                 case ButtonPredefines.Combo:
-                case ButtonPredefines.DropDown:
-                case ButtonPredefines.Down:
                     return "\u25BC";
-                case ButtonPredefines.Up:
-                    return "\u25B2";
-                case ButtonPredefines.Left:
-                    return "<";
-                case ButtonPredefines.Right:
-                    return ">";
                 case ButtonPredefines.Plus:
                     return "+";
-                case ButtonPredefines.Minus:
-                    return "-";
-                case ButtonPredefines.Delete:
-                case ButtonPredefines.Close:
-                case ButtonPredefines.Clear:
-                    return "x";
-                case ButtonPredefines.OK:
-                    return "OK";
                 case ButtonPredefines.Search:
                     return "?";
                 default:

@@ -53,7 +53,7 @@ namespace DevExpress.XtraEditors
 
         protected override bool ShowsButton(EditorButton button)
         {
-            return base.ShowsButton(button) && button.Kind != ButtonPredefines.Combo && button.Kind != ButtonPredefines.DropDown;
+            return base.ShowsButton(button) && button.Kind != ButtonPredefines.Combo;
         }
 
         protected override void ApplyProperties()

@@ -5,9 +5,6 @@ namespace DevExpress.XtraEditors
     {
         Default,
         MiddleCenter,
-        MiddleLeft,
         MiddleRight,
-        TopCenter,
-        BottomCenter,
     }
 }

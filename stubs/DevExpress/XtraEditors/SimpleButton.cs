@@ -14,29 +14,9 @@ namespace DevExpress.XtraEditors
             set
             {
                 imageLocation = value;
-                switch (value)
-                {
-                    case ImageLocation.MiddleLeft:
-                        ImageAlign = ContentAlignment.MiddleLeft;
-                        TextImageRelation = TextImageRelation.ImageBeforeText;
-                        break;
-                    case ImageLocation.MiddleRight:
-                        ImageAlign = ContentAlignment.MiddleRight;
-                        TextImageRelation = TextImageRelation.TextBeforeImage;
-                        break;
-                    case ImageLocation.TopCenter:
-                        ImageAlign = ContentAlignment.TopCenter;
-                        TextImageRelation = TextImageRelation.ImageAboveText;
-                        break;
-                    case ImageLocation.BottomCenter:
-                        ImageAlign = ContentAlignment.BottomCenter;
-                        TextImageRelation = TextImageRelation.TextAboveImage;
-                        break;
-                    default:
-                        ImageAlign = ContentAlignment.MiddleCenter;
-                        TextImageRelation = TextImageRelation.Overlay;
-                        break;
-                }
+                var right = value == ImageLocation.MiddleRight;
+                ImageAlign = right ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
+                TextImageRelation = right ? TextImageRelation.TextBeforeImage : TextImageRelation.Overlay;
             }
         }
     }

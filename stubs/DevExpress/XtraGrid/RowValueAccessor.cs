@@ -10,25 +10,9 @@ namespace DevExpress.XtraGrid
     {
         public static object GetValue(object row, string fieldName)
         {
-            if (row == null || string.IsNullOrEmpty(fieldName))
-            {
-                return null;
-            }
-            var current = row;
-            foreach (var part in fieldName.Split('.'))
-            {
-                if (current == null)
-                {
-                    return null;
-                }
-                var property = TypeDescriptor.GetProperties(current).Find(part, false);
-                if (property == null)
-                {
-                    return null;
-                }
-                current = property.GetValue(current);
-            }
-            return current;
+            object owner;
+            var property = FindLast(row, fieldName, out owner);
+            return property?.GetValue(owner);
         }
 
         public static Type GetValueType(object row, string fieldName)

@@ -9,7 +9,6 @@ namespace DevExpress.XtraPrinting
         }
 
         public Link(PrintingSystem printingSystem)
-            : base(printingSystem)
         {
         }
 

@@ -10,17 +10,6 @@ namespace DevExpress.XtraPrinting
     /// </summary>
     public abstract partial class LinkBase
     {
-        protected LinkBase()
-        {
-        }
-
-        protected LinkBase(PrintingSystem printingSystem)
-        {
-            PrintingSystem = printingSystem;
-        }
-
-        public PrintingSystem PrintingSystem { get; set; }
-
         /// <summary>Draws the link afresh and returns its text bricks, top to bottom in drawing order.</summary>
         public List<TextBrick> GetTextBricks()
         {

@@ -8,7 +8,6 @@ namespace DevExpress.XtraPrintingLinks
     public partial class CompositeLink : LinkBase
     {
         public CompositeLink(PrintingSystem printingSystem)
-            : base(printingSystem)
         {
         }
 

@@ -73,7 +73,7 @@ namespace Brarovo.UI.Common
 
         protected override bool ShowsButton(EditorButton button)
         {
-            return base.ShowsButton(button) && button.Kind != ButtonPredefines.Combo && button.Kind != ButtonPredefines.DropDown;
+            return base.ShowsButton(button) && button.Kind != ButtonPredefines.Combo;
         }
 
         protected override void ApplyProperties()

@@ -14,13 +14,12 @@ namespace Brarovo.UI.Common
     public class BrarovoGridSearchControl : XtraUserControl
     {
         private readonly ButtonEdit searchEdit;
-        private readonly Timer bufferTimer;
 
         public BrarovoGridSearchControl()
         {
             searchEdit = new ButtonEdit { Dock = DockStyle.Fill };
             searchEdit.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Search));
-            searchEdit.EditValueChanged += SearchTextChanged;
+            searchEdit.EditValueChanged += (sender, e) => FindRow(false);
             searchEdit.ButtonClick += (sender, e) => FindRow(true);
             searchEdit.KeyDown += (sender, e) =>
             {
@@ -29,12 +28,6 @@ namespace Brarovo.UI.Common
                     FindRow(true);
                     e.Handled = true;
                 }
-            };
-            bufferTimer = new Timer { Interval = 400 };
-            bufferTimer.Tick += (sender, e) =>
-            {
-                bufferTimer.Stop();
-                FindRow(false);
             };
             Controls.Add(searchEdit);
             Height = searchEdit.Height;
@@ -46,24 +39,13 @@ namespace Brarovo.UI.Common
         public Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGrid SourceGrid { get; set; }
 
         /// <summary>
-        /// Default searches at each typed letter; Buffered waits until the typing pauses.
+        /// Default searches at each typed letter.
         /// </summary>
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 
         public bool AllowCustomSearch { get; set; }
 
         public bool AllowDeliverySearch { get; set; }
-
-        private void SearchTextChanged(object sender, EventArgs e)
-        {
-            if (EditValueChangedFiringMode == EditValueChangedFiringMode.Buffered)
-            {
-                bufferTimer.Stop();
-                bufferTimer.Start();
-                return;
-            }
-            FindRow(false);
-        }
 
         /// <summary>
         /// Focuses the first row that shows the text, from the top or (next) after the focused row.
@@ -87,15 +69,6 @@ namespace Brarovo.UI.Common
                     return;
                 }
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                bufferTimer.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

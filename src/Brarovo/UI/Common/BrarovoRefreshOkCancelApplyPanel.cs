@@ -10,8 +10,6 @@ namespace Brarovo.UI.Common
     /// </summary>
     public class BrarovoRefreshOkCancelApplyPanel : XtraUserControl
     {
-        private bool changed;
-
         public BrarovoRefreshOkCancelApplyPanel()
         {
             ButtonRefresh = CreateButton(Resources.RefreshOkCancelApplyPanelRefresh);
@@ -52,12 +50,8 @@ namespace Brarovo.UI.Common
         /// </summary>
         public bool Changed
         {
-            get { return changed; }
-            set
-            {
-                changed = value;
-                ButtonApply.Enabled = value;
-            }
+            get { return ButtonApply.Enabled; }
+            set { ButtonApply.Enabled = value; }
         }
 
         public bool SetRefreshButtonBold

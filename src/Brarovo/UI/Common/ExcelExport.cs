@@ -246,14 +246,9 @@ namespace Brarovo.UI.Common
                 foreach (var column in columns.Where(column => column.Summary.Count > 0))
                 {
                     var item = column.Summary[0];
-                    var total = GetSummary(view, column, item);
-                    if (total == null)
-                    {
-                        continue;
-                    }
                     layout.Cells.Add(new LayoutCell(row, lefts[column], right(column))
                     {
-                        Value = total,
+                        Value = GetSummary(view, column, item),
                         NumberFormat = GetNumberFormat(GetInnerFormat(item.DisplayFormat)),
                         Font = new Font(GetRowFont(view, null) ?? SystemFonts.DefaultFont, FontStyle.Bold),
                         Sides = BorderSide.All,
@@ -335,7 +330,7 @@ namespace Brarovo.UI.Common
             return view.AppearancePrint.Row.Font;
         }
 
-        private static decimal? GetSummary(GridView view, GridColumn column, GridSummaryItem item)
+        private static decimal GetSummary(GridView view, GridColumn column, GridSummaryItem item)
         {
             var values = new List<decimal>();
             for (var handle = 0; handle < view.RowCount; handle++)
@@ -348,21 +343,7 @@ namespace Brarovo.UI.Common
                     values.Add(Convert.ToDecimal(value, CultureInfo.InvariantCulture));
                 }
             }
-            switch (item.SummaryType)
-            {
-                case SummaryItemType.Sum:
-                    return values.Sum();
-                case SummaryItemType.Count:
-                    return view.RowCount;
-                case SummaryItemType.Min:
-                    return values.Count > 0 ? values.Min() : (decimal?)null;
-                case SummaryItemType.Max:
-                    return values.Count > 0 ? values.Max() : (decimal?)null;
-                case SummaryItemType.Average:
-                    return values.Count > 0 ? values.Average() : (decimal?)null;
-                default:
-                    return null;
-            }
+            return item.SummaryType == SummaryItemType.Count ? view.RowCount : values.Sum();
         }
 
         private static bool IsNumber(object value)
@@ -385,7 +366,7 @@ namespace Brarovo.UI.Common
         }
 
         /// <summary>
-        /// The sheet's number format for a .NET one ("n3", "f2", "c", "p", "d", or a custom pattern); null for none.
+        /// The sheet's number format for a .NET one ("n3", "f2" or a custom pattern); null for none.
         /// </summary>
         private static string GetNumberFormat(string format)
         {
@@ -405,12 +386,6 @@ namespace Brarovo.UI.Common
                         return "#,##0" + (hasDigits ? decimals : ".00");
                     case 'f':
                         return "0" + (hasDigits ? decimals : ".00");
-                    case 'c':
-                        return "#,##0" + (hasDigits ? decimals : ".00");
-                    case 'p':
-                        return "0" + (hasDigits ? decimals : ".00") + "%";
-                    case 'd':
-                        return "0";
                 }
             }
             return format.IndexOfAny(new[] { '#', '0' }) >= 0 ? format : null;
@@ -418,9 +393,8 @@ namespace Brarovo.UI.Common
 
         private static void SetAlignment(LayoutCell cell, TextAlignment alignment)
         {
-            var name = alignment.ToString();
-            cell.VertAlignment = name.StartsWith("Top") ? VertAlignment.Top : name.StartsWith("Bottom") ? VertAlignment.Bottom : VertAlignment.Center;
-            cell.HorzAlignment = name.EndsWith("Left") ? HorzAlignment.Near : name.EndsWith("Right") ? HorzAlignment.Far : HorzAlignment.Center;
+            cell.VertAlignment = VertAlignment.Top;
+            cell.HorzAlignment = alignment == TextAlignment.TopLeft ? HorzAlignment.Near : HorzAlignment.Center;
         }
 
         /// <summary>

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Brarovo.Data;
+using Brarovo.UI.Common.Controls.BrarovoGrid;
 
 namespace Brarovo.UI.DocumentManager
 {
@@ -33,15 +33,6 @@ namespace Brarovo.UI.DocumentManager
             gridControl.RefreshDataSource();
         }
 
-        private GridColumn AddColumn(string fieldName, string caption)
-        {
-            var column = new GridColumn { FieldName = fieldName, Caption = caption, Name = "column" + fieldName.Replace(".", string.Empty) };
-            column.OptionsColumn.AllowEdit = false;
-            gridView.Columns.Add(column);
-            column.Visible = true;
-            return column;
-        }
-
         private void InitializeComponent()
         {
             labelCaption = new Label { Dock = DockStyle.Top, Height = 28, Padding = new Padding(4, 6, 4, 0) };
@@ -49,14 +40,14 @@ namespace Brarovo.UI.DocumentManager
             gridView = new GridView();
             gridControl.MainView = gridView;
             gridView.OptionsBehavior.Editable = false;
-            AddColumn("Date", "Date");
-            AddColumn("DocumentNumber", "Document");
-            AddColumn("Store.NameLocal", "Store");
-            AddColumn("Product.NameLocal", "Product");
-            var columnAmount = AddColumn("Amount", "Amount");
+            gridView.AddReadOnlyColumn("Date", "Date");
+            gridView.AddReadOnlyColumn("DocumentNumber", "Document");
+            gridView.AddReadOnlyColumn("Store.NameLocal", "Store");
+            gridView.AddReadOnlyColumn("Product.NameLocal", "Product");
+            var columnAmount = gridView.AddReadOnlyColumn("Amount", "Amount");
             columnAmount.DisplayFormat.FormatType = FormatType.Numeric;
             columnAmount.DisplayFormat.FormatString = "0.###";
-            var columnSum = AddColumn("Sum", "Sum");
+            var columnSum = gridView.AddReadOnlyColumn("Sum", "Sum");
             columnSum.DisplayFormat.FormatType = FormatType.Numeric;
             columnSum.DisplayFormat.FormatString = "0.00";
             Controls.Add(gridControl);

@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Brarovo.Data;
 using Brarovo.Framework.Data;
 using Brarovo.Framework.UI.Common;
 using Brarovo.UI.Common;
+using Brarovo.UI.Common.Controls.BrarovoGrid;
 
 namespace Brarovo.UI.DocumentManager
 {
@@ -66,15 +66,6 @@ namespace Brarovo.UI.DocumentManager
             TabManager.INSTANCE.SetCurrentTabCaption(document.DocumentFullCaption);
         }
 
-        private GridColumn AddColumn(string fieldName, string caption)
-        {
-            var column = new GridColumn { FieldName = fieldName, Caption = caption, Name = "column" + fieldName };
-            column.OptionsColumn.AllowEdit = false;
-            gridView.Columns.Add(column);
-            column.Visible = true;
-            return column;
-        }
-
         private static Label CreateLabel(string text)
         {
             return new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left };
@@ -109,11 +100,11 @@ namespace Brarovo.UI.DocumentManager
             gridView = new GridView();
             gridControl.MainView = gridView;
             gridView.OptionsBehavior.Editable = false;
-            AddColumn("Product", "Product");
-            var columnAmount = AddColumn("Amount", "Amount");
+            gridView.AddReadOnlyColumn("Product", "Product");
+            var columnAmount = gridView.AddReadOnlyColumn("Amount", "Amount");
             columnAmount.DisplayFormat.FormatType = FormatType.Numeric;
             columnAmount.DisplayFormat.FormatString = "0.###";
-            AddColumn("AmountUnit", "Unit");
+            gridView.AddReadOnlyColumn("AmountUnit", "Unit");
 
             Controls.Add(gridControl);
             Controls.Add(header);

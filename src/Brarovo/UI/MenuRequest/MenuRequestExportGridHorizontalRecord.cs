@@ -8,9 +8,6 @@ namespace Brarovo.UI.MenuRequest
     /// </summary>
     public class MenuRequestExportGridHorizontalRecord
     {
-        private readonly Dictionary<MenuRequestSession, List<MenuRequestExportGridVerticalRecord>> vericalRecordsOfSession =
-            new Dictionary<MenuRequestSession, List<MenuRequestExportGridVerticalRecord>>();
-
         public string IngredientName { get; set; }
 
         public string IngredientId { get; set; }
@@ -19,9 +16,7 @@ namespace Brarovo.UI.MenuRequest
 
         public Product Ingredient { get; set; }
 
-        public Dictionary<MenuRequestSession, List<MenuRequestExportGridVerticalRecord>> VericalRecordsOfSession
-        {
-            get { return vericalRecordsOfSession; }
-        }
+        public Dictionary<MenuRequestSession, List<MenuRequestExportGridVerticalRecord>> VericalRecordsOfSession { get; } =
+            new Dictionary<MenuRequestSession, List<MenuRequestExportGridVerticalRecord>>();
     }
 }

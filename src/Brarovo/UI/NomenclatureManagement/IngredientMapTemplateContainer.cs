@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Brarovo.Data;
 using Brarovo.UI.PrintTemplates;
 using ReportRenderer;
@@ -10,8 +12,6 @@ namespace Brarovo.UI.NomenclatureManagement
     /// </summary>
     public class IngredientMapTemplateContainer : PrintTemplateContainer
     {
-        private const int SubreportIndent = 30;
-
         private readonly AssemblyChartTree tree;
 
         public IngredientMapTemplateContainer(AssemblyChartTree assemblyChartTree)
@@ -37,17 +37,7 @@ namespace Brarovo.UI.NomenclatureManagement
             var product = chart.AssembledProduct;
             report.AddText(string.Format("{0} ({1}): {2:0.###} {3}", product.NameLocal, product.Num, chart.AssembledAmount, UnitName(product)), true);
             report.AddText(string.Format("Valid from {0:d}{1}", chart.DateFrom, chart.DateTo.HasValue ? string.Format(" to {0:d}", chart.DateTo.Value) : string.Empty));
-            var table = report.AddTable(
-                new ReportColumn("No.", 0.5f, true),
-                new ReportColumn("Code", 1f),
-                new ReportColumn("Ingredient", 4f),
-                new ReportColumn("Amount", 1.2f, true),
-                new ReportColumn("Unit", 1f));
-            var number = 1;
-            foreach (var item in chart.Items)
-            {
-                table.AddRow(number++, item.Product.Num, item.Product.NameLocal, item.Amount, UnitName(item.Product));
-            }
+            AddIngredientTable(report, chart.Items.Select(item => Tuple.Create(item.Product, item.Amount)));
             if (!ShowSubreports)
             {
                 return;
@@ -58,11 +48,6 @@ namespace Brarovo.UI.NomenclatureManagement
                 AddChart(report, ingredientChart);
                 report.Indent -= SubreportIndent;
             }
-        }
-
-        private static string UnitName(Product product)
-        {
-            return product.MainUnit == null ? string.Empty : product.MainUnit.NameLocal;
         }
     }
 }

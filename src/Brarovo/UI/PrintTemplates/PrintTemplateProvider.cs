@@ -16,18 +16,12 @@ namespace Brarovo.UI.PrintTemplates
             get { return instance; }
         }
 
+        /// <summary>
+        /// Opens the preview window (the callers here ask for a window that is not modal).
+        /// </summary>
         public void ShowReport(IPrintTemplateContainer container, bool modal)
         {
-            var preview = new ReportPreviewForm(CreateReport(container));
-            if (modal)
-            {
-                using (preview)
-                {
-                    preview.ShowDialog(MainFormInstance.MainForm);
-                }
-                return;
-            }
-            preview.Show(MainFormInstance.MainForm);
+            new ReportPreviewForm(CreateReport(container)).Show(MainFormInstance.MainForm);
         }
 
         public void PrintReport(IPrintTemplateContainer container, PrinterSettings printerSettings)

@@ -20,10 +20,7 @@ namespace DevExpress.Utils.Menu
         public DXMenuItem(string caption, EventHandler click)
             : this(caption)
         {
-            if (click != null)
-            {
-                Click += click;
-            }
+            Click += click;
         }
 
         public event EventHandler Click;

@@ -7,15 +7,6 @@ namespace DevExpress.Utils.Menu
     /// <summary>A context menu of DXMenuItems, opened as a ContextMenuStrip.</summary>
     public partial class DXPopupMenu : DXSubMenuItem
     {
-        public DXPopupMenu()
-        {
-        }
-
-        public DXPopupMenu(string caption)
-            : base(caption)
-        {
-        }
-
         /// <summary>Opens the menu at a point of the control; returns false when no item is visible.</summary>
         public bool ShowPopup(Control control, Point position)
         {

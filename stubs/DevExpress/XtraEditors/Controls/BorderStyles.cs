@@ -4,10 +4,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum BorderStyles
     {
         Default,
-        NoBorder,
-        Simple,
-        Flat,
-        Style3D,
         Office2003,
     }
 }

@@ -4,19 +4,9 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines
     {
         Glyph,
-        Close,
-        Right,
-        Left,
-        Up,
-        Down,
         Ellipsis,
         Combo,
         Plus,
-        Minus,
-        Delete,
-        OK,
-        DropDown,
         Search,
-        Clear,
     }
 }

@@ -4,6 +4,5 @@ namespace DevExpress.XtraEditors.Controls
     public enum EditValueChangedFiringMode
     {
         Default,
-        Buffered,
     }
 }

@@ -5,10 +5,6 @@ namespace DevExpress.XtraEditors.Mask
     {
         None,
         DateTime,
-        DateTimeAdvancingCaret,
         Numeric,
-        RegEx,
-        Regular,
-        Simple,
     }
 }

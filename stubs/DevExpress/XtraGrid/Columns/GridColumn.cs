@@ -139,7 +139,7 @@ namespace DevExpress.XtraGrid.Columns
 
         private void OnChanged()
         {
-            View?.OnColumnChanged(this);
+            View?.LayoutChanged();
         }
     }
 }

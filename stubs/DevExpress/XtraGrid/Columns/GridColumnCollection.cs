@@ -41,7 +41,7 @@ namespace DevExpress.XtraGrid.Columns
             }
             base.InsertItem(index, item);
             item.View = view;
-            view.OnColumnChanged(item);
+            view.LayoutChanged();
         }
 
         protected override void RemoveItem(int index)
@@ -49,7 +49,7 @@ namespace DevExpress.XtraGrid.Columns
             var item = this[index];
             base.RemoveItem(index);
             item.View = null;
-            view.OnColumnChanged(item);
+            view.LayoutChanged();
         }
 
         protected override void ClearItems()
@@ -59,7 +59,7 @@ namespace DevExpress.XtraGrid.Columns
                 column.View = null;
             }
             base.ClearItems();
-            view.OnColumnChanged(null);
+            view.LayoutChanged();
         }
     }
 }

@@ -9,9 +9,6 @@ namespace DevExpress.XtraGrid.Menu
     {
         public GridViewMenu(GridView view)
         {
-            View = view;
         }
-
-        public GridView View { get; }
     }
 }

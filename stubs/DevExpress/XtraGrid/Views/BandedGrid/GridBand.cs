@@ -16,8 +16,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             Columns = new BandedGridColumnCollection(this);
         }
 
-        public string Name { get; set; } = string.Empty;
-
         public string Caption
         {
             get { return caption; }
@@ -35,8 +33,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             get { return visible; }
             set { visible = value; View?.LayoutChanged(); }
         }
-
-        public int Width { get; set; } = 75;
 
         public int RowCount { get; set; } = 1;
 

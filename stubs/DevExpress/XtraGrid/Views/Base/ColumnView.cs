@@ -191,11 +191,6 @@ namespace DevExpress.XtraGrid.Views.Base
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
 
-        public void SetRowCellValue(int rowHandle, string fieldName, object value)
-        {
-            SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
-        }
-
         /// <summary>The text a cell shows: the column's DisplayFormat, else its editor's, else the value's own text.</summary>
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
@@ -206,14 +201,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var column = Columns.ColumnByFieldName(fieldName);
             return column != null ? GetRowCellDisplayText(rowHandle, column) : Convert.ToString(GetRowCellValue(rowHandle, fieldName), CultureInfo.CurrentCulture);
-        }
-
-        public void ClearSorting()
-        {
-            foreach (var column in Columns)
-            {
-                column.SortOrder = ColumnSortOrder.None;
-            }
         }
 
         public void MoveNext()
@@ -317,11 +304,6 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return false; }
         }
 
-        internal void OnColumnChanged(GridColumn column)
-        {
-            LayoutChanged();
-        }
-
         internal void OnSortChanged()
         {
             RefreshData();
@@ -397,7 +379,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 foreach (var column in sorted)
                 {
-                    var result = CompareRows(column, a.Row, a.Index, b.Row, b.Index);
+                    var result = CompareRows(column, a.Row, b.Row);
                     if (result != 0)
                     {
                         return column.SortOrder == ColumnSortOrder.Descending ? -result : result;
@@ -409,13 +391,13 @@ namespace DevExpress.XtraGrid.Views.Base
             rows.AddRange(order.Select(x => x.Row));
         }
 
-        private int CompareRows(GridColumn column, object row1, int index1, object row2, int index2)
+        private int CompareRows(GridColumn column, object row1, object row2)
         {
             var value1 = GetCellValueOfRow(row1, column);
             var value2 = GetCellValueOfRow(row2, column);
             if (column.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
-                var e = new CustomColumnSortEventArgs(column, value1, value2, row1, row2, GetListIndex(row1), GetListIndex(row2), column.SortOrder);
+                var e = new CustomColumnSortEventArgs(row1, row2, column.SortOrder);
                 CustomColumnSort(this, e);
                 if (e.Handled)
                 {

@@ -1,7 +1,6 @@
 // Part of the stand-in for the DevExpress WinForms suite.
 using System;
 using DevExpress.Utils;
-using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
@@ -9,16 +8,13 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public partial class RowCellAlignmentEventArgs : EventArgs
     {
-        public RowCellAlignmentEventArgs(int rowHandle, GridColumn column, HorzAlignment horzAlignment)
+        public RowCellAlignmentEventArgs(int rowHandle, HorzAlignment horzAlignment)
         {
             RowHandle = rowHandle;
-            Column = column;
             HorzAlignment = horzAlignment;
         }
 
         public int RowHandle { get; }
-
-        public GridColumn Column { get; }
 
         public HorzAlignment HorzAlignment { get; set; }
     }

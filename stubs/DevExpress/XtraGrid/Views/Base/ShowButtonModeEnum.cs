@@ -4,9 +4,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public enum ShowButtonModeEnum
     {
         Default,
-        ShowAlways,
-        ShowForFocusedCell,
-        ShowForFocusedRow,
         ShowOnlyInEditor,
     }
 }

@@ -5,9 +5,5 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         User,
         Row,
-        Column,
-        Group,
-        Summary,
-        AutoFilter,
     }
 }

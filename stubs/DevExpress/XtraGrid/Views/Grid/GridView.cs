@@ -350,9 +350,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     gridColumn.HeaderCell.Style.Alignment = ToContentAlignment(column.AppearanceHeader.TextOptions.HAlignment);
                 }
-                gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending
-                    ? SortOrder.Ascending
-                    : column.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                 grid.Columns.Add(gridColumn);
             }
         }
@@ -470,20 +467,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var valueColumn = string.IsNullOrEmpty(item.FieldName) ? column : Columns.ColumnByFieldName(item.FieldName) ?? column;
             var values = Enumerable.Range(0, RowCount).Select(h => GetRowCellValue(h, valueColumn)).Where(v => v != null && !(v is DBNull)).ToList();
-            object result;
-            switch (item.SummaryType)
-            {
-                case SummaryItemType.Count:
-                    result = values.Count;
-                    break;
-                case SummaryItemType.Sum:
-                case SummaryItemType.Average:
-                    var numbers = values.Select(ToDecimal).Where(d => d.HasValue).Select(d => d.Value).ToList();
-                    result = item.SummaryType == SummaryItemType.Sum ? numbers.Sum() : numbers.Count > 0 ? numbers.Average() : 0m;
-                    break;
-                default:
-                    return string.Empty;
-            }
+            var result = item.SummaryType == SummaryItemType.Count
+                ? (object)values.Count
+                : values.Select(ToDecimal).Where(d => d.HasValue).Sum(d => d.Value);
             var format = string.IsNullOrEmpty(item.DisplayFormat) ? "{0}" : item.DisplayFormat;
             return string.Format(CultureInfo.CurrentCulture, format, result);
         }
@@ -879,7 +865,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (RowCellDefaultAlignment != null)
             {
-                var args = new RowCellAlignmentEventArgs(e.RowIndex, column, GetDefaultAlignment(column));
+                var args = new RowCellAlignmentEventArgs(e.RowIndex, GetDefaultAlignment(column));
                 RowCellDefaultAlignment(this, args);
                 e.CellStyle.Alignment = ToContentAlignment(args.HorzAlignment);
             }

@@ -36,17 +36,10 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         {
             var view = grid.MainView as ColumnView;
             var brarovoView = view as BrarovoGridView;
-            if (view == null || (brarovoView != null && !brarovoView.AllowCopy))
+            if (view != null && (brarovoView == null || brarovoView.AllowCopy))
             {
-                return;
+                Copy(view);
             }
-            var records = GetSelectedRecords(view);
-            if (records.Count == 0)
-            {
-                return;
-            }
-            copiedRecords.Clear();
-            copiedRecords.AddRange(records.Select(CloneRecord));
         }
 
         public void CutToClipBoard()
@@ -58,13 +51,11 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             {
                 return;
             }
-            var records = GetSelectedRecords(view);
+            var records = Copy(view);
             if (records.Count == 0)
             {
                 return;
             }
-            copiedRecords.Clear();
-            copiedRecords.AddRange(records.Select(CloneRecord));
             foreach (var record in records)
             {
                 list.Remove(record);
@@ -94,6 +85,20 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
                 AfterPasteRecord?.Invoke(pasted);
             }
             grid.RefreshDataSource();
+        }
+
+        /// <summary>
+        /// Puts copies of the selected rows on the clipboard (when there are any) and returns the rows.
+        /// </summary>
+        private static List<object> Copy(ColumnView view)
+        {
+            var records = GetSelectedRecords(view);
+            if (records.Count > 0)
+            {
+                copiedRecords.Clear();
+                copiedRecords.AddRange(records.Select(CloneRecord));
+            }
+            return records;
         }
 
         private static List<object> GetSelectedRecords(ColumnView view)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Brarovo.Data;
@@ -38,6 +39,18 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public static bool IsValidFocusedDataRow(this ColumnView view)
         {
             return view.IsValidRowHandle(view.FocusedRowHandle) && view.GetFocusedRow() != null;
+        }
+
+        /// <summary>
+        /// Adds a column that shows the rows' field (a dotted path reads a property of a property) and is not edited.
+        /// </summary>
+        public static GridColumn AddReadOnlyColumn(this GridView view, string fieldName, string caption, bool visible = true)
+        {
+            var column = new GridColumn { FieldName = fieldName, Caption = caption, Name = "column" + fieldName.Replace(".", string.Empty) };
+            column.OptionsColumn.AllowEdit = false;
+            view.Columns.Add(column);
+            column.Visible = visible;
+            return column;
         }
 
         public static void ApplyFocusedCellCustomColor(this GridView view)

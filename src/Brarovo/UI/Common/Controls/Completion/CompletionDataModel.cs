@@ -11,7 +11,7 @@ namespace Brarovo.UI.Common.Controls.Completion
     public abstract class CompletionDataModel : ICompletionDataModel
     {
         private readonly List<Func<object, bool>> hardFilters = new List<Func<object, bool>>();
-        private readonly List<SoftFilter> softFilters = new List<SoftFilter>();
+        private readonly List<Func<object, bool>> activeSoftFilters = new List<Func<object, bool>>();
 
         public IList<object> GetItems(string text, bool showDeletedOnExactText)
         {
@@ -29,7 +29,7 @@ namespace Brarovo.UI.Common.Controls.Completion
                 {
                     continue;
                 }
-                if (!exact && softFilters.Any(filter => filter.Active && !filter.Predicate(item)))
+                if (!exact && activeSoftFilters.Any(filter => !filter(item)))
                 {
                     continue;
                 }
@@ -60,7 +60,10 @@ namespace Brarovo.UI.Common.Controls.Completion
         /// </summary>
         public void AddSoftFilter(bool active, string name, Func<object, bool> filter)
         {
-            softFilters.Add(new SoftFilter(active, filter));
+            if (active)
+            {
+                activeSoftFilters.Add(filter);
+            }
         }
 
         protected abstract IEnumerable<object> GetAllItems();
@@ -82,19 +85,6 @@ namespace Brarovo.UI.Common.Controls.Completion
         protected virtual IEnumerable<object> Sort(IEnumerable<object> items)
         {
             return items.OrderBy(GetItemText, StringComparer.CurrentCultureIgnoreCase);
-        }
-
-        private sealed class SoftFilter
-        {
-            public SoftFilter(bool active, Func<object, bool> predicate)
-            {
-                Active = active;
-                Predicate = predicate;
-            }
-
-            public bool Active { get; }
-
-            public Func<object, bool> Predicate { get; }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Brarovo.Data;
 using ReportRenderer;
 
@@ -11,8 +12,6 @@ namespace Brarovo.UI.PrintTemplates.src.Reports.StationCard
     /// </summary>
     public class StationCardTemplateContainer : PrintTemplateContainer
     {
-        private const int SubreportIndent = 30;
-
         private readonly DateTime date;
         private readonly IList<StationChartExtended> charts;
 
@@ -44,17 +43,7 @@ namespace Brarovo.UI.PrintTemplates.src.Reports.StationCard
         /// </summary>
         private void AddChart(ReportDocument report, IList<StationChartItemExtended> items, decimal multiplier)
         {
-            var table = report.AddTable(
-                new ReportColumn("No.", 0.5f, true),
-                new ReportColumn("Code", 1f),
-                new ReportColumn("Ingredient", 4f),
-                new ReportColumn("Amount", 1.2f, true),
-                new ReportColumn("Unit", 1f));
-            var number = 1;
-            foreach (var item in items)
-            {
-                table.AddRow(number++, item.Product.Num, item.Product.NameLocal, item.AmountIn * multiplier, UnitName(item.Product));
-            }
+            AddIngredientTable(report, items.Select(item => Tuple.Create(item.Product, item.AmountIn * multiplier)));
             if (!ShowSubreports)
             {
                 return;
@@ -70,11 +59,6 @@ namespace Brarovo.UI.PrintTemplates.src.Reports.StationCard
                 AddChart(report, item.Chart.Items, multiplier);
                 report.Indent -= SubreportIndent;
             }
-        }
-
-        private static string UnitName(Product product)
-        {
-            return product.MainUnit == null ? string.Empty : product.MainUnit.NameLocal;
         }
     }
 }
