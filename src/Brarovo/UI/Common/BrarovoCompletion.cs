@@ -33,6 +33,8 @@ namespace Brarovo.UI.Common
         {
             var comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
             comboBox.DropDown += (sender, e) => FillItems(IsShowingValue(comboBox.Text) ? string.Empty : comboBox.Text);
+            // Mono's combo box opens no list while it has no items: fill them before its arrow takes the click.
+            comboBox.MouseDown += (sender, e) => FillItems(IsShowingValue(comboBox.Text) ? string.Empty : comboBox.Text);
             comboBox.TextUpdate += (sender, e) => OnTextTyped();
             comboBox.SelectionChangeCommitted += (sender, e) =>
             {
