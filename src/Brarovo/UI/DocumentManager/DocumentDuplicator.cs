@@ -30,7 +30,10 @@ namespace Brarovo.UI.DocumentManager
                 IngredientsStoreTo = document.IngredientsStoreTo
             };
             copy.Items.AddRange(document.Items.Select(item =>
-                new PreparedRegisterItem(Guid.NewGuid(), copy, item.Product, item.Amount, item.Session, item.AmountUnit)));
+                new PreparedRegisterItem(Guid.NewGuid(), copy, item.Product, item.Amount, item.Session, item.AmountUnit)
+                {
+                    CookingPlaceType = item.CookingPlaceType
+                }));
             return copy;
         }
     }

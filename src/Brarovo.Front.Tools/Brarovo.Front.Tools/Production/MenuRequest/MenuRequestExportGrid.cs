@@ -410,7 +410,7 @@ namespace Brarovo.UI.MenuRequest
 					return;
 				}
 
-				e.Value = record.ProductAmount;
+				e.Value = horizontalRecord.VericalRecordsOfSession[columnVerticalRecordMap[column].Session].Where(r => Equals(r.Product, columnVerticalRecordMap[column].Product)).Sum(r => r.ProductAmount);
 
 				return;
 			}

@@ -44,7 +44,7 @@ namespace Brarovo.UI.src.MultiPrint
                 let assemblyChart = keyValuePair.Value 
                 select acPrintfactory.CreateReportPrinter(assemblyChart) as PrintTemplateContainer).ToList();
 
-            return new AccumulatorPrintTemplateContainer(acPrintTemplateContainers, false, Settings);
+            return acPrintTemplateContainers.Count == 0 ? null : new AccumulatorPrintTemplateContainer(acPrintTemplateContainers, false, Settings);
         }
 
         public IWin32Window SettingsDialogParent { get; set; }
