@@ -21,6 +21,7 @@ namespace Brarovo.Server
         public static readonly IPreparedRegisterService PreparedRegisterService = new PreparedRegisterServiceStandIn();
         public static readonly IProductionService ProductionService = new ProductionServiceStandIn();
         public static readonly IProductsAssemblyChartService ProductsAssemblyChartService = new ProductsAssemblyChartServiceStandIn();
+        public static readonly IProductionOrderBlankService ProductionOrderBlankService = new ProductionOrderBlankServiceStandIn();
         public static readonly IStoreService StoreService = new StoreServiceStandIn();
         public static readonly ISettingsService SettingsService = new SettingsServiceStandIn();
         public static readonly ILicenseService LicenseService = new LicenseServiceStandIn();

@@ -1,5 +1,7 @@
-// Stand-in for the back-office server: its entities and the signed-in user.
+// Stand-in for the back-office server: its entities (copies of the order blanks, which the server stores whole) and
+// the signed-in user.
 using System.Collections.Generic;
+using System.Linq;
 using Brarovo.Data;
 using Brarovo.Data.Web;
 
@@ -9,7 +11,9 @@ namespace Brarovo.Server
     {
         public CallOperator<List<PersistedEntity>> GetAllEntities()
         {
-            return BackOfficeServer.Call(state => new List<PersistedEntity>(state.Entities));
+            return BackOfficeServer.Call(state => state.Entities
+                .Select(entity => entity is ProductionOrderBlank blank ? blank.DeepClone(blank.Id) : entity)
+                .ToList());
         }
 
         public CallOperator<User> GetCurrentUser()

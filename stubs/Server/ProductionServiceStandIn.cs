@@ -22,6 +22,16 @@ namespace Brarovo.Server
                 .ToList());
         }
 
+        public CallOperator<List<AbstractDocument>> CreateDocumentsByProductionOrder(Guid productionOrderId)
+        {
+            throw new NotSupportedException("Production orders are not on the server stand-in yet.");
+        }
+
+        public CallOperator<List<AbstractDocument>> GetLinkedDocumentsByProductionOrders(List<Guid> productionOrderIds)
+        {
+            throw new NotSupportedException("Production orders are not on the server stand-in yet.");
+        }
+
         /// <summary>
         /// The ingredients of the product's chart, per unit of the top product (perTopUnit of this product go into one
         /// unit of it); an ingredient with a chart of its own carries it, for its share of topAmount.

@@ -28,24 +28,39 @@ namespace Brarovo.Server
                 .ToDictionary(placeType => placeType.NameLocal);
             entities.AddRange(placeTypes.Values);
 
-            foreach (var departmentElement in root.Elements("Departments").Elements("Department"))
-            {
-                var department = new DepartmentEntity(Id(departmentElement), (string)departmentElement.Attribute("Name"));
-                entities.Add(department);
-                entities.AddRange(departmentElement.Elements("Store")
-                    .Select(element => new Store(Id(element), (string)element.Attribute("Name"), department)));
-            }
-
             User currentUser = null;
+            var users = new Dictionary<string, User>();
             foreach (var element in root.Elements("Users").Elements("User"))
             {
-                var permissions = ((string)element.Attribute("Permissions") ?? string.Empty)
-                    .Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                var user = new User(Id(element), (string)element.Attribute("Name"), (bool?)element.Attribute("SystemAdministrator") ?? false, permissions);
+                var user = new User(Id(element), (string)element.Attribute("Name"), (bool?)element.Attribute("SystemAdministrator") ?? false, List(element, "Permissions"))
+                {
+                    RepresentsFranchiseConnectionGroup = (bool?)element.Attribute("Franchise") ?? false
+                };
+                foreach (var code in List(element, "ResponsiblePermissions"))
+                {
+                    user.ResponsiblePermissionCodes.Add(code);
+                }
+                users.Add(user.NameLocal, user);
                 entities.Add(user);
                 if ((bool?)element.Attribute("Current") ?? false)
                 {
                     currentUser = user;
+                }
+            }
+
+            var departments = new Dictionary<string, DepartmentEntity>();
+            var stores = new Dictionary<string, Store>();
+            foreach (var departmentElement in root.Elements("Departments").Elements("Department"))
+            {
+                var department = new DepartmentEntity(Id(departmentElement), (string)departmentElement.Attribute("Name"));
+                departments.Add(department.NameLocal, department);
+                entities.Add(department);
+                foreach (var element in departmentElement.Elements("Store"))
+                {
+                    var store = new Store(Id(element), (string)element.Attribute("Name"), department) { Code = (string)element.Attribute("Code") };
+                    store.ResponsibleUsers.AddRange(List(element, "Responsible").Select(name => users[name]));
+                    stores.Add(store.NameLocal, store);
+                    entities.Add(store);
                 }
             }
 
@@ -70,8 +85,11 @@ namespace Brarovo.Server
                 {
                     costPrices.Add(product, Decimal(element, "CostPrice"));
                 }
+                product.Containers.AddRange(element.Elements("Container")
+                    .Select(container => new Container(Id(container), (string)container.Attribute("Name"), Decimal(container, "Count"))));
                 products.Add(product.Num, product);
                 entities.Add(product);
+                entities.AddRange(product.Containers);
             }
 
             foreach (var element in root.Elements("AssemblyCharts").Elements("AssemblyChart"))
@@ -100,6 +118,46 @@ namespace Brarovo.Server
                 entities.Add(cache);
             }
 
+            foreach (var element in root.Elements("ProductionOrderBlanks").Elements("Blank"))
+            {
+                var dateEnd = (string)element.Attribute("DateEnd");
+                var blank = new ProductionOrderBlank(Id(element), Date((string)element.Attribute("DateStart")), dateEnd == null ? DateTimeServerConstants.MaxDate : Date(dateEnd))
+                {
+                    BlankName = (string)element.Attribute("Name"),
+                    Comment = (string)element.Attribute("Comment"),
+                    Deleted = (bool?)element.Attribute("Deleted") ?? false,
+                    IsFranchiseReplica = (bool?)element.Attribute("FranchiseReplica") ?? false,
+                    UserCreatedBlank = users[(string)element.Attribute("UserCreated")],
+                    OrderLimitTime = Limit(element, "Limit"),
+                    OrderEndTime = Limit(element, "End")
+                };
+                var departmentName = (string)element.Attribute("Department");
+                blank.Department = departmentName == null ? null : departments[departmentName];
+                var supplierName = (string)element.Attribute("Supplier");
+                blank.Supplier = supplierName == null ? null : users[supplierName];
+                foreach (var tabElement in element.Elements("Tab"))
+                {
+                    var tab = new ProductionOrderBlankTab((string)tabElement.Attribute("Name"), stores[(string)tabElement.Attribute("Store")], blank.BlankTabs.Count);
+                    foreach (var itemElement in tabElement.Elements("Item"))
+                    {
+                        var product = products[(string)itemElement.Attribute("Product")];
+                        var item = new ProductionOrderBlankItem(product)
+                        {
+                            Id = Guid.NewGuid(),
+                            Container = product.Containers.SingleOrDefault(container => container.Name == (string)itemElement.Attribute("Container")),
+                            Comment = (string)itemElement.Attribute("Comment")
+                        };
+                        foreach (var storeName in List(itemElement, "ExcludedStores"))
+                        {
+                            item.ExcludedStores.Add(stores[storeName]);
+                        }
+                        tab.BlankItems.Add(item);
+                    }
+                    blank.BlankTabs.Add(tab);
+                }
+                entities.Add(blank);
+            }
+
             var settingsElement = root.Element("Settings");
             var closedPeriodDate = (string)settingsElement.Attribute("ClosedPeriodDate");
             var settings = new BackOfficeSettings(
@@ -118,6 +176,23 @@ namespace Brarovo.Server
         private static decimal Decimal(XElement element, string attributeName)
         {
             return decimal.Parse((string)element.Attribute(attributeName), NumberStyles.Number, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The attribute's names or codes, separated by commas.
+        /// </summary>
+        private static IEnumerable<string> List(XElement element, string attributeName)
+        {
+            return ((string)element.Attribute(attributeName) ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(text => text.Trim());
+        }
+
+        /// <summary>
+        /// An order time limit given as prefixDays and prefixTime (hh:mm) attributes; null without them.
+        /// </summary>
+        private static OrderTimeLimit Limit(XElement element, string prefix)
+        {
+            var time = (string)element.Attribute(prefix + "Time");
+            return time == null ? null : new OrderTimeLimit(new DateTime().Add(TimeSpan.Parse(time, CultureInfo.InvariantCulture)), (int)element.Attribute(prefix + "Days"));
         }
 
         private static DateTime Date(string text)

@@ -1,5 +1,5 @@
-// Stand-in for the back-office server: cost prices (goods from the data file, the rest through their charts) and
-// the store transactions of documents.
+// Stand-in for the back-office server: cost prices (goods from the data file, the rest through their charts), the
+// store transactions of documents and the stock they leave.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +18,15 @@ namespace Brarovo.Server
         public CallOperator<List<StoreTransaction>> GetDocumentTransactions(Guid documentId)
         {
             return BackOfficeServer.Call(state => state.Transactions.Where(transaction => transaction.DocumentId == documentId).ToList());
+        }
+
+        public CallOperator<StoreBalance> GetStoreProductsBalance(DateTime date, Store store, List<Product> products)
+        {
+            return BackOfficeServer.Call(state => new StoreBalance(store, date, products.Distinct().ToDictionary(
+                product => product,
+                product => state.Transactions
+                    .Where(transaction => Equals(transaction.Store, store) && Equals(transaction.Product, product) && transaction.Date <= date)
+                    .Sum(transaction => transaction.Amount))));
         }
     }
 }

@@ -223,13 +223,16 @@ namespace Brarovo.Production.Tests
         }
 
         /// <summary>
-        /// The row menu that the view's PopupMenuShowing fills, as a right click opens it.
+        /// The row menu that the view's PopupMenuShowing fills, as a right click on the focused row opens it.
         /// </summary>
         public static List<DXMenuItem> RowMenu(GridView view)
         {
             var menu = new GridViewMenu(view);
             var handler = (PopupMenuShowingEventHandler)typeof(GridView).GetField("PopupMenuShowing", Members).GetValue(view);
-            handler(view, new PopupMenuShowingEventArgs(GridMenuType.Row, menu, System.Drawing.Point.Empty));
+            var table = view.GridControl.Controls.OfType<DataGridView>().Single();
+            var cell = table.GetCellDisplayRectangle(0, Math.Max(0, view.FocusedRowHandle), false);
+            var point = view.GridControl.PointToClient(table.PointToScreen(new System.Drawing.Point(cell.X + 2, cell.Y + 2)));
+            handler(view, new PopupMenuShowingEventArgs(GridMenuType.Row, menu, point, view.CalcHitInfo(point)));
             return menu.Items.Cast<DXMenuItem>().ToList();
         }
 

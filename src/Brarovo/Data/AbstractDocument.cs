@@ -59,5 +59,14 @@ namespace Brarovo.Data
         }
 
         protected abstract string DocumentName { get; }
+
+        /// <summary>
+        /// Whether the current user may change the document: it is dated after the closed period.
+        /// </summary>
+        public bool IsEditAllowedForCurrentUser()
+        {
+            var closedPeriodDate = ServiceClientFactory.SettingsService.GetSettings().CallSync().ClosedPeriodDate;
+            return !closedPeriodDate.HasValue || DateIncoming.Date > closedPeriodDate.Value.Date;
+        }
     }
 }

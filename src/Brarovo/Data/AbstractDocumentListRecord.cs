@@ -15,6 +15,11 @@ namespace Brarovo.Data
 
         public DateTime DateIncoming { get; set; }
 
+        public DateTime? Date
+        {
+            get { return DateIncoming; }
+        }
+
         public DocumentStatus Status { get; set; }
 
         public string Comment { get; set; }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using Brarovo.GuiCommon.Properties;
 using Brarovo.Framework.Data;
 
 namespace Brarovo.Data
@@ -9,13 +11,26 @@ namespace Brarovo.Data
     /// </summary>
     public class DepartmentEntity : NamedEntity
     {
+        /// <summary>
+        /// "All departments", the first choice of department filters.
+        /// </summary>
+        public static readonly DepartmentEntity ALL_DEPARTMENT_ENTITIES = new DepartmentEntity(Guid.Empty, Resources.DepartmentEntityAll);
+
         public DepartmentEntity(Guid id, string nameLocal) : base(id, nameLocal)
         {
         }
 
         public bool HasStores()
         {
-            return EntityManager.INSTANCE.GetAll<Store>().Any(store => !store.Deleted && Equals(store.GetDepartmentEntity(), this));
+            return GetDepartmentStoresByHierarchy().Any();
+        }
+
+        /// <summary>
+        /// The department's stores that are not deleted.
+        /// </summary>
+        public IEnumerable<Store> GetDepartmentStoresByHierarchy()
+        {
+            return EntityManager.INSTANCE.GetAll<Store>().Where(store => !store.Deleted && Equals(store.GetDepartmentEntity(), this)).ToList();
         }
     }
 }

@@ -6,6 +6,9 @@ namespace Brarovo.Data
     public enum DocumentType
     {
         PREPARED_REGISTER,
-        INTERNAL_TRANSFER
+        INTERNAL_TRANSFER,
+        PRODUCTION_ORDER,
+        INCOMING_INVOICE,
+        OUTGOING_INVOICE
     }
 }

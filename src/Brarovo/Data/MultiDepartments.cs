@@ -15,6 +15,14 @@ namespace Brarovo.Data
         {
         }
 
+        /// <summary>
+        /// The departments the user works with: all that are not deleted.
+        /// </summary>
+        public IEnumerable<DepartmentEntity> WorkingDepartments
+        {
+            get { return NotDeletedDepartments; }
+        }
+
         public IEnumerable<DepartmentEntity> NotDeletedDepartments
         {
             get { return EntityManager.INSTANCE.GetAllNotDeleted<DepartmentEntity>().OrderBy(department => department.NameLocal).ToList(); }

@@ -5,7 +5,7 @@ namespace Brarovo.Data
     /// <summary>
     /// A stored entity with a name shown to the user.
     /// </summary>
-    public abstract class NamedEntity : PersistedEntity
+    public abstract class NamedEntity : PersistedEntity, INamed
     {
         protected NamedEntity(Guid id, string nameLocal) : base(id)
         {

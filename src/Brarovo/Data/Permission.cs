@@ -11,6 +11,9 @@ namespace Brarovo.Data
         public static readonly Permission CAN_EDIT_DOCUMENT_NUMBER = new Permission("CAN_EDIT_DOCUMENT_NUMBER");
         public static readonly Permission CAN_ACCESS_FINANCES = new Permission("CAN_ACCESS_FINANCES");
         public static readonly Permission CAN_VIEW_CASH_BOOK = new Permission("CAN_VIEW_CASH_BOOK");
+        public static readonly Permission CAN_ACCESS_PRODUCTION_BLANKS = new Permission("CAN_ACCESS_PRODUCTION_BLANKS");
+        public static readonly Permission CAN_ACCESS_OVERDUE_ORDERS = new Permission("CAN_ACCESS_OVERDUE_ORDERS");
+        public static readonly Permission CAN_VIEW_STORE_REST = new Permission("CAN_VIEW_STORE_REST");
 
         private Permission(string code)
         {

@@ -5,14 +5,11 @@ namespace Brarovo.Data
     /// <summary>
     /// An entity the server stores: one instance per id on the client (EntityManager), equal by id.
     /// </summary>
-    public abstract class PersistedEntity
+    public abstract class PersistedEntity : Entity
     {
-        protected PersistedEntity(Guid id)
+        protected PersistedEntity(Guid id) : base(id)
         {
-            Id = id;
         }
-
-        public Guid Id { get; private set; }
 
         public bool Deleted { get; set; }
 

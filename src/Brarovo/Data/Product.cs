@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace Brarovo.Data
 {
@@ -32,5 +34,15 @@ namespace Brarovo.Data
         /// The kind of cooking place where the product is made.
         /// </summary>
         public CookingPlaceType PlaceType { get; set; }
+
+        /// <summary>
+        /// The packages the product comes in.
+        /// </summary>
+        public List<Container> Containers { get; } = new List<Container>();
+
+        public IList<Container> NonDeletedContainers
+        {
+            get { return Containers.Where(container => !container.Deleted).ToList(); }
+        }
     }
 }

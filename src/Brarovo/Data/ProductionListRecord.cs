@@ -6,5 +6,10 @@ namespace Brarovo.Data
     public class ProductionListRecord : AbstractDocumentListRecord
     {
         public string DepartmentToAsString { get; set; }
+
+        /// <summary>
+        /// The order end time limit of the production order's blank.
+        /// </summary>
+        public OrderTimeLimit OrderEndTime { get; set; }
     }
 }

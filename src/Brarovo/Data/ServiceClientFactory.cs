@@ -33,6 +33,11 @@ namespace Brarovo.Data
             get { return BackOfficeServer.ProductsAssemblyChartService; }
         }
 
+        public static IProductionOrderBlankService ProductionOrderBlankService
+        {
+            get { return BackOfficeServer.ProductionOrderBlankService; }
+        }
+
         public static IStoreService StoreService
         {
             get { return BackOfficeServer.StoreService; }

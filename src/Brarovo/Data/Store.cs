@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Brarovo.Data
 {
@@ -13,6 +14,13 @@ namespace Brarovo.Data
         {
             this.department = department;
         }
+
+        public string Code { get; set; }
+
+        /// <summary>
+        /// The users responsible for the store.
+        /// </summary>
+        public List<User> ResponsibleUsers { get; } = new List<User>();
 
         public DepartmentEntity GetDepartmentEntity()
         {

@@ -21,9 +21,24 @@ namespace Brarovo.Data
 
         public ICollection<string> PermissionCodes { get; private set; }
 
+        /// <summary>
+        /// The permissions the user holds only for the stores he is responsible for.
+        /// </summary>
+        public ICollection<string> ResponsiblePermissionCodes { get; } = new HashSet<string>();
+
+        /// <summary>
+        /// The user stands for a franchise partner, who may perform orders as a supplier.
+        /// </summary>
+        public bool RepresentsFranchiseConnectionGroup { get; set; }
+
         public bool HasPermission(Permission permission)
         {
             return SystemAdministrator || PermissionCodes.Contains(permission.Code);
+        }
+
+        public bool HasPermissionWhereResponsible(Permission permission)
+        {
+            return ResponsiblePermissionCodes.Contains(permission.Code);
         }
     }
 }

@@ -18,6 +18,7 @@ namespace Brarovo.UI
             InitializeComponent();
             TabManager.INSTANCE.Attach(tabs);
             AddPage(new PreparedRegisterTab("Prepared registers"));
+            AddPage(new ProductionOrderBlankTabControl("Order blanks"));
         }
 
         private void InitializeComponent()

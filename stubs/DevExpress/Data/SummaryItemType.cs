@@ -5,5 +5,6 @@ namespace DevExpress.Data
     {
         Sum,
         Count,
+        None,
     }
 }

@@ -10,6 +10,10 @@ namespace DevExpress.Utils
     {
         private readonly Dictionary<Control, SuperToolTip> superTips = new Dictionary<Control, SuperToolTip>();
 
+        public bool Active { get; set; } = true;
+
+        public int AutoPopDelay { get; set; } = 5000;
+
         /// <summary>Sets the control's rich tooltip; null removes it.</summary>
         public void SetSuperTip(Control control, SuperToolTip superTip)
         {

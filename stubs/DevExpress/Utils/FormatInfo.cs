@@ -10,6 +10,9 @@ namespace DevExpress.Utils
 
         public string FormatString { get; set; } = string.Empty;
 
+        /// <summary>A provider whose formatter (ICustomFormatter) gives the text of a value in FormatString.</summary>
+        public IFormatProvider Format { get; set; }
+
         public bool IsEmpty
         {
             get { return FormatType == FormatType.None || string.IsNullOrEmpty(FormatString); }
@@ -20,6 +23,10 @@ namespace DevExpress.Utils
             if (value == null || value is DBNull)
             {
                 return string.Empty;
+            }
+            if (!IsEmpty && Format != null)
+            {
+                return string.Format(Format, "{0:" + FormatString + "}", value);
             }
             var formattable = value as IFormattable;
             if (!IsEmpty && formattable != null)

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
 
 namespace DevExpress.XtraEditors
 {
@@ -82,16 +83,7 @@ namespace DevExpress.XtraEditors
         {
             var format = !string.IsNullOrEmpty(Properties.EditMask) ? Properties.EditMask : Properties.DisplayFormat.FormatString;
             var dateFormat = CultureInfo.CurrentCulture.DateTimeFormat;
-            if (string.IsNullOrEmpty(format))
-            {
-                return dateFormat.ShortDatePattern + " " + dateFormat.ShortTimePattern;
-            }
-            if (format.Length == 1)
-            {
-                var patterns = dateFormat.GetAllDateTimePatterns(format[0]);
-                return patterns.Length > 0 ? patterns[0] : dateFormat.ShortDatePattern;
-            }
-            return format;
+            return DateEditViewInfo.GetFormatPattern(format, dateFormat.ShortDatePattern + " " + dateFormat.ShortTimePattern);
         }
     }
 }

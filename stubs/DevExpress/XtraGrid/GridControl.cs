@@ -9,24 +9,35 @@ using DevExpress.XtraGrid.Views.Base;
 namespace DevExpress.XtraGrid
 {
     /// <summary>
-    /// A grid: shows its DataSource through its MainView. Underneath is a DataGridView (and a footer strip for
-    /// column totals) that the main view fills.
+    /// A grid: shows its DataSource through its MainView. Underneath is a DataGridView (with a find box above and a
+    /// footer strip for column totals below) that the main view fills; its key, mouse and drag events are this
+    /// control's (mouse points in this control's coordinates).
     /// </summary>
     public partial class GridControl : Control, ISupportInitialize
     {
         /// <summary>The handle of no row.</summary>
         public const int InvalidRowHandle = int.MinValue;
 
+        /// <summary>The handle of the new item row.</summary>
+        public const int NewItemRowHandle = int.MinValue + 1;
+
         private BaseView mainView;
         private object dataSource;
 
         public GridControl()
         {
-            Grid = new GridDataGridView(this) { Dock = DockStyle.Fill };
+            Grid = new GridDataGridView(this) { Dock = DockStyle.Fill, AllowDrop = true };
             Footer = new GridFooterPanel { Dock = DockStyle.Bottom, Height = 22, Visible = false };
+            FindBox = new TextBox { Dock = DockStyle.Top, Visible = false };
             Controls.Add(Grid);
             Controls.Add(Footer);
+            Controls.Add(FindBox);
             Grid.BringToFront();
+            Grid.KeyDown += (sender, e) => OnKeyDown(e);
+            Grid.MouseDown += (sender, e) => OnMouseDown(ToClient(e));
+            Grid.MouseMove += (sender, e) => OnMouseMove(ToClient(e));
+            Grid.DragOver += (sender, e) => OnDragOver(e);
+            Grid.DragDrop += (sender, e) => OnDragDrop(e);
             Size = new Size(400, 200);
         }
 
@@ -74,6 +85,8 @@ namespace DevExpress.XtraGrid
 
         internal Panel Footer { get; }
 
+        internal TextBox FindBox { get; }
+
         public void BeginUpdate()
         {
             mainView?.BeginUpdate();
@@ -102,6 +115,11 @@ namespace DevExpress.XtraGrid
         {
             base.OnHandleCreated(e);
             mainView?.LayoutChanged();
+        }
+
+        private MouseEventArgs ToClient(MouseEventArgs e)
+        {
+            return new MouseEventArgs(e.Button, e.Clicks, Grid.Left + e.X, Grid.Top + e.Y, e.Delta);
         }
     }
 }

@@ -1,7 +1,7 @@
 // Part of the stand-in for the DevExpress WinForms suite.
 namespace DevExpress.XtraPrinting
 {
-    /// <summary>A link whose content its CreateDetailArea handlers draw.</summary>
+    /// <summary>A link whose content CreateDetail draws (by default its CreateDetailArea handlers).</summary>
     public partial class Link : LinkBase
     {
         public Link()
@@ -15,6 +15,11 @@ namespace DevExpress.XtraPrinting
         public event CreateAreaEventHandler CreateDetailArea;
 
         protected override void Draw(BrickGraphics graph)
+        {
+            CreateDetail(graph);
+        }
+
+        protected virtual void CreateDetail(BrickGraphics graph)
         {
             CreateDetailArea?.Invoke(this, new CreateAreaEventArgs(graph));
         }

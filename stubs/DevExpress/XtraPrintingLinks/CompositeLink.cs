@@ -1,10 +1,11 @@
 // Part of the stand-in for the DevExpress WinForms suite.
 using System.Linq;
 using DevExpress.XtraPrinting;
+using ReportRenderer;
 
 namespace DevExpress.XtraPrintingLinks
 {
-    /// <summary>Links printed one below the other: each link's bricks are moved down by the height of the links before it.</summary>
+    /// <summary>Links printed one below the other: each link's bricks are moved down by the height of the links before it, and each link's report blocks follow those of the links before it.</summary>
     public partial class CompositeLink : LinkBase
     {
         public CompositeLink(PrintingSystem printingSystem)
@@ -28,6 +29,14 @@ namespace DevExpress.XtraPrintingLinks
                 {
                     top = bricks.Max(b => b.Rect.Bottom);
                 }
+            }
+        }
+
+        internal override void AddToReport(ReportDocument report)
+        {
+            foreach (var link in Links)
+            {
+                link.AddToReport(report);
             }
         }
     }

@@ -5,7 +5,7 @@ using Brarovo.Framework.Data;
 namespace Brarovo.Data.Web
 {
     /// <summary>
-    /// Production: the station charts of products.
+    /// Production: the station charts of products, the shipment of production orders.
     /// </summary>
     public interface IProductionService
     {
@@ -13,5 +13,16 @@ namespace Brarovo.Data.Web
         /// One station chart for each (product, amount) pair whose product has an assembly chart valid on the date.
         /// </summary>
         CallOperator<List<StationChartExtended>> GetStationCardList(DateTime date, List<Pair> productAmounts);
+
+        /// <summary>
+        /// Ships the production order: makes its outgoing (and the chain's incoming) invoices; none when it
+        /// gives nothing to ship.
+        /// </summary>
+        CallOperator<List<AbstractDocument>> CreateDocumentsByProductionOrder(Guid productionOrderId);
+
+        /// <summary>
+        /// The shipment documents made from the production orders.
+        /// </summary>
+        CallOperator<List<AbstractDocument>> GetLinkedDocumentsByProductionOrders(List<Guid> productionOrderIds);
     }
 }

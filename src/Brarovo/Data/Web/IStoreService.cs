@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Brarovo.Data.Web
 {
     /// <summary>
-    /// Stores: cost prices and the stock moves of documents.
+    /// Stores: cost prices, the stock moves of documents and the stock.
     /// </summary>
     public interface IStoreService
     {
@@ -17,5 +17,10 @@ namespace Brarovo.Data.Web
         /// The store transactions that the document made.
         /// </summary>
         CallOperator<List<StoreTransaction>> GetDocumentTransactions(Guid documentId);
+
+        /// <summary>
+        /// The stock of the products in the store at the moment.
+        /// </summary>
+        CallOperator<StoreBalance> GetStoreProductsBalance(DateTime date, Store store, List<Product> products);
     }
 }

@@ -19,11 +19,31 @@ namespace Brarovo.Framework.Common
             }
         }
 
+        /// <summary>
+        /// True when the collection has no item.
+        /// </summary>
+        public static bool IsEmpty<T>(this ICollection<T> source)
+        {
+            return source.Count == 0;
+        }
+
         public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
         {
             foreach (var item in source.ToList())
             {
                 action(item);
+            }
+        }
+
+        /// <summary>
+        /// Calls the action with each item and its index.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T, int> action)
+        {
+            var index = 0;
+            foreach (var item in source.ToList())
+            {
+                action(item, index++);
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Brarovo.Framework.Common
@@ -10,6 +11,14 @@ namespace Brarovo.Framework.Common
         public static bool NotIn<T>(this T value, params T[] values)
         {
             return !values.Contains(value);
+        }
+
+        /// <summary>
+        /// A sequence of the one value.
+        /// </summary>
+        public static IEnumerable<T> AsSequence<T>(this T value)
+        {
+            yield return value;
         }
     }
 }

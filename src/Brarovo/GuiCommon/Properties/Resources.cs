@@ -110,5 +110,15 @@ namespace Brarovo.GuiCommon.Properties
         {
             get { return ResourceManager.GetString("ExcelExportSavedMessage"); }
         }
+
+        internal static string DepartmentEntityAll
+        {
+            get { return ResourceManager.GetString("DepartmentEntityAll"); }
+        }
+
+        internal static string GuiUtilUnsavedDataQuestion
+        {
+            get { return ResourceManager.GetString("GuiUtilUnsavedDataQuestion"); }
+        }
     }
 }

@@ -7,6 +7,28 @@ using Brarovo.UI.Common.Helpers;
 namespace Brarovo.UI.Common
 {
     /// <summary>
+    /// Runs a server call whose result the window does not need: on failure it shows the error over the owner.
+    /// </summary>
+    public class AsyncCallHelper
+    {
+        private readonly IWin32Window owner;
+
+        public AsyncCallHelper() : this(null)
+        {
+        }
+
+        public AsyncCallHelper(IWin32Window owner)
+        {
+            this.owner = owner;
+        }
+
+        public bool Call<T>(CallOperator<T> callOperator)
+        {
+            return new AsyncCallHelper<T>(owner).Call(callOperator);
+        }
+    }
+
+    /// <summary>
     /// Runs a server call for a window: on failure it shows the error over the owner (the main window when none).
     /// </summary>
     public class AsyncCallHelper<T>

@@ -32,6 +32,34 @@ namespace Brarovo.UI.Common
         }
 
         /// <summary>
+        /// The products that may be ordered (services may not), by name.
+        /// </summary>
+        public ProductCompletionModel CreateProductionOrderProduct()
+        {
+            var model = new ProductCompletionModel();
+            model.AddHardFilter(string.Empty, product => product.Type != ProductType.SERVICE);
+            return model;
+        }
+
+        /// <summary>
+        /// The products that may be ordered, by code.
+        /// </summary>
+        public ProductCompletionModel CreateProductionOrderProductArticle()
+        {
+            var model = CreateProductionOrderProduct();
+            model.ByArticle = true;
+            return model;
+        }
+
+        /// <summary>
+        /// The stores of all departments.
+        /// </summary>
+        public ICompletionDataModel CreateAnyStoreIncludingAll()
+        {
+            return new EntityCompletionModel<Store>();
+        }
+
+        /// <summary>
         /// The stores that pass the filter.
         /// </summary>
         public ICompletionDataModel CreateStoresWithHardFilters(Func<Store, bool> filter)

@@ -38,7 +38,7 @@ namespace Brarovo.UI.Common
 
         public static void Export(ExcelExportParams exportParams)
         {
-            var owner = (IWin32Window)exportParams.DataSource?.FindForm() ?? MainFormInstance.MainForm;
+            var owner = exportParams.Owner ?? (IWin32Window)exportParams.DataSource?.FindForm() ?? MainFormInstance.MainForm;
             string fileName;
             using (var dialog = new SaveFileDialog())
             {
@@ -48,6 +48,12 @@ namespace Brarovo.UI.Common
                 dialog.AddExtension = true;
                 dialog.OverwritePrompt = true;
                 dialog.FileName = GetDefaultFileName();
+                if (exportParams.FileName != null)
+                {
+                    dialog.InitialDirectory = Path.GetDirectoryName(exportParams.FileName);
+                    dialog.FileName = Path.GetFileName(exportParams.FileName)
+                        + (exportParams.AddDateTimeToFileName ? DateTime.Now.ToString(" yyyy-MM-dd HH-mm", CultureInfo.InvariantCulture) : string.Empty) + ".xlsx";
+                }
                 if (dialog.ShowDialog(owner) != DialogResult.OK)
                 {
                     return;
@@ -73,9 +79,36 @@ namespace Brarovo.UI.Common
 
         private static void Write(ExcelExportParams exportParams, string fileName)
         {
+            using (var workbook = new XLWorkbook())
+            {
+                if (exportParams.Sheets == null)
+                {
+                    WriteSheet(workbook, exportParams, GetTitle(exportParams, exportParams.DataSource?.MainView as GridView));
+                }
+                else
+                {
+                    var dataSource = exportParams.DataSource.DataSource;
+                    try
+                    {
+                        foreach (var sheet in exportParams.Sheets)
+                        {
+                            exportParams.DataSource.DataSource = sheet.DataSource;
+                            WriteSheet(workbook, exportParams, sheet.Name);
+                        }
+                    }
+                    finally
+                    {
+                        exportParams.DataSource.DataSource = dataSource;
+                    }
+                }
+                workbook.SaveAs(fileName);
+            }
+        }
+
+        private static void WriteSheet(XLWorkbook workbook, ExcelExportParams exportParams, string title)
+        {
             var layout = new SheetLayout();
             var view = exportParams.DataSource?.MainView as GridView;
-            var title = GetTitle(exportParams, view);
             LayoutCell titleCell = null;
             if (!string.IsNullOrWhiteSpace(title))
             {
@@ -101,11 +134,7 @@ namespace Brarovo.UI.Common
             {
                 titleCell.Right = Math.Max(DefaultColumnWidth, layout.Cells.Max(cell => cell.Right));
             }
-            using (var workbook = new XLWorkbook())
-            {
-                layout.WriteTo(workbook.Worksheets.Add(GetSheetName(title)));
-                workbook.SaveAs(fileName);
-            }
+            layout.WriteTo(workbook.Worksheets.Add(GetSheetName(title)));
         }
 
         private static string GetTitle(ExcelExportParams exportParams, GridView view)

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrintingLinks;
+using Brarovo.UI.Common.Printing;
 
 namespace Brarovo.UI.Common
 {
@@ -28,5 +31,25 @@ namespace Brarovo.UI.Common
         /// Written below the grid.
         /// </summary>
         public CompositeLink ExtraFooter { get; set; }
+
+        /// <summary>
+        /// When given, one sheet for each: the grid showing the sheet's rows, titled with its name.
+        /// </summary>
+        public List<ExcelSheetInfo> Sheets { get; set; }
+
+        /// <summary>
+        /// The file offered (folder and name without extension); else the current tab's caption.
+        /// </summary>
+        public string FileName { get; set; }
+
+        /// <summary>
+        /// Whether the offered file name ends with the date and time.
+        /// </summary>
+        public bool AddDateTimeToFileName { get; set; }
+
+        /// <summary>
+        /// The window that owns the dialogs; else the grid's.
+        /// </summary>
+        public IWin32Window Owner { get; set; }
     }
 }

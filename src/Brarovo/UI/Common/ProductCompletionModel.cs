@@ -13,6 +13,23 @@ namespace Brarovo.UI.Common
     {
         private IProductCompletionModelSortOrder sortOrder;
 
+        /// <summary>
+        /// Whether products are found and shown by their code (article) rather than by their name.
+        /// </summary>
+        public bool ByArticle { get; set; }
+
+        public override string GetItemText(object item)
+        {
+            var product = (Product)item;
+            return ByArticle ? product.Num + "  " + product.NameLocal : product.NameLocal;
+        }
+
+        public override string GetDisplayText(object value)
+        {
+            var product = value as Product;
+            return ByArticle && product != null ? product.Num : base.GetDisplayText(value);
+        }
+
         public ProductCompletionModel AddSortOrder(IProductCompletionModelSortOrder order)
         {
             sortOrder = order;

@@ -29,6 +29,21 @@ namespace Brarovo.UI.Common
             preparedRegisterFactory.OpenPreparedRegisterAsNew(document);
         }
 
+        /// <summary>
+        /// Opens the document in the view of its kind.
+        /// </summary>
+        public void OpenDocument(AbstractDocument document)
+        {
+            if (document is PreparedRegisterDocument)
+            {
+                OpenPreparedRegister((PreparedRegisterDocument)document);
+            }
+            else if (document is InternalTransfer)
+            {
+                OpenInternalTransfer((InternalTransfer)document);
+            }
+        }
+
         public void OpenInternalTransfer(InternalTransfer document)
         {
             var view = new InternalTransferView();

@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
 using Brarovo.Framework.Common;
 using ReportRenderer;
 
@@ -22,6 +25,23 @@ namespace Brarovo.UI.PrintTemplates
         public void ShowReport(IPrintTemplateContainer container, bool modal)
         {
             new ReportPreviewForm(CreateReport(container)).Show(MainFormInstance.MainForm);
+        }
+
+        /// <summary>
+        /// Opens one preview window with the printouts, each from a new page.
+        /// </summary>
+        public void ShowReports(IList<IPrintTemplateContainer> containers, IWin32Window owner)
+        {
+            var report = new ReportDocument(containers.Select(container => container.ReportName).FirstOrDefault());
+            foreach (var container in containers)
+            {
+                if (report.Blocks.Count > 0)
+                {
+                    report.AddPageBreak();
+                }
+                container.FillReport(report);
+            }
+            new ReportPreviewForm(report).Show(owner);
         }
 
         public void PrintReport(IPrintTemplateContainer container, PrinterSettings printerSettings)

@@ -33,6 +33,8 @@ namespace DevExpress.Utils.Menu
 
         public bool BeginGroup { get; set; }
 
+        public object Tag { get; set; }
+
         protected virtual void OnClick(EventArgs e)
         {
             Click?.Invoke(this, e);

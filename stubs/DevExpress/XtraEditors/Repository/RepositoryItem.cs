@@ -2,6 +2,7 @@
 using System;
 using System.ComponentModel;
 using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
@@ -15,6 +16,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public event EventHandler EditValueChanged;
 
+        public event EventHandler Click;
+
         internal event EventHandler Changed;
 
         public string Name { get; set; } = string.Empty;
@@ -22,6 +25,10 @@ namespace DevExpress.XtraEditors.Repository
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
+
+        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
 
@@ -64,6 +71,11 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseEditValueChanged(BaseEdit edit)
         {
             EditValueChanged?.Invoke(edit, EventArgs.Empty);
+        }
+
+        internal void RaiseClick(object sender)
+        {
+            Click?.Invoke(sender, EventArgs.Empty);
         }
     }
 }

@@ -11,6 +11,8 @@ namespace DevExpress.XtraEditors.Repository
             set { caption = value; OnPropertiesChanged(); }
         }
 
+        public bool AutoWidth { get; set; }
+
         public override BaseEdit CreateEditor()
         {
             return new CheckEdit();

@@ -77,6 +77,17 @@ namespace DevExpress.XtraGrid.Columns
 
         public ColumnFilterMode FilterMode { get; set; }
 
+        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+
+        /// <summary>A column fixed on the left stays in view when the rows scroll sideways.</summary>
+        public FixedStyle Fixed { get; set; }
+
+        public ColumnGroupInterval GroupInterval { get; set; }
+
+        public int MinWidth { get; set; } = 20;
+
+        public object Tag { get; set; }
+
         public ColumnSortMode SortMode { get; set; }
 
         public ColumnSortOrder SortOrder
@@ -128,6 +139,19 @@ namespace DevExpress.XtraGrid.Columns
         public ShowButtonModeEnum ShowButtonMode { get; set; }
 
         public GridSummaryItemCollection Summary { get; } = new GridSummaryItemCollection();
+
+        /// <summary>The column's total: the first item of Summary (added, with SummaryType None, when there is none).</summary>
+        public GridColumnSummaryItem SummaryItem
+        {
+            get
+            {
+                if (Summary.Count == 0)
+                {
+                    Summary.Add(new GridColumnSummaryItem { SummaryType = SummaryItemType.None });
+                }
+                return (GridColumnSummaryItem)Summary[0];
+            }
+        }
 
         /// <summary>The view the column belongs to.</summary>
         public ColumnView View { get; internal set; }

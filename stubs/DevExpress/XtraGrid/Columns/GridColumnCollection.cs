@@ -13,6 +13,12 @@ namespace DevExpress.XtraGrid.Columns
             this.view = view;
         }
 
+        /// <summary>The column of that field name (null when there is none).</summary>
+        public GridColumn this[string fieldName]
+        {
+            get { return ColumnByFieldName(fieldName); }
+        }
+
         public void AddRange(GridColumn[] columns)
         {
             foreach (var column in columns)

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Brarovo.UI.Production;
 
@@ -13,9 +16,73 @@ namespace Brarovo.UI.Common.Helpers
             return MessageBox.Show(owner, text, caption, buttons, icon);
         }
 
+        /// <summary>
+        /// A message box with the given buttons (texts of some replaced); Escape gives cancelButton.
+        /// </summary>
+        public static DialogResult ShowMessageBox(IWin32Window owner, string text, string caption, DialogResult[] buttons,
+            MessageBoxIcon icon, DialogResult defaultButton, DialogResult cancelButton, Dictionary<DialogResult, string> buttonTexts)
+        {
+            using (var form = new Form())
+            {
+                var panel = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+                foreach (var buttonResult in buttons.Reverse())
+                {
+                    string buttonText;
+                    var button = new Button
+                    {
+                        Text = buttonTexts != null && buttonTexts.TryGetValue(buttonResult, out buttonText) ? buttonText : buttonResult.ToString(),
+                        DialogResult = buttonResult,
+                        AutoSize = true
+                    };
+                    panel.Controls.Add(button);
+                    if (buttonResult == defaultButton)
+                    {
+                        form.AcceptButton = button;
+                    }
+                }
+                form.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, Padding = new Padding(12) });
+                form.Controls.Add(panel);
+                form.Text = caption;
+                form.ClientSize = new Size(460, 160);
+                form.FormBorderStyle = FormBorderStyle.FixedDialog;
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.MinimizeBox = form.MaximizeBox = false;
+                var result = form.ShowDialog(owner);
+                return result == DialogResult.Cancel && !buttons.Contains(DialogResult.Cancel) ? cancelButton : result;
+            }
+        }
+
         public static void ShowErrorMessage(IWin32Window owner, string text)
         {
             ShowMessageBox(owner, text, Resources.ErrorMessageCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static void ShowErrorMessage(IWin32Window owner, string text, string caption)
+        {
+            ShowMessageBox(owner, text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static DialogResult ShowYesNoMessageBox(IWin32Window owner, string text)
+        {
+            return ShowYesNoMessageBox(owner, text, GuiCommon.Properties.Resources.GuiUtilQuestionCaption);
+        }
+
+        public static DialogResult ShowYesNoMessageBox(IWin32Window owner, string text, string caption)
+        {
+            return ShowMessageBox(owner, text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        public static DialogResult ShowOkCancelMessageBox(IWin32Window owner, string text)
+        {
+            return ShowMessageBox(owner, text, GuiCommon.Properties.Resources.GuiUtilQuestionCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
+        /// Asks whether to go on and lose the unsaved changes (Yes goes on).
+        /// </summary>
+        public static DialogResult ContinueWithUnsavedData(IWin32Window owner)
+        {
+            return ShowYesNoMessageBox(owner, GuiCommon.Properties.Resources.GuiUtilUnsavedDataQuestion);
         }
 
         public static void ShowInfoMessage(IWin32Window owner, string text)

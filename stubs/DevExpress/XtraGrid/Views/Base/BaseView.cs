@@ -16,6 +16,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event KeyEventHandler KeyDown;
 
+        public event KeyEventHandler KeyUp;
+
+        /// <summary>A click on a column header or on a cell that no in-place editor takes; the arguments are MouseEventArgs in the GridControl's coordinates.</summary>
+        public event EventHandler Click;
+
         public string Name { get; set; } = string.Empty;
 
         public BorderStyles BorderStyle { get; set; }
@@ -39,6 +44,12 @@ namespace DevExpress.XtraGrid.Views.Base
         protected bool IsLocked
         {
             get { return lockCount > 0; }
+        }
+
+        /// <summary>Gives the keyboard focus to the rows.</summary>
+        public void Focus()
+        {
+            GridControl?.Grid.Focus();
         }
 
         public void BeginUpdate()
@@ -114,6 +125,16 @@ namespace DevExpress.XtraGrid.Views.Base
         protected internal virtual void RaiseKeyDown(KeyEventArgs e)
         {
             KeyDown?.Invoke(this, e);
+        }
+
+        protected void RaiseKeyUp(KeyEventArgs e)
+        {
+            KeyUp?.Invoke(this, e);
+        }
+
+        protected void RaiseClick(EventArgs e)
+        {
+            Click?.Invoke(this, e);
         }
 
         private void FlushPending()

@@ -7,14 +7,19 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using DevExpress.Data;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
     /// <summary>
-    /// A view of rows and columns. It keeps the shown rows: the data source's row objects in sort order; a row handle
-    /// is a row's position among them. Values come from the row objects (FieldName) or, for unbound columns, from
-    /// CustomUnboundColumnData (asked once per row and column until the data is refreshed).
+    /// A view of rows and columns. It keeps the shown rows: the data source's row objects that fit ActiveFilter and
+    /// the find text, in sort order; a row handle is a row's position among them. The new item row (when the view
+    /// shows one) has the handle GridControl.NewItemRowHandle: editing it adds an object to the data source
+    /// (IBindingList.AddNew), which becomes an ordinary row when the row is ended (UpdateCurrentRow, or the focus
+    /// leaving it) and ValidateRow finds it valid. Values come from the row objects (FieldName) or, for unbound
+    /// columns, from CustomUnboundColumnData (asked once per row and column until the data is refreshed).
     /// </summary>
     public abstract partial class ColumnView : BaseView
     {
@@ -25,10 +30,15 @@ namespace DevExpress.XtraGrid.Views.Base
         private IBindingList boundList;
         private int focusedRowHandle = GridControl.InvalidRowHandle;
         private GridColumn focusedColumn;
+        private object newRow;
+        private bool activeFilterEnabled = true;
+        private string findFilterText = string.Empty;
 
         protected ColumnView()
         {
             Columns = new GridColumnCollection(this);
+            ActiveFilter = new ViewFilter(this);
+            SortInfo = new GridColumnSortInfoCollection(this);
         }
 
         public event CellValueChangedEventHandler CellValueChanged;
@@ -41,9 +51,36 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event CancelEventHandler ShowingEditor;
 
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        /// <summary>Raised whenever the focused row handle changes (by the user, by code or by a reload of the rows), or a reload puts another row object under it.</summary>
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+
+        public event InitNewRowEventHandler InitNewRow;
+
+        public event ValidateRowEventHandler ValidateRow;
+
+        public event InvalidRowExceptionEventHandler InvalidRowException;
+
         public GridColumnCollection Columns { get; }
 
-        public bool ActiveFilterEnabled { get; set; } = true;
+        public ViewFilter ActiveFilter { get; }
+
+        public bool ActiveFilterEnabled
+        {
+            get { return activeFilterEnabled; }
+            set { activeFilterEnabled = value; RefreshData(); }
+        }
+
+        public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
+
+        public GridColumnSortInfoCollection SortInfo { get; }
+
+        /// <summary>The list of row objects the view shows.</summary>
+        public object DataSource
+        {
+            get { return sourceList; }
+        }
 
         public override int RowCount
         {
@@ -80,7 +117,8 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return focusedRowHandle; }
             set
             {
-                var handle = rows.Count == 0 ? GridControl.InvalidRowHandle : Math.Max(0, Math.Min(value, rows.Count - 1));
+                var handle = value == GridControl.NewItemRowHandle && ShowsNewItemRow ? value
+                    : rows.Count == 0 ? GridControl.InvalidRowHandle : Math.Max(0, Math.Min(value, rows.Count - 1));
                 SetFocus(handle, focusedColumn);
             }
         }
@@ -101,9 +139,31 @@ namespace DevExpress.XtraGrid.Views.Base
             return rowHandle >= 0 && rowHandle < rows.Count;
         }
 
+        public bool IsNewItemRow(int rowHandle)
+        {
+            return rowHandle == GridControl.NewItemRowHandle;
+        }
+
+        /// <summary>Whether the handle is the auto filter row's; the stand-in shows none.</summary>
+        public bool IsFilterRow(int rowHandle)
+        {
+            return false;
+        }
+
+        public bool IsDataRow(int rowHandle)
+        {
+            return rowHandle >= 0;
+        }
+
+        public bool IsValidDataRow(int rowHandle)
+        {
+            return IsValidRowHandle(rowHandle);
+        }
+
+        /// <summary>The row object of a handle; for the new item row, the object being added (null before editing starts).</summary>
         public object GetRow(int rowHandle)
         {
-            return IsValidRowHandle(rowHandle) ? rows[rowHandle] : null;
+            return IsValidRowHandle(rowHandle) ? rows[rowHandle] : rowHandle == GridControl.NewItemRowHandle ? newRow : null;
         }
 
         public object GetFocusedRow()
@@ -137,27 +197,40 @@ namespace DevExpress.XtraGrid.Views.Base
             return selectedRows.Select(r => rows.IndexOf(r)).Where(h => h >= 0).OrderBy(h => h).ToArray();
         }
 
+        /// <summary>
+        /// The visible index of the row above; rows are not grouped, so a visible index is a row handle (the new item
+        /// row's is RowCount). InvalidRowHandle when there is none.
+        /// </summary>
+        public int GetPrevVisibleRow(int rowVisibleIndex)
+        {
+            return rowVisibleIndex > 0 ? rowVisibleIndex - 1 : GridControl.InvalidRowHandle;
+        }
+
+        public int GetNextVisibleRow(int rowVisibleIndex)
+        {
+            return rowVisibleIndex + 1 < RowCount + (ShowsNewItemRow ? 1 : 0) ? rowVisibleIndex + 1 : GridControl.InvalidRowHandle;
+        }
+
+        public int GetVisibleRowHandle(int rowVisibleIndex)
+        {
+            return rowVisibleIndex == RowCount && ShowsNewItemRow ? GridControl.NewItemRowHandle
+                : IsValidRowHandle(rowVisibleIndex) ? rowVisibleIndex : GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>Rows are not grouped: there is nothing to expand.</summary>
+        public void SetRowExpanded(int rowHandle, bool expanded, bool recursive)
+        {
+        }
+
+        /// <summary>Rows are not grouped: the handle itself.</summary>
+        public int GetDataRowHandleByGroupRowHandle(int rowHandle)
+        {
+            return rowHandle;
+        }
+
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
-            var row = GetRow(rowHandle);
-            if (row == null || column == null)
-            {
-                return null;
-            }
-            if (IsBound(row, column))
-            {
-                return RowValueAccessor.GetValue(row, column.FieldName);
-            }
-            var key = Tuple.Create(row, column);
-            object value;
-            if (!unboundValues.TryGetValue(key, out value))
-            {
-                var e = new CustomColumnDataEventArgs(column, GetListIndex(row), row, true, null);
-                CustomUnboundColumnData?.Invoke(this, e);
-                value = e.Value;
-                unboundValues[key] = value;
-            }
-            return value;
+            return GetRowValue(GetRow(rowHandle), column);
         }
 
         public object GetRowCellValue(int rowHandle, string fieldName)
@@ -203,6 +276,23 @@ namespace DevExpress.XtraGrid.Views.Base
             return column != null ? GetRowCellDisplayText(rowHandle, column) : Convert.ToString(GetRowCellValue(rowHandle, fieldName), CultureInfo.CurrentCulture);
         }
 
+        /// <summary>Shows the cell's value again (an unbound cell asks CustomUnboundColumnData afresh).</summary>
+        public void RefreshRowCell(int rowHandle, GridColumn column)
+        {
+            unboundValues.Remove(Tuple.Create(GetRow(rowHandle), column));
+            OnRowValuesChanged(rowHandle);
+        }
+
+        /// <summary>Ends the new row being added (see ValidateRow) and focuses it when it is kept.</summary>
+        public void UpdateCurrentRow()
+        {
+            var row = newRow;
+            if (row != null && EndNewRow() && rows.Contains(row))
+            {
+                FocusedRowHandle = rows.IndexOf(row);
+            }
+        }
+
         public void MoveNext()
         {
             if (FocusedRowHandle < RowCount - 1)
@@ -220,22 +310,69 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Writes the in-place editor's value to the row and closes the editor.</summary>
         public abstract void CloseEditor();
 
+        /// <summary>Writes the in-place editor's value to the row, keeping the editor open.</summary>
+        public abstract void PostEditor();
+
+        /// <summary>The text a value shows in a column (then changed by CustomColumnDisplayText).</summary>
         internal string GetDisplayText(GridColumn column, object value)
         {
+            string text;
             if (!column.DisplayFormat.IsEmpty)
             {
-                return column.DisplayFormat.GetDisplayText(value);
+                text = column.DisplayFormat.GetDisplayText(value);
             }
-            if (column.ColumnEdit != null)
+            else if (column.ColumnEdit != null)
             {
-                return column.ColumnEdit.GetDisplayText(value);
+                text = column.ColumnEdit.GetDisplayText(value);
             }
-            if (value is DateTime)
+            else if (value is DateTime)
             {
                 var date = (DateTime)value;
-                return date.ToString(date.TimeOfDay == TimeSpan.Zero ? "d" : "g", CultureInfo.CurrentCulture);
+                text = date.ToString(date.TimeOfDay == TimeSpan.Zero ? "d" : "g", CultureInfo.CurrentCulture);
             }
-            return Convert.ToString(value, CultureInfo.CurrentCulture) ?? string.Empty;
+            else
+            {
+                text = Convert.ToString(value, CultureInfo.CurrentCulture) ?? string.Empty;
+            }
+            var e = new CustomColumnDisplayTextEventArgs(column, value, text);
+            CustomColumnDisplayText?.Invoke(this, e);
+            return e.DisplayText;
+        }
+
+        /// <summary>The value of a column for a row object, shown or not: its field, or what CustomUnboundColumnData gives.</summary>
+        internal object GetRowValue(object row, GridColumn column)
+        {
+            if (row == null || column == null)
+            {
+                return null;
+            }
+            if (IsBound(row, column))
+            {
+                return RowValueAccessor.GetValue(row, column.FieldName);
+            }
+            var key = Tuple.Create(row, column);
+            object value;
+            if (!unboundValues.TryGetValue(key, out value))
+            {
+                var e = new CustomColumnDataEventArgs(column, GetListIndex(row), row, true, null);
+                CustomUnboundColumnData?.Invoke(this, e);
+                value = e.Value;
+                unboundValues[key] = value;
+            }
+            return value;
+        }
+
+        /// <summary>The text a column shows for a row object, shown or not (printing reads the data source's rows so).</summary>
+        internal string GetRowDisplayText(object row, GridColumn column)
+        {
+            return GetDisplayText(column, GetRowValue(row, column));
+        }
+
+        /// <summary>Shows only the rows with the text (ignoring case) in the display text of a visible column.</summary>
+        internal void ApplyFindFilter(string text)
+        {
+            findFilterText = text;
+            RefreshData();
         }
 
         internal int GetNextVisibleIndex()
@@ -290,6 +427,11 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 PopulateColumns();
             }
+            if (IsLocked)
+            {
+                // The rows of a new source are read at once; only showing them waits for the end of the update.
+                LoadRows();
+            }
             RefreshData();
         }
 
@@ -304,38 +446,73 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return false; }
         }
 
+        protected virtual bool ShowsNewItemRow
+        {
+            get { return false; }
+        }
+
         internal void OnSortChanged()
         {
             RefreshData();
         }
 
-        /// <summary>Reloads and sorts the rows, keeping the focused and selected row objects where they are still shown.</summary>
+        /// <summary>
+        /// Reloads, filters and sorts the rows, keeping the focused and selected row objects where they are still
+        /// shown (and the focus on the new item row). The new row being added is not among them.
+        /// </summary>
         protected void LoadRows()
         {
+            var prevHandle = focusedRowHandle;
             var focusedRow = GetRow(focusedRowHandle);
             rows.Clear();
             unboundValues.Clear();
+            if (sourceList == null || !sourceList.Contains(newRow))
+            {
+                newRow = null;
+            }
             if (sourceList != null)
             {
-                rows.AddRange(sourceList.Cast<object>());
+                var columns = VisibleColumns;
+                rows.AddRange(sourceList.Cast<object>().Where(row => row != newRow && IsShownRow(row, columns)));
             }
             SortRows();
             selectedRows.RemoveAll(r => !rows.Contains(r));
-            var handle = focusedRow != null ? rows.IndexOf(focusedRow) : -1;
-            if (handle < 0 && rows.Count > 0)
+            if (focusedRowHandle != GridControl.NewItemRowHandle || !ShowsNewItemRow)
             {
-                handle = Math.Max(0, Math.Min(focusedRowHandle, rows.Count - 1));
+                var handle = focusedRow != null ? rows.IndexOf(focusedRow) : -1;
+                if (handle < 0 && rows.Count > 0)
+                {
+                    handle = Math.Max(0, Math.Min(focusedRowHandle, rows.Count - 1));
+                }
+                focusedRowHandle = rows.Count == 0 ? GridControl.InvalidRowHandle : handle;
             }
-            focusedRowHandle = rows.Count == 0 ? GridControl.InvalidRowHandle : handle;
             if (selectedRows.Count == 0 && IsValidRowHandle(focusedRowHandle))
             {
                 selectedRows.Add(rows[focusedRowHandle]);
             }
+            if (focusedRowHandle != prevHandle || GetRow(focusedRowHandle) != focusedRow)
+            {
+                RaiseFocusedRowChanged(prevHandle);
+            }
         }
 
-        /// <summary>Sets the focused cell; moving to another row selects just that row.</summary>
+        /// <summary>Sets the focused cell; moving to another row selects just that row, and leaving the new item row ends the new row first (the focus stays when it is invalid).</summary>
         protected void SetFocus(int rowHandle, GridColumn column)
         {
+            var prevHandle = focusedRowHandle;
+            if (rowHandle != prevHandle && newRow != null)
+            {
+                var target = GetRow(rowHandle);
+                if (!EndNewRow())
+                {
+                    OnFocusChanged();
+                    return;
+                }
+                if (target != null)
+                {
+                    rowHandle = rows.IndexOf(target);
+                }
+            }
             var rowChanged = rowHandle != focusedRowHandle;
             focusedRowHandle = rowHandle;
             focusedColumn = column;
@@ -348,15 +525,39 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
             }
             OnFocusChanged();
+            if (rowChanged)
+            {
+                RaiseFocusedRowChanged(prevHandle);
+            }
         }
 
         /// <summary>Takes the focus and selection the user made in the shown grid.</summary>
         protected void TakeUserFocus(int rowHandle, GridColumn column, IEnumerable<int> selectedHandles)
         {
+            var prevHandle = focusedRowHandle;
             focusedRowHandle = rowHandle;
             focusedColumn = column;
             selectedRows.Clear();
             selectedRows.AddRange(selectedHandles.Where(IsValidRowHandle).Select(h => rows[h]));
+            if (rowHandle != prevHandle)
+            {
+                RaiseFocusedRowChanged(prevHandle);
+            }
+        }
+
+        /// <summary>Starts the new row: adds an object to the data source (IBindingList.AddNew) and raises InitNewRow; false when the data source takes none.</summary>
+        protected bool AddNewRow()
+        {
+            if (boundList == null || !boundList.AllowNew)
+            {
+                return false;
+            }
+            BeginDataUpdate();
+            newRow = boundList.AddNew();
+            EndDataUpdate();
+            InitNewRow?.Invoke(this, new InitNewRowEventArgs(GridControl.NewItemRowHandle));
+            OnRowValuesChanged(GridControl.NewItemRowHandle);
+            return true;
         }
 
         protected virtual void OnFocusChanged()
@@ -391,10 +592,51 @@ namespace DevExpress.XtraGrid.Views.Base
             rows.AddRange(order.Select(x => x.Row));
         }
 
+        /// <summary>
+        /// Ends the new row being added: when ValidateRow finds it valid it is kept (ICancelAddNew.EndNew), else
+        /// InvalidRowException decides: with Ignore it is dropped (CancelNew), otherwise it stays and false is returned.
+        /// </summary>
+        private bool EndNewRow()
+        {
+            var validate = new ValidateRowEventArgs(GridControl.NewItemRowHandle);
+            ValidateRow?.Invoke(this, validate);
+            var index = sourceList.IndexOf(newRow);
+            if (validate.Valid)
+            {
+                newRow = null;
+                ((ICancelAddNew)boundList).EndNew(index);
+            }
+            else
+            {
+                var invalid = new InvalidRowExceptionEventArgs(GridControl.NewItemRowHandle);
+                InvalidRowException?.Invoke(this, invalid);
+                if (invalid.ExceptionMode != ExceptionMode.Ignore)
+                {
+                    return false;
+                }
+                newRow = null;
+                ((ICancelAddNew)boundList).CancelNew(index);
+            }
+            RefreshData();
+            return true;
+        }
+
+        private void RaiseFocusedRowChanged(int prevHandle)
+        {
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prevHandle, focusedRowHandle));
+        }
+
+        private bool IsShownRow(object row, IList<GridColumn> columns)
+        {
+            return (!activeFilterEnabled || ActiveFilter.Fits(row))
+                && (findFilterText.Length == 0
+                    || columns.Any(column => GetRowDisplayText(row, column).IndexOf(findFilterText, StringComparison.CurrentCultureIgnoreCase) >= 0));
+        }
+
         private int CompareRows(GridColumn column, object row1, object row2)
         {
-            var value1 = GetCellValueOfRow(row1, column);
-            var value2 = GetCellValueOfRow(row2, column);
+            var value1 = GetRowValue(row1, column);
+            var value2 = GetRowValue(row2, column);
             if (column.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
                 var e = new CustomColumnSortEventArgs(row1, row2, column.SortOrder);
@@ -429,16 +671,6 @@ namespace DevExpress.XtraGrid.Views.Base
         private static bool IsBound(object row, GridColumn column)
         {
             return column.UnboundType == UnboundColumnType.Bound || RowValueAccessor.GetValueType(row, column.FieldName) != null;
-        }
-
-        private object GetCellValueOfRow(object row, GridColumn column)
-        {
-            var handle = rows.IndexOf(row);
-            if (IsBound(row, column) || handle < 0)
-            {
-                return RowValueAccessor.GetValue(row, column.FieldName);
-            }
-            return GetRowCellValue(handle, column);
         }
 
         private int GetListIndex(object row)

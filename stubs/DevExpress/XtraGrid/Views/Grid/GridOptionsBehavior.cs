@@ -1,5 +1,6 @@
 // Part of the stand-in for the DevExpress WinForms suite.
 using DevExpress.Data;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
@@ -16,6 +17,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoUpdateTotalSummary { get; set; } = true;
 
         public CacheRowValuesMode CacheValuesOnRowUpdating { get; set; }
+
+        public EditorShowMode EditorShowMode { get; set; }
 
         public bool ImmediateUpdateRowPosition { get; set; } = true;
     }

@@ -4,5 +4,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     public partial class GridOptionsSelection
     {
         public bool MultiSelect { get; set; }
+
+        /// <summary>Whether the focused cell shows in the view's Appearance.FocusedCell.</summary>
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+
+        public bool EnableAppearanceHideSelection { get; set; } = true;
     }
 }

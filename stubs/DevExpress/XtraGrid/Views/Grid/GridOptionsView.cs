@@ -1,4 +1,5 @@
 // Part of the stand-in for the DevExpress WinForms suite.
+using System;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;
 
@@ -6,9 +7,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public partial class GridOptionsView
     {
+        private NewItemRowPosition newItemRowPosition;
+
+        internal event EventHandler Changed;
+
         public bool ColumnAutoWidth { get; set; } = true;
 
         public bool EnableAppearanceOddRow { get; set; }
+
+        public NewItemRowPosition NewItemRowPosition
+        {
+            get { return newItemRowPosition; }
+            set { newItemRowPosition = value; Changed?.Invoke(this, EventArgs.Empty); }
+        }
 
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
 
@@ -21,6 +32,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
 
         public bool ShowFooter { get; set; }
+
+        public bool ShowGroupPanel { get; set; } = true;
 
         public DefaultBoolean ShowHorizontalLines { get; set; } = DefaultBoolean.Default;
 

@@ -12,20 +12,24 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
     /// <summary>
     /// The table view: fills its GridControl's DataGridView with the rows (one DataGridView column per visible
-    /// column). Cells are edited in an editor that the column's ColumnEdit creates, laid over the cell; check box
-    /// cells toggle on click. A click on a header sorts by that column; the right mouse button opens the row menu
-    /// that PopupMenuShowing fills.
+    /// column), and the new item row under them when OptionsView.NewItemRowPosition asks for it. Cells are edited in
+    /// an editor that the column's ColumnEdit creates, laid over the cell; an editable check box cell toggles on click
+    /// (its repository item's Click first). Other clicks on cells and on headers raise Click; a click on a header sorts
+    /// by that column where sorting is allowed; the right mouse button opens the row menu that PopupMenuShowing fills.
+    /// With OptionsFind.AlwaysVisible a find box above the rows filters them.
     /// </summary>
     public partial class GridView : ColumnView
     {
         private readonly List<GridColumn> shownColumns = new List<GridColumn>();
         private DataGridView grid;
         private Panel footer;
+        private TextBox findBox;
         private int syncing;
         private bool columnsDirty = true;
         private bool clickOnFocusedCell;
@@ -36,7 +40,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         private RepositoryItemTextEdit defaultTextItem;
         private RepositoryItemDateEdit defaultDateItem;
 
+        public GridView()
+        {
+            OptionsView.Changed += (sender, e) => RefreshData();
+        }
+
         public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+        /// <summary>Raised for each shown data cell as it is drawn; what the handler sets in DisplayText and Appearance is what the cell shows.</summary>
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
 
         public event RowCellStyleEventHandler RowCellStyle;
 
@@ -51,6 +63,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
 
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
+
+        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
+
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
 
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
 
@@ -76,6 +92,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return OptionsSelection.MultiSelect; }
         }
 
+        protected override bool ShowsNewItemRow
+        {
+            get { return OptionsView.NewItemRowPosition != NewItemRowPosition.None; }
+        }
+
         private bool IsShown
         {
             get { return grid != null && GridControl.IsHandleCreated; }
@@ -88,9 +109,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             var handle = FocusedRowHandle;
+            var rowIndex = ToRowIndex(handle);
             var column = FocusedColumn ?? shownColumns.FirstOrDefault();
             var columnIndex = shownColumns.IndexOf(column);
-            if (!IsValidRowHandle(handle) || columnIndex < 0 || !CanEditColumn(column) || IsCheckColumn(column))
+            if (rowIndex < 0 || rowIndex >= grid.Rows.Count || columnIndex < 0 || !CanEditColumn(column) || IsCheckColumn(column))
             {
                 return;
             }
@@ -98,7 +120,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 SetFocus(handle, column);
             }
-            if (!RaiseShowingEditor())
+            if (!RaiseShowingEditor() || (GetRow(handle) == null && !AddNewRow()))
             {
                 return;
             }
@@ -115,11 +137,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             editorHost.Leave += EditorHostLeave;
             Sync(() =>
             {
-                if (!grid.Rows[handle].Displayed && grid.DisplayedRowCount(false) > 0)
+                if (!grid.Rows[rowIndex].Displayed && grid.DisplayedRowCount(false) > 0)
                 {
-                    grid.FirstDisplayedScrollingRowIndex = handle;
+                    grid.FirstDisplayedScrollingRowIndex = rowIndex;
                 }
-                grid.CurrentCell = grid[columnIndex, handle];
+                grid.CurrentCell = grid[columnIndex, rowIndex];
             });
             PositionEditor();
             GridControl.Controls.Add(editorHost);
@@ -144,6 +166,61 @@ namespace DevExpress.XtraGrid.Views.Grid
             var value = editorHost.Editor.EditValue;
             DetachEditor();
             PostValue(row, column, original, value);
+        }
+
+        public override void PostEditor()
+        {
+            if (editorHost == null)
+            {
+                return;
+            }
+            var original = editingOriginal;
+            editingOriginal = editorHost.Editor.EditValue;
+            PostValue(editingRow, editingColumn, original, editingOriginal);
+        }
+
+        /// <summary>What is at a point of the GridControl's client area.</summary>
+        public GridHitInfo CalcHitInfo(Point point)
+        {
+            var info = new GridHitInfo { HitPoint = point };
+            if (!IsShown)
+            {
+                return info;
+            }
+            var hit = grid.HitTest(point.X - grid.Left, point.Y - grid.Top);
+            if (hit.ColumnIndex >= 0 && hit.ColumnIndex < shownColumns.Count)
+            {
+                info.Column = shownColumns[hit.ColumnIndex];
+            }
+            info.InColumn = hit.Type == DataGridViewHitTestType.ColumnHeader;
+            if (hit.RowIndex >= 0)
+            {
+                info.RowHandle = ToHandle(hit.RowIndex);
+                info.InRow = true;
+                info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
+            }
+            return info;
+        }
+
+        public GridHitInfo CalcHitInfo(int x, int y)
+        {
+            return CalcHitInfo(new Point(x, y));
+        }
+
+        /// <summary>Widens or narrows the visible columns to fit their header and cell texts.</summary>
+        public void BestFitColumns()
+        {
+            if (!IsShown)
+            {
+                return;
+            }
+            BeginUpdate();
+            foreach (var column in shownColumns)
+            {
+                var texts = Enumerable.Range(0, RowCount).Select(h => GetRowCellDisplayText(h, column)).Concat(new[] { GetHeaderText(column) });
+                column.Width = texts.Max(text => TextRenderer.MeasureText(text, grid.Font).Width) + 12;
+            }
+            EndUpdate();
         }
 
         /// <summary>Handles a key pressed in the grid while no cell is edited; true when the view took it.</summary>
@@ -228,6 +305,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var target = GridControl != null && GridControl.MainView == this ? GridControl : null;
             grid = target?.Grid;
             footer = target?.Footer;
+            findBox = target?.FindBox;
             if (grid != null)
             {
                 HookGrid();
@@ -272,9 +350,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected override void OnRowValuesChanged(int rowHandle)
         {
-            if (IsShown && rowHandle < grid.Rows.Count && shownColumns.Count > 0)
+            var rowIndex = ToRowIndex(rowHandle);
+            if (IsShown && rowIndex >= 0 && rowIndex < grid.Rows.Count && shownColumns.Count > 0)
             {
-                Sync(() => FillRow(rowHandle));
+                Sync(() => FillRow(rowIndex));
                 footer.Invalidate();
             }
         }
@@ -293,12 +372,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
                 ApplyOptions();
                 grid.Rows.Clear();
-                if (RowCount > 0 && shownColumns.Count > 0)
+                var count = RowCount + (ShowsNewItemRow ? 1 : 0);
+                if (count > 0 && shownColumns.Count > 0)
                 {
-                    grid.Rows.Add(RowCount);
-                    for (var handle = 0; handle < RowCount; handle++)
+                    grid.Rows.Add(count);
+                    for (var rowIndex = 0; rowIndex < count; rowIndex++)
                     {
-                        FillRow(handle);
+                        FillRow(rowIndex);
                     }
                 }
                 ShowFocusAndSelection();
@@ -321,6 +401,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
                 gridColumn.ReadOnly = true;
                 gridColumn.Tag = column;
+                gridColumn.Frozen = column.Fixed == FixedStyle.Left;
                 if (OptionsView.ColumnAutoWidth)
                 {
                     gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -357,6 +438,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void ApplyOptions()
         {
             grid.MultiSelect = OptionsSelection.MultiSelect;
+            findBox.Visible = OptionsFind.AlwaysVisible;
             grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceOddRow && Appearance.OddRow.Options.UseBackColor
                 ? Appearance.OddRow.BackColor
                 : Color.Empty;
@@ -389,9 +471,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        private void FillRow(int handle)
+        /// <summary>Fills a row of the DataGridView (the last one is the new item row when the view shows it).</summary>
+        private void FillRow(int rowIndex)
         {
-            var cells = grid.Rows[handle].Cells;
+            var handle = ToHandle(rowIndex);
+            var cells = grid.Rows[rowIndex].Cells;
             for (var i = 0; i < shownColumns.Count; i++)
             {
                 var column = shownColumns[i];
@@ -402,8 +486,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void ShowFocusAndSelection()
         {
-            var handle = FocusedRowHandle;
-            if (!IsValidRowHandle(handle) || shownColumns.Count == 0 || handle >= grid.Rows.Count)
+            var rowIndex = ToRowIndex(FocusedRowHandle);
+            if (rowIndex < 0 || shownColumns.Count == 0 || rowIndex >= grid.Rows.Count)
             {
                 return;
             }
@@ -412,7 +496,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 columnIndex = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : 0;
             }
-            grid.CurrentCell = grid[columnIndex, handle];
+            grid.CurrentCell = grid[columnIndex, rowIndex];
             grid.ClearSelection();
             foreach (var selected in GetSelectedRows())
             {
@@ -421,11 +505,26 @@ namespace DevExpress.XtraGrid.Views.Grid
                     grid.Rows[selected].Selected = true;
                 }
             }
+            if (rowIndex == RowCount)
+            {
+                grid.Rows[rowIndex].Selected = true;
+            }
+        }
+
+        /// <summary>The row handle of a DataGridView row: its index, or NewItemRowHandle for the row under the data rows.</summary>
+        private int ToHandle(int rowIndex)
+        {
+            return rowIndex == RowCount ? GridControl.NewItemRowHandle : rowIndex;
+        }
+
+        private int ToRowIndex(int rowHandle)
+        {
+            return IsNewItemRow(rowHandle) ? RowCount : rowHandle;
         }
 
         private void UpdateFooter()
         {
-            footer.Visible = OptionsView.ShowFooter && shownColumns.Any(c => c.Summary.Count > 0);
+            footer.Visible = OptionsView.ShowFooter && shownColumns.Any(c => c.Summary.Any(IsShownSummary));
             footer.Invalidate();
         }
 
@@ -438,11 +537,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             for (var i = 0; i < shownColumns.Count && i < grid.Columns.Count; i++)
             {
                 var column = shownColumns[i];
-                if (column.Summary.Count == 0)
+                var items = column.Summary.Where(IsShownSummary).ToList();
+                if (items.Count == 0)
                 {
                     continue;
                 }
-                var text = string.Join(" ", column.Summary.Select(item => GetSummaryText(column, item)));
+                var text = string.Join(" ", items.Select(item => GetSummaryText(column, item)));
                 var rect = grid.GetColumnDisplayRectangle(i, false);
                 if (rect.Width <= 0)
                 {
@@ -472,6 +572,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 : values.Select(ToDecimal).Where(d => d.HasValue).Sum(d => d.Value);
             var format = string.IsNullOrEmpty(item.DisplayFormat) ? "{0}" : item.DisplayFormat;
             return string.Format(CultureInfo.CurrentCulture, format, result);
+        }
+
+        private static bool IsShownSummary(GridSummaryItem item)
+        {
+            return item.SummaryType != SummaryItemType.None;
         }
 
         private static decimal? ToDecimal(object value)
@@ -560,7 +665,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void PostValue(object row, GridColumn column, object original, object value)
         {
             var handle = GetRowHandleOf(row);
-            if (handle >= 0 && !Equals(original, value))
+            if (handle != GridControl.InvalidRowHandle && !Equals(original, value))
             {
                 SetRowCellValue(handle, column, value);
             }
@@ -568,6 +673,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private int GetRowHandleOf(object row)
         {
+            if (row != null && row == GetRow(GridControl.NewItemRowHandle))
+            {
+                return GridControl.NewItemRowHandle;
+            }
             for (var handle = 0; handle < RowCount; handle++)
             {
                 if (ReferenceEquals(GetRow(handle), row))
@@ -618,13 +727,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             var columnIndex = shownColumns.IndexOf(editingColumn);
-            var handle = GetRowHandleOf(editingRow);
-            if (columnIndex < 0 || handle < 0 || handle >= grid.Rows.Count)
+            var rowIndex = ToRowIndex(GetRowHandleOf(editingRow));
+            if (columnIndex < 0 || rowIndex < 0 || rowIndex >= grid.Rows.Count)
             {
                 HideEditor();
                 return;
             }
-            var rect = grid.GetCellDisplayRectangle(columnIndex, handle, false);
+            var rect = grid.GetCellDisplayRectangle(columnIndex, rowIndex, false);
             editorHost.Visible = rect.Width > 0 && rect.Height > 0;
             if (editorHost.Visible)
             {
@@ -664,8 +773,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
-            PostValue(editingRow, editingColumn, editingOriginal, host.Editor.EditValue);
-            editingOriginal = host.Editor.EditValue;
+            PostEditor();
             grid.BeginInvoke(new MethodInvoker(() =>
             {
                 if (editorHost == host && !host.ContainsFocus)
@@ -685,11 +793,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellFormatting += GridCellFormatting;
             grid.CellPainting += GridCellPainting;
             grid.KeyDown += GridKeyDown;
+            grid.KeyUp += GridKeyUp;
             grid.KeyPress += GridKeyPress;
             grid.Scroll += GridLayoutMoved;
             grid.ColumnWidthChanged += GridLayoutMoved;
             grid.SizeChanged += GridLayoutMoved;
             footer.Paint += FooterPaint;
+            findBox.TextChanged += FindBoxTextChanged;
         }
 
         private void UnhookGrid()
@@ -702,11 +812,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellFormatting -= GridCellFormatting;
             grid.CellPainting -= GridCellPainting;
             grid.KeyDown -= GridKeyDown;
+            grid.KeyUp -= GridKeyUp;
             grid.KeyPress -= GridKeyPress;
             grid.Scroll -= GridLayoutMoved;
             grid.ColumnWidthChanged -= GridLayoutMoved;
             grid.SizeChanged -= GridLayoutMoved;
             footer.Paint -= FooterPaint;
+            findBox.TextChanged -= FindBoxTextChanged;
             columnsDirty = true;
         }
 
@@ -727,7 +839,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
-            var handle = cell.RowIndex;
+            var handle = ToHandle(cell.RowIndex);
             var column = cell.ColumnIndex >= 0 && cell.ColumnIndex < shownColumns.Count ? shownColumns[cell.ColumnIndex] : FocusedColumn;
             var selected = grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList();
             if (selected.Count == 0)
@@ -737,6 +849,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (editorHost != null && (GetRow(handle) != editingRow || column != editingColumn))
             {
                 CloseEditor();
+            }
+            if (handle != FocusedRowHandle && GetRow(GridControl.NewItemRowHandle) != null)
+            {
+                SetFocus(handle, column);
+                return;
             }
             TakeUserFocus(handle, column, selected);
         }
@@ -767,7 +884,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void ShowRowMenu(Point point)
         {
             var menu = new GridViewMenu(this);
-            var args = new PopupMenuShowingEventArgs(GridMenuType.Row, menu, point);
+            var hitInfo = CalcHitInfo(new Point(point.X + grid.Left, point.Y + grid.Top));
+            var args = new PopupMenuShowingEventArgs(GridMenuType.Row, menu, point, hitInfo);
             PopupMenuShowing?.Invoke(this, args);
             if (args.Allow && args.Menu != null)
             {
@@ -782,19 +900,29 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             var column = shownColumns[e.ColumnIndex];
-            if (IsCheckColumn(column))
+            var handle = ToHandle(e.RowIndex);
+            if (IsCheckColumn(column) && CanEditColumn(column) && RaiseShowingEditor())
             {
-                if (CanEditColumn(column) && RaiseShowingEditor())
-                {
-                    var value = GetRowCellValue(e.RowIndex, column);
-                    SetRowCellValue(e.RowIndex, column, !(value is bool && (bool)value));
-                }
+                var value = GetRowCellValue(handle, column);
+                column.ColumnEdit?.RaiseClick(this);
+                SetRowCellValue(handle, column, !(value is bool && (bool)value));
                 return;
             }
             if (clickOnFocusedCell)
             {
                 ShowEditor();
             }
+            if (editorHost == null)
+            {
+                RaiseCellClick(e);
+            }
+        }
+
+        /// <summary>Raises Click for a click on a cell or header, in the GridControl's coordinates.</summary>
+        private void RaiseCellClick(DataGridViewCellMouseEventArgs e)
+        {
+            var cell = grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            RaiseClick(new MouseEventArgs(e.Button, e.Clicks, grid.Left + cell.X + e.X, grid.Top + cell.Y + e.Y, e.Delta));
         }
 
         private void GridColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -805,6 +933,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             CloseEditor();
             var column = shownColumns[e.ColumnIndex];
+            RaiseCellClick(e);
+            if (!OptionsCustomization.AllowSort || column.OptionsColumn.AllowSort == DefaultBoolean.False)
+            {
+                return;
+            }
             var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
             BeginDataUpdate();
             try
@@ -831,7 +964,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             var column = shownColumns[e.ColumnIndex];
-            if (e.RowIndex == FocusedRowHandle && column == FocusedColumn)
+            if (e.RowIndex == FocusedRowHandle && column == FocusedColumn && OptionsSelection.EnableAppearanceFocusedCell)
             {
                 if (Appearance.FocusedCell.Options.UseBackColor)
                 {
@@ -846,21 +979,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (RowCellStyle != null)
             {
-                var appearance = new AppearanceObject();
-                appearance.SetDefaults(e.CellStyle.BackColor, e.CellStyle.ForeColor, e.CellStyle.Font ?? grid.Font);
+                var appearance = CreateAppearance(e.CellStyle);
                 RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, column, GetRowCellValue(e.RowIndex, column), appearance));
-                if (appearance.Options.UseBackColor)
+                ApplyAppearance(appearance, e.CellStyle);
+            }
+            if (CustomDrawCell != null)
+            {
+                var appearance = CreateAppearance(e.CellStyle);
+                var args = new RowCellCustomDrawEventArgs(e.RowIndex, column, GetRowCellValue(e.RowIndex, column), e.Value as string, appearance);
+                CustomDrawCell(this, args);
+                ApplyAppearance(appearance, e.CellStyle);
+                if (!IsCheckColumn(column))
                 {
-                    e.CellStyle.BackColor = appearance.BackColor;
-                }
-                if (appearance.Options.UseForeColor)
-                {
-                    e.CellStyle.ForeColor = appearance.ForeColor;
-                    e.CellStyle.SelectionForeColor = appearance.ForeColor;
-                }
-                if (appearance.Options.UseFont && appearance.Font != null)
-                {
-                    e.CellStyle.Font = appearance.Font;
+                    e.Value = args.DisplayText;
+                    e.FormattingApplied = true;
                 }
             }
             if (RowCellDefaultAlignment != null)
@@ -868,6 +1000,31 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var args = new RowCellAlignmentEventArgs(e.RowIndex, GetDefaultAlignment(column));
                 RowCellDefaultAlignment(this, args);
                 e.CellStyle.Alignment = ToContentAlignment(args.HorzAlignment);
+            }
+        }
+
+        /// <summary>An appearance that starts from a cell's current style, for the handlers of RowCellStyle and CustomDrawCell.</summary>
+        private AppearanceObject CreateAppearance(DataGridViewCellStyle style)
+        {
+            var appearance = new AppearanceObject();
+            appearance.SetDefaults(style.BackColor, style.ForeColor, style.Font ?? grid.Font);
+            return appearance;
+        }
+
+        private static void ApplyAppearance(AppearanceObject appearance, DataGridViewCellStyle style)
+        {
+            if (appearance.Options.UseBackColor)
+            {
+                style.BackColor = appearance.BackColor;
+            }
+            if (appearance.Options.UseForeColor)
+            {
+                style.ForeColor = appearance.ForeColor;
+                style.SelectionForeColor = appearance.ForeColor;
+            }
+            if (appearance.Options.UseFont && appearance.Font != null)
+            {
+                style.Font = appearance.Font;
             }
         }
 
@@ -908,6 +1065,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void GridKeyDown(object sender, KeyEventArgs e)
         {
             RaiseKeyDown(e);
+        }
+
+        private void GridKeyUp(object sender, KeyEventArgs e)
+        {
+            RaiseKeyUp(e);
+        }
+
+        private void FindBoxTextChanged(object sender, EventArgs e)
+        {
+            ApplyFindFilter(findBox.Text);
         }
 
         private void GridKeyPress(object sender, KeyPressEventArgs e)

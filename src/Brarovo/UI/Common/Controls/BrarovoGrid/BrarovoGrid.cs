@@ -3,6 +3,18 @@ using DevExpress.XtraGrid;
 namespace Brarovo.UI.Common.Controls.BrarovoGrid
 {
     /// <summary>
+    /// Where the focus goes after a cell is edited: a handler may send it to another row.
+    /// </summary>
+    public class GoToNextCellArgs
+    {
+        public bool Stop { get; set; } = true;
+
+        public int RowHandle { get; set; }
+    }
+
+    public delegate void GoToNextCell(object sender, GoToNextCellArgs arg);
+
+    /// <summary>
     /// The program's grid: a GridControl with a clipboard of rows.
     /// </summary>
     public class BrarovoGrid : GridControl
@@ -16,6 +28,8 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         /// Copies, cuts and pastes the selected rows.
         /// </summary>
         public BrarovoGridClipboard Clipboard { get; }
+
+        public event GoToNextCell OnGoToNextCell;
 
         /// <summary>
         /// Makes the items of the grid's own row menu (shown when ShowContextMenu is set).

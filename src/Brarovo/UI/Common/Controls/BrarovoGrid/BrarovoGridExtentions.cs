@@ -70,5 +70,30 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
                 e.Appearance.Font = new Font(font, font.Style | FontStyle.Strikeout);
             }
         }
+
+        /// <summary>
+        /// Whether the cell shows a deleted entity.
+        /// </summary>
+        public static bool NeedStrikeOut(this RowCellCustomDrawEventArgs e, PersistedEntity entity)
+        {
+            return entity != null && entity.Deleted;
+        }
+
+        /// <summary>
+        /// Whether the cell is of the column and shows a deleted entity.
+        /// </summary>
+        public static bool NeedStrikeOut(this RowCellCustomDrawEventArgs e, PersistedEntity entity, GridColumn column)
+        {
+            return e.Column == column && e.NeedStrikeOut(entity);
+        }
+
+        public static void StrikeOutIf(this RowCellCustomDrawEventArgs e, bool strikeOut)
+        {
+            if (strikeOut)
+            {
+                var font = e.Appearance.Font ?? SystemFonts.DefaultFont;
+                e.Appearance.Font = new Font(font, font.Style | FontStyle.Strikeout);
+            }
+        }
     }
 }

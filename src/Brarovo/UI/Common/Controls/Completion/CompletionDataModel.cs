@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -36,6 +37,11 @@ namespace Brarovo.UI.Common.Controls.Completion
                 items.Add(item);
             }
             return Sort(items).ToList();
+        }
+
+        public IList Data
+        {
+            get { return GetItems(string.Empty, false).Select(GetValue).ToList(); }
         }
 
         public abstract string GetItemText(object item);

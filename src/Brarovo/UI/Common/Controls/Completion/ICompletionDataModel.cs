@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 
 namespace Brarovo.UI.Common.Controls.Completion
@@ -28,5 +29,10 @@ namespace Brarovo.UI.Common.Controls.Completion
         /// The text the edit shows for a value.
         /// </summary>
         string GetDisplayText(object value);
+
+        /// <summary>
+        /// The values of all the items offered (for an empty text).
+        /// </summary>
+        IList Data { get; }
     }
 }

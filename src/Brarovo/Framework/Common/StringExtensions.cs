@@ -1,4 +1,4 @@
-namespace Brarovo.Common.Extensions
+namespace Brarovo.Framework.Common
 {
     public static class StringExtensions
     {

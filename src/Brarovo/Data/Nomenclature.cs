@@ -1,0 +1,10 @@
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// The nomenclature: the products, their kinds and packages (which are the other types of this namespace). It
+    /// holds nothing of its own yet.
+    /// </summary>
+    public static class Nomenclature
+    {
+    }
+}

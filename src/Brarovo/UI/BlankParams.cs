@@ -1,0 +1,17 @@
+using System;
+using Brarovo.UI.Production;
+
+namespace Brarovo.UI
+{
+    /// <summary>
+    /// What an order shows of its blank: the performer's blank, the order date and the ordering party.
+    /// </summary>
+    public class BlankParams
+    {
+        public ProductionOrderBlankPartyPair ExecutorBlankPartyPair { get; set; }
+
+        public DateTime Date { get; set; }
+
+        public ProductionOrderParty CustomerParty { get; set; }
+    }
+}
