@@ -128,6 +128,8 @@ namespace Brarovo.Server
                     Deleted = (bool?)element.Attribute("Deleted") ?? false,
                     IsFranchiseReplica = (bool?)element.Attribute("FranchiseReplica") ?? false,
                     UserCreatedBlank = users[(string)element.Attribute("UserCreated")],
+                    UserChangedBlank = users[(string)element.Attribute("UserChanged")],
+                    DateChanged = Date((string)element.Attribute("DateChanged")),
                     OrderLimitTime = Limit(element, "Limit"),
                     OrderEndTime = Limit(element, "End")
                 };

@@ -40,7 +40,7 @@ namespace Brarovo.UI
 
         private void InitializeComponent()
         {
-            comboExecutor = new ComboBoxEdit { Location = new Point(90, 12), Size = new Size(220, 20) };
+            comboExecutor = new ComboBoxEdit { Location = new Point(100, 12), Size = new Size(210, 20) };
             comboExecutor.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             var buttonOk = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(154, 48), Size = new Size(75, 24) };
             var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(235, 48), Size = new Size(75, 24) };
@@ -57,7 +57,7 @@ namespace Brarovo.UI
             ClientSize = new Size(322, 84);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
         }
     }
 }

@@ -8,7 +8,7 @@ using DevExpress.XtraEditors.ViewInfo;
 
 namespace DevExpress.XtraEditors
 {
-    /// <summary>A date picker; EditValue is a DateTime (or null until one is set), shown in DisplayFormat/EditMask.</summary>
+    /// <summary>A date picker; EditValue is a DateTime (or null, shown empty; Delete empties it when ShowClearButton), shown in DisplayFormat/EditMask.</summary>
     public partial class DateEdit : PopupBaseEdit
     {
         public new RepositoryItemDateEdit Properties
@@ -49,6 +49,14 @@ namespace DevExpress.XtraEditors
                 }
                 SetValueFromInner(picker.Value);
             };
+            picker.KeyDown += (sender, e) =>
+            {
+                if (e.KeyCode == Keys.Delete && Properties.ShowClearButton)
+                {
+                    EditValue = null;
+                    e.Handled = true;
+                }
+            };
             return picker;
         }
 
@@ -66,7 +74,7 @@ namespace DevExpress.XtraEditors
         protected override void ShowValue()
         {
             var picker = Picker;
-            picker.CustomFormat = GetFormatPattern();
+            picker.CustomFormat = EditValue is DateTime ? GetFormatPattern() : " ";
             var value = EditValue is DateTime ? (DateTime)EditValue : DateTime.Today;
             if (value < picker.MinDate)
             {

@@ -67,9 +67,9 @@ namespace Brarovo.UI.Dialogs
 
         private void InitializeComponent()
         {
-            textName = new TextEdit { Location = new Point(90, 12), Size = new Size(220, 20) };
+            textName = new TextEdit { Location = new Point(100, 12), Size = new Size(210, 20) };
             textName.Properties.MaxLength = 100;
-            comboStore = new ComboBoxEdit { Location = new Point(90, 40), Size = new Size(220, 20) };
+            comboStore = new ComboBoxEdit { Location = new Point(100, 40), Size = new Size(210, 20) };
             comboStore.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             var buttonOk = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(154, 76), Size = new Size(75, 24) };
             var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(235, 76), Size = new Size(75, 24) };
@@ -87,7 +87,7 @@ namespace Brarovo.UI.Dialogs
             ClientSize = new Size(322, 112);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
         }
     }
 }

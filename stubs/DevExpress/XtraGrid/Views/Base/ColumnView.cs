@@ -255,7 +255,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
                 value = RowValueAccessor.GetValue(row, column.FieldName);
             }
-            else
+            // The row's unbound values may follow from the value written: ask for them again.
+            foreach (var key in unboundValues.Keys.Where(key => ReferenceEquals(key.Item1, row)).ToList())
+            {
+                unboundValues.Remove(key);
+            }
+            if (!IsBound(row, column))
             {
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, GetListIndex(row), row, false, value));
                 unboundValues[Tuple.Create(row, column)] = value;

@@ -243,7 +243,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (keyData == Keys.Enter || keyData == Keys.F2)
             {
                 ShowEditor();
-                return editorHost != null;
+                // Enter stays on the row, whether or not a cell opens.
+                return editorHost != null || keyData == Keys.Enter;
             }
             return false;
         }
