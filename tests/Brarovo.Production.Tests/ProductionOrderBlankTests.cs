@@ -50,6 +50,11 @@ namespace Brarovo.Production.Tests
                 Get<ComboBoxEdit>(list, "comboExecutor").SelectedIndex = 0;
                 view.GridControl.Controls.OfType<TextBox>().Single().Text = "partner";
                 Assert.Equal(new[] { "Partner goods" }, Names(view));
+
+                var file = TempFile();
+                var excel = Get<ExcelExportControl>(list, "excelExportControl1").Controls.OfType<SimpleButton>().Single();
+                Answer(excel.PerformClick, SaveAs(file), Press(DialogResult.OK));
+                Assert.Contains(Sheet(file), line => line.StartsWith("Franchise partner | Partner goods"));
             }
         }
 

@@ -54,8 +54,8 @@ namespace DevExpress.XtraEditors
         {
             var picker = Picker;
             picker.CustomFormat = DateEditViewInfo.GetFormatPattern(Properties.EditMask, CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern);
-            var value = EditValue is DateTime ? (DateTime)EditValue : DateTime.Today;
-            picker.Value = value < picker.MinDate ? picker.MinDate : value;
+            // Only the time of day is shown, on today's date (the picker takes no year before 1753).
+            picker.Value = DateTime.Today + (EditValue is DateTime ? ((DateTime)EditValue).TimeOfDay : TimeSpan.Zero);
         }
     }
 }
