@@ -205,7 +205,7 @@ namespace Brarovo.Production.Tests
         /// </summary>
         public static T Get<T>(object owner, string name)
         {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            for (System.Type type = owner.GetType(); type != null; type = type.BaseType)
             {
                 var field = type.GetField(name, Members | BindingFlags.DeclaredOnly);
                 if (field != null)
@@ -219,7 +219,7 @@ namespace Brarovo.Production.Tests
         public static void Click(object owner, string name)
         {
             var item = Get<object>(owner, name);
-            item.GetType().GetMethod("PerformClick", Type.EmptyTypes).Invoke(item, null);
+            item.GetType().GetMethod("PerformClick", System.Type.EmptyTypes).Invoke(item, null);
         }
 
         /// <summary>
@@ -241,6 +241,19 @@ namespace Brarovo.Production.Tests
             var item = RowMenu(view).Single(menuItem => menuItem.Caption == caption);
             Assert.True(item.Enabled, caption + " is disabled");
             typeof(DXMenuItem).GetMethod("OnClick", Members).Invoke(item, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Edits a cell as the user does: its in-place editor gets the value, then closes.
+        /// </summary>
+        public static void Type(GridView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column, object value)
+        {
+            view.FocusedRowHandle = rowHandle;
+            view.FocusedColumn = column;
+            view.ShowEditor();
+            var host = view.GridControl.Controls.Cast<Control>().Single(control => control.GetType().Name == "GridEditorHost");
+            ((DevExpress.XtraEditors.BaseEdit)host.Controls[0]).EditValue = value;
+            view.CloseEditor();
         }
 
         /// <summary>

@@ -534,18 +534,5 @@ namespace Brarovo.Production.Tests
             handler(view, e);
             return e.Appearance;
         }
-
-        /// <summary>
-        /// Edits a cell as the user does: its in-place editor gets the value, then closes.
-        /// </summary>
-        private static void Type(GridView view, int rowHandle, GridColumn column, object value)
-        {
-            view.FocusedRowHandle = rowHandle;
-            view.FocusedColumn = column;
-            view.ShowEditor();
-            var host = view.GridControl.Controls.Cast<Control>().Single(control => control.GetType().Name == "GridEditorHost");
-            ((BaseEdit)host.Controls[0]).EditValue = value;
-            view.CloseEditor();
-        }
     }
 }

@@ -569,15 +569,5 @@ namespace Brarovo.Production.Tests
             }
             throw new MissingMethodException(owner.GetType().Name, method);
         }
-
-        private static void Type(GridView view, int rowHandle, GridColumn column, object value)
-        {
-            view.FocusedRowHandle = rowHandle;
-            view.FocusedColumn = column;
-            view.ShowEditor();
-            var host = view.GridControl.Controls.Cast<Control>().Single(control => control.GetType().Name == "GridEditorHost");
-            ((BaseEdit)host.Controls[0]).EditValue = value;
-            view.CloseEditor();
-        }
     }
 }
