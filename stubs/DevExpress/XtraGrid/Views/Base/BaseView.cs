@@ -143,13 +143,13 @@ namespace DevExpress.XtraGrid.Views.Base
             var data = dataPending;
             layoutPending = false;
             dataPending = false;
+            if (layout)
+            {
+                OnLayoutChanged();
+            }
             if (data)
             {
                 OnRefreshData();
-            }
-            else if (layout)
-            {
-                OnLayoutChanged();
             }
         }
     }
