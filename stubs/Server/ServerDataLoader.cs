@@ -160,6 +160,14 @@ namespace Brarovo.Server
                 entities.Add(blank);
             }
 
+            entities.AddRange(root.Elements("Certificates").Elements("Certificate").Select(element =>
+                new Certificate(Id(element), new LocalizableValue((string)element.Attribute("Series")), (string)element.Attribute("Number"), (string)element.Attribute("VetName"))
+                {
+                    Type = (bool)element.Attribute("Type"),
+                    Date = Date((string)element.Attribute("Date")),
+                    Deleted = (bool?)element.Attribute("Deleted") ?? false
+                }));
+
             var settingsElement = root.Element("Settings");
             var closedPeriodDate = (string)settingsElement.Attribute("ClosedPeriodDate");
             var settings = new BackOfficeSettings(

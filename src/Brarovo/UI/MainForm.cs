@@ -19,6 +19,7 @@ namespace Brarovo.UI
             TabManager.INSTANCE.Attach(tabs);
             AddPage(new PreparedRegisterTab("Prepared registers"));
             AddPage(new ProductionOrderBlankTabControl("Order blanks"));
+            AddPage(new Certificates.CertificatesTab("Certificates"));
         }
 
         private void InitializeComponent()

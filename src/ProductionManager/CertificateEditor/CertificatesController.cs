@@ -78,7 +78,11 @@ namespace Brarovo.UI.Certificates
 
 		public bool SaveData()
 		{
-			return false;
+			if (model.Records.Any(record => ValidateData(record).ErrorType == DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical))
+				return false;
+			ServiceClientFactory.EntitiesService.SaveCertificates(model.Records.Select(record => record.UpdateOrCreateCertificate()).ToList()).CallSync();
+			EntityManager.INSTANCE.Reload<Certificate>();
+			return true;
 		}
 
 		/// <summary>

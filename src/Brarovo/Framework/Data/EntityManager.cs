@@ -89,6 +89,29 @@ namespace Brarovo.Framework.Data
         }
 
         /// <summary>
+        /// Reads the entities of type T from the server again.
+        /// </summary>
+        public void Reload<T>() where T : PersistedEntity
+        {
+            var loaded = ServiceClientFactory.EntitiesService.GetAllEntities().CallSync().OfType<T>().ToList();
+            lock (syncRoot)
+            {
+                if (entities == null)
+                {
+                    return;
+                }
+                foreach (var entity in entities.Values.OfType<T>().ToList())
+                {
+                    entities.Remove(entity.Id);
+                }
+                foreach (var entity in loaded)
+                {
+                    entities[entity.Id] = entity;
+                }
+            }
+        }
+
+        /// <summary>
         /// Forgets the loaded entities; the next call loads them from the server again.
         /// </summary>
         internal void Invalidate()

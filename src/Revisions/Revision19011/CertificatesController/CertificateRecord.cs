@@ -107,6 +107,7 @@ namespace Brarovo.UI.Certificates
 				sourceCertificate.Name = new LocalizableValue(series);
 				sourceCertificate.Number = number;
 				sourceCertificate.VetName = vetName;
+				sourceCertificate.Deleted = isDeleted;
 				return sourceCertificate;
 			}
 
