@@ -470,7 +470,7 @@ namespace Brarovo.UI
 
         public void SetReplenishmentData(DocumentReplenishmentDto replenishment, string documentNumber)
         {
-            if (!String.IsNullOrEmpty(documentNumber)) DocumentNumber = documentNumber;
+            if (!String.IsNullOrEmpty(documentNumber)) DocumentNumberStr = documentNumber;
             completionSupplier.EditValue = replenishment.Supplier;
             completionStoreBuyer.EditValue = replenishment.Store;
 

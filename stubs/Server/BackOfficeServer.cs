@@ -23,8 +23,11 @@ namespace Brarovo.Server
         public static readonly IProductsAssemblyChartService ProductsAssemblyChartService = new ProductsAssemblyChartServiceStandIn();
         public static readonly IProductionOrderBlankService ProductionOrderBlankService = new ProductionOrderBlankServiceStandIn();
         public static readonly IStoreService StoreService = new StoreServiceStandIn();
+        public static readonly IStoreReplenishmentService StoreReplenishmentService = new StoreReplenishmentServiceStandIn();
         public static readonly ISettingsService SettingsService = new SettingsServiceStandIn();
         public static readonly ILicenseService LicenseService = new LicenseServiceStandIn();
+        public static readonly IEdiService EdiService = new EdiServiceStandIn();
+        public static readonly IConsolidatedOrderService ConsolidatedOrderService = new ConsolidatedOrderServiceStandIn();
 
         /// <summary>
         /// The data file, next to the program (or next to the program's assembly when another program loads it).

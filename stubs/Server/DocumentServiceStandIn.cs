@@ -1,5 +1,5 @@
 // Stand-in for the back-office server: stores documents in memory and lists them; a processed internal transfer
-// makes its store transactions when it is saved.
+// (or invoice) makes its store transactions when it is saved.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +17,7 @@ namespace Brarovo.Server
                 .Where(document => document.DateIncoming.Date >= dateFrom.Date && document.DateIncoming.Date <= dateTo.Date)
                 .OrderBy(document => document.DateIncoming)
                 .ThenBy(document => document.DocumentNumber)
-                .Select(CreateListRecord)
+                .Select(document => CreateListRecord(state, document))
                 .ToList());
         }
 
@@ -55,6 +55,11 @@ namespace Brarovo.Server
             return BackOfficeServer.Call(state => state.NextDocumentNumber(documentType));
         }
 
+        public CallOperator<List<string>> GetNextDocumentNumbers(DocumentType documentType, int count)
+        {
+            return BackOfficeServer.Call(state => Enumerable.Range(int.Parse(state.NextDocumentNumber(documentType)), count).Select(number => number.ToString()).ToList());
+        }
+
         private static AbstractDocument Find(ServerState state, DocumentType documentType, Guid documentId)
         {
             AbstractDocument document;
@@ -65,9 +70,12 @@ namespace Brarovo.Server
             return document;
         }
 
-        private static AbstractDocumentListRecord CreateListRecord(AbstractDocument document)
+        private static AbstractDocumentListRecord CreateListRecord(ServerState state, AbstractDocument document)
         {
-            var record = document.DocumentType == DocumentType.PREPARED_REGISTER
+            var order = document as ProductionOrderDocument;
+            var record = order != null ? CreateOrderListRecord(state, order)
+                : document is EdiOrderDocument ? (AbstractDocumentListRecord)EdiServiceStandIn.CreateListRecord(state, (EdiOrderDocument)document)
+                : document.DocumentType == DocumentType.PREPARED_REGISTER
                 ? new ProductionListRecord { DepartmentToAsString = document.DepartmentTo == null ? string.Empty : document.DepartmentTo.NameLocal }
                 : new AbstractDocumentListRecord();
             record.DocumentID = document.Id;
@@ -77,6 +85,30 @@ namespace Brarovo.Server
             record.Status = document.Status;
             record.Comment = document.Comment;
             return record;
+        }
+
+        /// <summary>
+        /// A production order's row: its blank, parties and shipping state (shipped once it has shipment documents,
+        /// received once the customer's incoming invoices are all processed).
+        /// </summary>
+        private static ProductionListRecord CreateOrderListRecord(ServerState state, ProductionOrderDocument order)
+        {
+            var blank = state.Entities.OfType<ProductionOrderBlank>().FirstOrDefault(entity => entity.Id == order.OrderBlankId);
+            var shipment = state.GetShipmentDocuments(order.Id);
+            var incoming = shipment.OfType<IncomingInvoice>().ToList();
+            return new ProductionListRecord
+            {
+                DepartmentToAsString = order.DepartmentTo == null ? string.Empty : order.DepartmentTo.NameLocal,
+                OrderBlankName = blank == null ? string.Empty : blank.BlankName,
+                OrderEndTime = order.OrderEndTime,
+                StoreFromAsString = order.DocStore != null ? order.DocStore.NameLocal : order.IsSupplierFrom ? order.Supplier.NameLocal : string.Empty,
+                ExecutorToAsString = order.DepartmentTo != null ? order.DepartmentTo.NameLocal
+                    : order.IsSupplierTo ? order.Supplier.NameLocal : order.DocStoreTo != null ? order.DocStoreTo.NameLocal : string.Empty,
+                SupplierTo = order.IsSupplierTo ? order.Supplier : null,
+                IsShipped = shipment.Count > 0,
+                IsReadyForShipment = order.Status == DocumentStatus.PROCESSED && shipment.Count == 0,
+                IsReceived = incoming.Count > 0 && incoming.All(invoice => invoice.Status == DocumentStatus.PROCESSED)
+            };
         }
 
         /// <summary>
@@ -91,15 +123,21 @@ namespace Brarovo.Server
             {
                 return result;
             }
-            if (transfer.StoreFrom == null || transfer.StoreTo == null)
+            if (transfer.DocumentType == DocumentType.INTERNAL_TRANSFER && (transfer.StoreFrom == null || transfer.StoreTo == null))
             {
                 throw new InvalidOperationException("The stores of the internal transfer are not set.");
             }
             foreach (var item in transfer.Items.Where(item => item.Product != null && item.Amount != 0))
             {
                 var sum = state.CostPrice(item.Product, transfer.DateIncoming) * item.Amount;
-                result.Add(new StoreTransaction(transfer.Id, transfer.DocumentType, transfer.DocumentNumber, transfer.DateIncoming, transfer.StoreFrom, item.Product, -item.Amount, -sum));
-                result.Add(new StoreTransaction(transfer.Id, transfer.DocumentType, transfer.DocumentNumber, transfer.DateIncoming, transfer.StoreTo, item.Product, item.Amount, sum));
+                if (transfer.StoreFrom != null)
+                {
+                    result.Add(new StoreTransaction(transfer.Id, transfer.DocumentType, transfer.DocumentNumber, transfer.DateIncoming, transfer.StoreFrom, item.Product, -item.Amount, -sum));
+                }
+                if (transfer.StoreTo != null)
+                {
+                    result.Add(new StoreTransaction(transfer.Id, transfer.DocumentType, transfer.DocumentNumber, transfer.DateIncoming, transfer.StoreTo, item.Product, item.Amount, sum));
+                }
             }
             return result;
         }

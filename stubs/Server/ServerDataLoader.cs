@@ -28,13 +28,26 @@ namespace Brarovo.Server
                 .ToDictionary(placeType => placeType.NameLocal);
             entities.AddRange(placeTypes.Values);
 
+            var ediSystems = root.Elements("EdiSystems").Elements("EdiSystem")
+                .Select(element => new EdiSystem(Id(element), (string)element.Attribute("Name"), (EdiSystemType)Enum.Parse(typeof(EdiSystemType), (string)element.Attribute("Type"))))
+                .ToDictionary(system => system.NameLocal);
+            entities.AddRange(ediSystems.Values);
+
+            var jurPersons = root.Elements("JurPersons").Elements("JurPerson")
+                .Select(element => new JurPerson(Id(element), (string)element.Attribute("Name")) { Gln = (string)element.Attribute("Gln") })
+                .ToDictionary(jurPerson => jurPerson.Name);
+            entities.AddRange(jurPersons.Values);
+
             User currentUser = null;
             var users = new Dictionary<string, User>();
             foreach (var element in root.Elements("Users").Elements("User"))
             {
                 var user = new User(Id(element), (string)element.Attribute("Name"), (bool?)element.Attribute("SystemAdministrator") ?? false, List(element, "Permissions"))
                 {
-                    RepresentsFranchiseConnectionGroup = (bool?)element.Attribute("Franchise") ?? false
+                    RepresentsFranchiseConnectionGroup = (bool?)element.Attribute("Franchise") ?? false,
+                    UserType = (UserType)Enum.Parse(typeof(UserType), (string)element.Attribute("Type") ?? "EMPLOYEE"),
+                    Gln = (string)element.Attribute("Gln"),
+                    EdiSystem = element.Attribute("EdiSystem") == null ? null : ediSystems[(string)element.Attribute("EdiSystem")]
                 };
                 foreach (var code in List(element, "ResponsiblePermissions"))
                 {
@@ -52,16 +65,34 @@ namespace Brarovo.Server
             var stores = new Dictionary<string, Store>();
             foreach (var departmentElement in root.Elements("Departments").Elements("Department"))
             {
-                var department = new DepartmentEntity(Id(departmentElement), (string)departmentElement.Attribute("Name"));
+                var department = new DepartmentEntity(Id(departmentElement), (string)departmentElement.Attribute("Name"))
+                {
+                    Gln = (string)departmentElement.Attribute("Gln"),
+                    JurPerson = departmentElement.Attribute("JurPerson") == null ? null : jurPersons[(string)departmentElement.Attribute("JurPerson")]
+                };
                 departments.Add(department.NameLocal, department);
                 entities.Add(department);
                 foreach (var element in departmentElement.Elements("Store"))
                 {
-                    var store = new Store(Id(element), (string)element.Attribute("Name"), department) { Code = (string)element.Attribute("Code") };
+                    var store = new Store(Id(element), (string)element.Attribute("Name"), department) { Code = (string)element.Attribute("Code"), Gln = (string)element.Attribute("Gln") };
                     store.ResponsibleUsers.AddRange(List(element, "Responsible").Select(name => users[name]));
                     stores.Add(store.NameLocal, store);
                     entities.Add(store);
                 }
+            }
+
+            var categories = root.Elements("ProductCategories").Elements("ProductCategory")
+                .Select(element => new ProductCategory(Id(element), (string)element.Attribute("Name")))
+                .ToDictionary(category => category.NameLocal);
+            entities.AddRange(categories.Values);
+
+            var groups = new Dictionary<string, ProductGroup>();
+            foreach (var element in root.Elements("ProductGroups").Elements("ProductGroup"))
+            {
+                var parentName = (string)element.Attribute("Parent");
+                var group = new ProductGroup(Id(element), (string)element.Attribute("Name"), parentName == null ? null : groups[parentName]);
+                groups.Add(group.NameLocal, group);
+                entities.Add(group);
             }
 
             var products = new Dictionary<string, Product>();
@@ -81,6 +112,11 @@ namespace Brarovo.Server
                 {
                     product.PlaceType = placeTypes[placeTypeName];
                 }
+                var categoryName = (string)element.Attribute("Category");
+                product.Category = categoryName == null ? null : categories[categoryName];
+                var groupName = (string)element.Attribute("Group");
+                product.Group = groupName == null ? null : groups[groupName];
+                product.Departments.AddRange(List(element, "Departments").Select(name => departments[name]));
                 if (element.Attribute("CostPrice") != null)
                 {
                     costPrices.Add(product, Decimal(element, "CostPrice"));
@@ -160,6 +196,39 @@ namespace Brarovo.Server
                 entities.Add(blank);
             }
 
+            foreach (var element in root.Elements("PriceLists").Elements())
+            {
+                var dateTo = (string)element.Attribute("DateTo");
+                var supplierName = (string)element.Attribute("Supplier");
+                var items = element.Elements("Item").Select(item => new
+                {
+                    Product = products[(string)item.Attribute("Product")],
+                    SupplierProduct = (string)item.Attribute("SupplierProduct"),
+                    Container = (string)item.Attribute("Container"),
+                    Price = Decimal(item, "Price"),
+                    Vat = item.Attribute("Vat") == null ? 0m : Decimal(item, "Vat")
+                }).Select(item => new
+                {
+                    item.Product,
+                    item.SupplierProduct,
+                    ContainerId = item.Container == null ? Guid.Empty : item.Product.Containers.Single(container => container.Name == item.Container).Id,
+                    item.Price,
+                    item.Vat
+                }).ToList();
+                if (supplierName != null)
+                {
+                    var priceList = new SupplierPriceList(Id(element), users[supplierName], Date((string)element.Attribute("DateFrom")), dateTo == null ? (DateTime?)null : Date(dateTo));
+                    priceList.Items.AddRange(items.Select(item => new SupplierPriceListItem(item.Product, item.SupplierProduct == null ? null : products[item.SupplierProduct], item.ContainerId, item.Price) { VatPercent = item.Vat }));
+                    entities.Add(priceList);
+                }
+                else
+                {
+                    var priceList = new IndependentPriceList(Id(element), Date((string)element.Attribute("DateFrom")), dateTo == null ? (DateTime?)null : Date(dateTo));
+                    priceList.Items.AddRange(items.Select(item => new IndependentPriceListItem(item.Product, item.ContainerId, item.Price) { VatPercent = item.Vat }));
+                    entities.Add(priceList);
+                }
+            }
+
             entities.AddRange(root.Elements("Certificates").Elements("Certificate").Select(element =>
                 new Certificate(Id(element), new LocalizableValue((string)element.Attribute("Series")), (string)element.Attribute("Number"), (string)element.Attribute("VetName"))
                 {
@@ -173,9 +242,34 @@ namespace Brarovo.Server
             var settings = new BackOfficeSettings(
                 TimeSpan.Parse((string)settingsElement.Attribute("DayStart"), CultureInfo.InvariantCulture),
                 closedPeriodDate == null ? (DateTime?)null : Date(closedPeriodDate),
-                (string)settingsElement.Attribute("Currency"));
+                (string)settingsElement.Attribute("Currency"))
+            {
+                IsChain = (bool?)settingsElement.Attribute("IsChain") ?? false,
+                IsReplicationConfigured = (bool?)settingsElement.Attribute("IsReplicationConfigured") ?? false
+            };
+            settings.Corporation.Gln = (string)settingsElement.Attribute("Gln");
+            settings.Corporation.DeleteZeroProductionOrderItems = (bool?)settingsElement.Attribute("DeleteZeroProductionOrderItems") ?? false;
+            settings.Corporation.VatAccounting = (VatAccounting)Enum.Parse(typeof(VatAccounting), (string)settingsElement.Attribute("VatAccounting") ?? "VAT_INCLUDED_IN_PRICE");
 
-            return new ServerState(entities, currentUser, settings, costPrices);
+            var state = new ServerState(entities, currentUser, settings, costPrices);
+            foreach (var element in root.Elements("MaximumLevels").Elements("Level"))
+            {
+                state.MaximumLevels.Add(Tuple.Create(stores[(string)element.Attribute("Store")], products[(string)element.Attribute("Product")]), Decimal(element, "Amount"));
+            }
+            state.Consumptions.AddRange(root.Elements("Consumptions").Elements("Consumption").Select(element => new ProductConsumption(
+                stores[(string)element.Attribute("Store")],
+                products[(string)element.Attribute("Product")],
+                Date((string)element.Attribute("Date")),
+                Decimal(element, "Amount"),
+                (bool?)element.Attribute("Banquet") ?? false)));
+            foreach (var element in root.Elements("StoreBalances").Elements("Balance"))
+            {
+                var product = products[(string)element.Attribute("Product")];
+                var amount = Decimal(element, "Amount");
+                var date = Date((string)element.Attribute("Date"));
+                state.Transactions.Add(new StoreTransaction(Guid.Empty, DocumentType.INCOMING_INVOICE, "Opening", date, stores[(string)element.Attribute("Store")], product, amount, amount * state.CostPrice(product, date)));
+            }
+            return state;
         }
 
         private static Guid Id(XElement element)

@@ -37,6 +37,34 @@ namespace Brarovo.Server
         public List<StoreTransaction> Transactions { get; private set; }
 
         /// <summary>
+        /// The most of each product that each store should hold.
+        /// </summary>
+        public Dictionary<Tuple<Store, Product>, decimal> MaximumLevels { get; } = new Dictionary<Tuple<Store, Product>, decimal>();
+
+        public List<ProductConsumption> Consumptions { get; } = new List<ProductConsumption>();
+
+        /// <summary>
+        /// What the EDI exchange would have sent to the suppliers.
+        /// </summary>
+        public List<string> EdiMessages { get; } = new List<string>();
+
+        /// <summary>
+        /// The ids of the shipment documents made from each production order.
+        /// </summary>
+        public Dictionary<Guid, List<Guid>> ShipmentDocumentIds { get; } = new Dictionary<Guid, List<Guid>>();
+
+        /// <summary>
+        /// The stored shipment documents of the production order.
+        /// </summary>
+        public List<AbstractDocument> GetShipmentDocuments(Guid productionOrderId)
+        {
+            List<Guid> ids;
+            return ShipmentDocumentIds.TryGetValue(productionOrderId, out ids)
+                ? ids.Where(Documents.ContainsKey).Select(id => Documents[id]).ToList()
+                : new List<AbstractDocument>();
+        }
+
+        /// <summary>
         /// The product's assembly chart valid on the date (the latest one that starts by then); null when none.
         /// </summary>
         public AssemblyChart FindChart(Product product, DateTime date)

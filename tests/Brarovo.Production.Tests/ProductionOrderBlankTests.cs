@@ -33,7 +33,7 @@ namespace Brarovo.Production.Tests
                 var list = OpenList(app);
                 var view = Get<GridView>(list, "gridView");
 
-                Assert.Equal(new[] { "Weekend menu", "Partner goods", "Daily kitchen", "Old kitchen" }, Names(view));
+                Assert.Equal(new[] { "Weekend menu", "Partner goods", "Daily kitchen", "Bakery weekly", "Prepaid meat", "Old kitchen" }, Names(view));
                 Assert.Equal(new[] { "All", "Cafe", "Restaurant", "Franchise partner" }, Items(Get<ComboBoxEdit>(list, "comboExecutor")));
                 Assert.Equal("-", Cell(view, "Daily kitchen", "End"));
                 Assert.Equal("12/31/2099", Cell(view, "Weekend menu", "End"));
@@ -45,7 +45,7 @@ namespace Brarovo.Production.Tests
                 Assert.True(Font(view, "Removed").Strikeout);
 
                 Get<ComboBoxEdit>(list, "comboExecutor").SelectedIndex = 2;
-                Assert.Equal(new[] { "Daily kitchen", "Old kitchen" }, Names(view));
+                Assert.Equal(new[] { "Daily kitchen", "Bakery weekly", "Prepaid meat", "Old kitchen" }, Names(view));
 
                 Get<ComboBoxEdit>(list, "comboExecutor").SelectedIndex = 0;
                 view.GridControl.Controls.OfType<TextBox>().Single().Text = "partner";

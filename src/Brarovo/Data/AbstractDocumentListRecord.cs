@@ -22,6 +22,16 @@ namespace Brarovo.Data
 
         public DocumentStatus Status { get; set; }
 
+        public bool Processed
+        {
+            get { return Status == DocumentStatus.PROCESSED; }
+        }
+
+        public bool Deleted
+        {
+            get { return Status == DocumentStatus.DELETED; }
+        }
+
         public string Comment { get; set; }
     }
 }

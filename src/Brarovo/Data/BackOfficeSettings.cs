@@ -28,5 +28,14 @@ namespace Brarovo.Data
         /// The currency sums are in.
         /// </summary>
         public string Currency { get; private set; }
+
+        /// <summary>
+        /// Whether the company is a chain of departments that order from one another.
+        /// </summary>
+        public bool IsChain { get; set; }
+
+        public bool IsReplicationConfigured { get; set; }
+
+        public Corporation Corporation { get; set; } = new Corporation();
     }
 }

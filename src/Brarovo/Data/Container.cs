@@ -18,6 +18,14 @@ namespace Brarovo.Data
 
         public decimal Count { get; private set; }
 
+        /// <summary>
+        /// The container stands for no package.
+        /// </summary>
+        public bool IsEmptyContainer
+        {
+            get { return Id == Guid.Empty; }
+        }
+
         public static bool IsNullOrEmpty(Container container)
         {
             return container == null || container.Id == Guid.Empty;

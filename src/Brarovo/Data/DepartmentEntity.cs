@@ -20,6 +20,18 @@ namespace Brarovo.Data
         {
         }
 
+        public string Gln { get; set; }
+
+        /// <summary>
+        /// The legal entity the department belongs to.
+        /// </summary>
+        public JurPerson JurPerson { get; set; }
+
+        public JurPerson GetJurPerson()
+        {
+            return JurPerson;
+        }
+
         public bool HasStores()
         {
             return GetDepartmentStoresByHierarchy().Any();

@@ -7,6 +7,11 @@ namespace Brarovo.Data
     {
         PENDING,
         PROCESSED,
-        DELETED
+        DELETED,
+
+        /// <summary>
+        /// A document not processed yet, as the editors name it: the same as PENDING.
+        /// </summary>
+        NEW = PENDING
     }
 }

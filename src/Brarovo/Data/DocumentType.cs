@@ -9,6 +9,9 @@ namespace Brarovo.Data
         INTERNAL_TRANSFER,
         PRODUCTION_ORDER,
         INCOMING_INVOICE,
-        OUTGOING_INVOICE
+        OUTGOING_INVOICE,
+        EDI_ORDER,
+        CONSOLIDATED_ORDER,
+        PRODUCTION_DOCUMENT
     }
 }

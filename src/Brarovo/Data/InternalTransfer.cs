@@ -9,7 +9,15 @@ namespace Brarovo.Data
     public class InternalTransfer : AbstractDocument
     {
         public InternalTransfer(Guid id, DateTime date, string documentNumber)
-            : base(id, DocumentType.INTERNAL_TRANSFER, date, documentNumber)
+            : this(id, DocumentType.INTERNAL_TRANSFER, date, documentNumber)
+        {
+        }
+
+        /// <summary>
+        /// A document of another type that moves goods the same way (invoices).
+        /// </summary>
+        protected InternalTransfer(Guid id, DocumentType documentType, DateTime date, string documentNumber)
+            : base(id, documentType, date, documentNumber)
         {
             Items = new List<InternalTransferItem>();
         }

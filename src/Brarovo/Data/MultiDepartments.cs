@@ -23,6 +23,14 @@ namespace Brarovo.Data
             get { return NotDeletedDepartments; }
         }
 
+        /// <summary>
+        /// The departments of the chain (or of the single restaurant) that are not deleted.
+        /// </summary>
+        public IEnumerable<DepartmentEntity> ChainOrRmsDepartments
+        {
+            get { return NotDeletedDepartments; }
+        }
+
         public IEnumerable<DepartmentEntity> NotDeletedDepartments
         {
             get { return EntityManager.INSTANCE.GetAllNotDeleted<DepartmentEntity>().OrderBy(department => department.NameLocal).ToList(); }

@@ -3,9 +3,9 @@ using System;
 namespace Brarovo.Data
 {
     /// <summary>
-    /// An outgoing invoice: goods shipped from a store (a shipment of production orders among them).
+    /// An outgoing invoice: goods shipped out of StoreFrom (a shipment of production orders among them).
     /// </summary>
-    public class OutgoingInvoice : AbstractDocument
+    public class OutgoingInvoice : InternalTransfer
     {
         public OutgoingInvoice(Guid id, DateTime date, string documentNumber)
             : base(id, DocumentType.OUTGOING_INVOICE, date, documentNumber)

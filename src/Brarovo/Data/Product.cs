@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Brarovo.Framework.Data;
 
 namespace Brarovo.Data
 {
@@ -40,9 +41,61 @@ namespace Brarovo.Data
         /// </summary>
         public List<Container> Containers { get; } = new List<Container>();
 
+        /// <summary>
+        /// Whether the product is made by assembly charts (a dish, a semi-finished product or a modifier).
+        /// </summary>
+        public bool MayHaveAssemblyCharts
+        {
+            get { return Type == ProductType.DISH || Type == ProductType.PREPARED || Type == ProductType.MODIFIER; }
+        }
+
+        /// <summary>
+        /// The product's container with the id; null when it has none such (Guid.Empty: no package).
+        /// </summary>
+        public Container GetContainerById(Guid containerId)
+        {
+            return Containers.FirstOrDefault(container => container.Id == containerId);
+        }
+
         public IList<Container> NonDeletedContainers
         {
             get { return Containers.Where(container => !container.Deleted).ToList(); }
+        }
+
+        public ProductCategory Category { get; set; }
+
+        /// <summary>
+        /// The group of the product tree that holds the product; null at the top.
+        /// </summary>
+        public ProductGroup Group { get; set; }
+
+        /// <summary>
+        /// The groups above the product, from the top one down to its own.
+        /// </summary>
+        public IEnumerable<ProductGroup> GroupsHierarchy
+        {
+            get
+            {
+                var groups = new List<ProductGroup>();
+                for (var group = Group; group != null; group = group.Parent)
+                {
+                    groups.Insert(0, group);
+                }
+                return groups;
+            }
+        }
+
+        /// <summary>
+        /// The departments the product is limited to; empty when every department uses it.
+        /// </summary>
+        public List<DepartmentEntity> Departments { get; } = new List<DepartmentEntity>();
+
+        /// <summary>
+        /// The own (not suppliers') products that are not deleted.
+        /// </summary>
+        public static IEnumerable<Product> GetAllNotDeletedNativeProducts()
+        {
+            return EntityManager.INSTANCE.GetAll<Product>(product => !product.Deleted && product.Type != ProductType.OUTER);
         }
     }
 }

@@ -43,6 +43,11 @@ namespace Brarovo.Data
             get { return BackOfficeServer.StoreService; }
         }
 
+        public static IStoreReplenishmentService StoreReplenishmentService
+        {
+            get { return BackOfficeServer.StoreReplenishmentService; }
+        }
+
         public static ISettingsService SettingsService
         {
             get { return BackOfficeServer.SettingsService; }
@@ -51,6 +56,16 @@ namespace Brarovo.Data
         public static ILicenseService LicenseService
         {
             get { return BackOfficeServer.LicenseService; }
+        }
+
+        public static IEdiService EdiService
+        {
+            get { return BackOfficeServer.EdiService; }
+        }
+
+        public static IConsolidatedOrderService ConsolidatedOrderService
+        {
+            get { return BackOfficeServer.ConsolidatedOrderService; }
         }
     }
 }

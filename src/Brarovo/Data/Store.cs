@@ -17,6 +17,16 @@ namespace Brarovo.Data
 
         public string Code { get; set; }
 
+        public string Gln { get; set; }
+
+        /// <summary>
+        /// The store's name with its department's.
+        /// </summary>
+        public string FullName
+        {
+            get { return department == null ? NameLocal : department.NameLocal + " / " + NameLocal; }
+        }
+
         /// <summary>
         /// The users responsible for the store.
         /// </summary>
@@ -25,6 +35,16 @@ namespace Brarovo.Data
         public DepartmentEntity GetDepartmentEntity()
         {
             return department;
+        }
+
+        public DepartmentEntity GetDepartment()
+        {
+            return department;
+        }
+
+        public DepartmentEntity DepartmentEntity
+        {
+            get { return department; }
         }
     }
 }

@@ -31,6 +31,30 @@ namespace Brarovo.Data
         /// </summary>
         public bool RepresentsFranchiseConnectionGroup { get; set; }
 
+        public UserType UserType { get; set; }
+
+        /// <summary>
+        /// The EDI system through which the supplier takes orders (null or "unspecified": none).
+        /// </summary>
+        public EdiSystem EdiSystem { get; set; }
+
+        public string Gln { get; set; }
+
+        /// <summary>
+        /// Whether incoming invoices of the supplier may hold products that are not in its price list.
+        /// </summary>
+        public bool? AllowInvoiceIncomeNotInPriceList { get; set; }
+
+        /// <summary>
+        /// The stores that see the supplier; none: all stores do.
+        /// </summary>
+        public List<Store> VisibleForStores { get; } = new List<Store>();
+
+        public bool IsVisibleForStore(Store store)
+        {
+            return store == null || VisibleForStores.Count == 0 || VisibleForStores.Contains(store);
+        }
+
         public bool HasPermission(Permission permission)
         {
             return SystemAdministrator || PermissionCodes.Contains(permission.Code);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -14,19 +15,22 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Brarovo.Data;
+using Brarovo.Framework.Common;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
+using Brarovo.UI.Common.Helpers;
 using Brarovo.UI.DocumentManager;
+using Brarovo.UI.DocumentManager.GroupProcessing;
 using Brarovo.UI.MultiPrintMenuItem;
 using Brarovo.UI.PrintTemplates.MultiPrintDialog;
 
 namespace Brarovo.UI
 {
     /// <summary>
-    /// The list page of the documents of a type for a period: new, open, copy and print.
-    /// Deleted documents are struck out in grey, documents not processed yet are blue.
+    /// The list page of the documents of a type for a period: new, open, copy, print, and for the selected rows
+    /// delete, process and undo processing. Deleted documents are struck out in grey, documents not processed yet are blue.
     /// </summary>
-    public abstract class AbstractDocumentManager : XtraUserControl, IRefreshableDocumentManager
+    public abstract class AbstractDocumentManager : XtraUserControl, IRefreshableDocumentManager, ICheckForClose
     {
         private readonly DocumentType documentType;
         private Font deletedRowFont;
@@ -57,6 +61,9 @@ namespace Brarovo.UI
         protected GridColumn columnServiceFrom;
         protected GridColumn columnDueDate;
         protected GridColumn columnConception;
+        protected GridColumn columnName;
+        protected GridColumn columnDocumentSummary;
+        protected PopupMenu popupMenuOperations;
         private GridColumn columnStatus;
 
         protected AbstractDocumentManager(DocumentType type)
@@ -108,7 +115,75 @@ namespace Brarovo.UI
             return true;
         }
 
+        /// <summary>
+        /// Puts back the grid layout saved for the page (the columns shown and their widths).
+        /// </summary>
+        public void ApplySavedSettings()
+        {
+            var widths = new TabSettingsPersister<List<int>>(UniqueLayoutName ?? GetType().Name, null).LoadSettings();
+            if (widths == null || widths.Count != Columns.Count)
+            {
+                return;
+            }
+            for (var i = 0; i < widths.Count; i++)
+            {
+                Columns[i].Width = widths[i];
+            }
+        }
+
+        /// <summary>
+        /// The list page closes without asking: it holds no changes; its column widths are kept.
+        /// </summary>
+        public bool CheckForClose()
+        {
+            new TabSettingsPersister<List<int>>(UniqueLayoutName ?? GetType().Name, null)
+                .SaveSettings(Columns.Cast<GridColumn>().Select(column => column.Width).ToList());
+            return true;
+        }
+
         protected abstract void NewButtonClicked(EventArgs e);
+
+        /// <summary>
+        /// Whether the row menu offers the store transactions of the document.
+        /// </summary>
+        protected virtual bool ShouldAddShowTransactionButton
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Of the selected rows, those that the Delete action deletes.
+        /// </summary>
+        protected virtual ICollection<AbstractDocumentListRecord> GetRecordsToDelete(IEnumerable<AbstractDocumentListRecord> selectedRecords)
+        {
+            return selectedRecords.Where(record => !record.Deleted && !IsInClosePeriod(record)).ToList();
+        }
+
+        protected virtual bool IsProcessActionEnabled(AbstractDocumentListRecord record)
+        {
+            return !record.Deleted && !IsInClosePeriod(record);
+        }
+
+        protected virtual bool IsUndoProcessActionEnabled(AbstractDocumentListRecord record)
+        {
+            return record.Processed && !IsInClosePeriod(record);
+        }
+
+        /// <summary>
+        /// Says which of the rows to process may be processed now.
+        /// </summary>
+        protected virtual IDocumentProcessabilityChecker<AbstractDocumentListRecord> GetProcessabilityChecker()
+        {
+            return new DefaultProcessabilityChecker<AbstractDocumentListRecord>();
+        }
+
+        /// <summary>
+        /// Whether the document of the row is dated in the closed period.
+        /// </summary>
+        protected bool IsInClosePeriod(AbstractDocumentListRecord record)
+        {
+            return record.DateIncoming < ClosePeriodUtil.GetOpenPeriodDateForCurrentUser(new DepartmentEntity[0]);
+        }
 
         protected virtual void OpenDocument(Guid id, DocumentType docType)
         {
@@ -138,6 +213,75 @@ namespace Brarovo.UI
             menu.Items.Add(new DXMenuItem("Open", (sender, e) => OpenFocusedDocument()) { Enabled = single });
             menu.Items.Add(new DXMenuItem("Copy", (sender, e) => DuplicateFocusedDocument()) { Enabled = single });
             menu.Items.Add(new DXMenuItem("Print...", (sender, e) => PrintSelectedDocuments()) { Enabled = buttonPrint.Enabled });
+            if (ShouldAddShowTransactionButton)
+            {
+                menu.Items.Add(new DXMenuItem("Show transactions", (sender, e) => ShowFocusedDocumentTransactions()) { Enabled = single });
+            }
+            var selected = gridViewControl.GetSelectedRecords<AbstractDocumentListRecord>();
+            var toDelete = GetRecordsToDelete(selected);
+            var toProcess = selected.Where(IsProcessActionEnabled).ToList();
+            var toUndo = selected.Where(IsUndoProcessActionEnabled).ToList();
+            menu.Items.Add(new DXMenuItem("Delete", (sender, e) => DeleteRecords(toDelete)) { Enabled = toDelete.Count > 0, BeginGroup = true });
+            menu.Items.Add(new DXMenuItem("Process", (sender, e) => ProcessRecords(toProcess)) { Enabled = toProcess.Count > 0 });
+            menu.Items.Add(new DXMenuItem("Undo processing", (sender, e) => SetStatus(toUndo, DocumentStatus.PENDING)) { Enabled = toUndo.Count > 0 });
+        }
+
+        private void ShowFocusedDocumentTransactions()
+        {
+            var record = FocusedRecord;
+            var call = new AsyncCallHelper<AbstractDocument>(this);
+            if (record != null && record.DocumentID.HasValue
+                && call.Call(ServiceClientFactory.DocumentService.GetDocument(record.DocumentType, record.DocumentID.Value)))
+            {
+                FinanceCommonInstance.INSTANCE.OpenAllTransactionsForDocument(call.Value);
+            }
+        }
+
+        private void DeleteRecords(ICollection<AbstractDocumentListRecord> records)
+        {
+            if (GuiUtil.ShowYesNoMessageBox(this, string.Format("Delete {0} document(s)?", records.Count)) == DialogResult.Yes)
+            {
+                SetStatus(records, DocumentStatus.DELETED);
+            }
+        }
+
+        /// <summary>
+        /// Processes the rows that the processability checker lets through, and says why the others are not.
+        /// </summary>
+        private void ProcessRecords(IList<AbstractDocumentListRecord> records)
+        {
+            var checker = GetProcessabilityChecker();
+            var refused = records.Where(record => !checker.IsRecordProcessable(record)).ToList();
+            if (refused.Count > 0)
+            {
+                GuiUtil.ShowErrorMessage(this, string.Join(Environment.NewLine,
+                    refused.Select(record => record.DocumentNumber + ": " + checker.GetErrorMessage(record))));
+            }
+            SetStatus(records.Except(refused).ToList(), DocumentStatus.PROCESSED);
+        }
+
+        /// <summary>
+        /// Saves the documents of the rows with the new status on the server, and refreshes the list.
+        /// </summary>
+        private void SetStatus(ICollection<AbstractDocumentListRecord> records, DocumentStatus status)
+        {
+            foreach (var type in records.GroupBy(record => record.DocumentType))
+            {
+                var call = new AsyncCallHelper<List<AbstractDocument>>(this);
+                if (!call.Call(ServiceClientFactory.DocumentService.GetDocuments(type.Key, type.Select(record => record.DocumentID.Value).ToList())))
+                {
+                    break;
+                }
+                foreach (var document in call.Value)
+                {
+                    document.Status = status;
+                    if (!new AsyncCallHelper(this).Call(ServiceClientFactory.DocumentService.SaveDocument(document)))
+                    {
+                        break;
+                    }
+                }
+            }
+            RefreshGrid(true);
         }
 
         /// <summary>
@@ -312,6 +456,9 @@ namespace Brarovo.UI
             columnServiceFrom = gridViewControl.AddReadOnlyColumn("ServiceFrom", "Service from", false);
             columnDueDate = gridViewControl.AddReadOnlyColumn("DueDate", "Due date", false);
             columnConception = gridViewControl.AddReadOnlyColumn("Conception", "Conception", false);
+            columnName = gridViewControl.AddReadOnlyColumn("Name", "Name", false);
+            columnDocumentSummary = gridViewControl.AddReadOnlyColumn("DocumentSummary", "Contents", false);
+            popupMenuOperations = new PopupMenu();
             columnDate.SortOrder = ColumnSortOrder.Descending;
             gridViewControl.CustomUnboundColumnData += gridViewControl_CustomUnboundColumnData;
             gridViewControl.RowCellStyle += gridViewControl_RowCellStyle;
@@ -346,6 +493,7 @@ namespace Brarovo.UI
             {
                 deletedRowFont?.Dispose();
                 toolTipDocumentController.Dispose();
+                popupMenuOperations.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -8,6 +8,13 @@ namespace Brarovo.UI
     /// </summary>
     public class BlankParams
     {
+        public BlankParams(DateTime date, ProductionOrderParty customerParty, ProductionOrderBlankPartyPair executorBlankPartyPair)
+        {
+            Date = date;
+            CustomerParty = customerParty;
+            ExecutorBlankPartyPair = executorBlankPartyPair;
+        }
+
         public ProductionOrderBlankPartyPair ExecutorBlankPartyPair { get; set; }
 
         public DateTime Date { get; set; }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Framework.UI.Common;
 using Brarovo.UI.Common.ControlExtentions;
@@ -20,6 +21,27 @@ namespace Brarovo.UI
             AddPage(new PreparedRegisterTab("Prepared registers"));
             AddPage(new ProductionOrderBlankTabControl("Order blanks"));
             AddPage(new Certificates.CertificatesTab("Certificates"));
+            AddPage(new OrderTab("Orders"));
+            AddPage(new ConsolidatedOrderTab("Consolidated orders"));
+        }
+
+        /// <summary>
+        /// The keys that the current page's buttons answer (F5, Ctrl+R...) click those buttons.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            var id = TabManager.INSTANCE.GetCurrentTabId();
+            var handler = id == null ? null : TabManager.INSTANCE.GetControlById(id) as IButtonShortcutHandler;
+            if (handler != null && handler.SupportedKeys().Contains(keyData))
+            {
+                var button = handler.GetButton(keyData);
+                if (button != null && button.Enabled)
+                {
+                    button.PerformClick();
+                    return true;
+                }
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void InitializeComponent()

@@ -2,6 +2,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -37,6 +38,9 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
+        /// <summary>Raised before EditValue changes (by the user or by code); see ChangingEventArgs.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
         public RepositoryItem Properties
         {
             get { return properties; }
@@ -49,6 +53,11 @@ namespace DevExpress.XtraEditors
             {
                 if (Equals(editValue, value))
                 {
+                    return;
+                }
+                if (!RaiseEditValueChanging(ref value) || Equals(editValue, value))
+                {
+                    UpdateInnerDisplay();
                     return;
                 }
                 editValue = value;
@@ -92,7 +101,12 @@ namespace DevExpress.XtraEditors
         /// <summary>Applies the settings of Properties to the inner control.</summary>
         protected virtual void ApplyProperties()
         {
-            if (Inner != null && !Properties.Appearance.BackColor.IsEmpty)
+            if (Inner == null)
+            {
+                return;
+            }
+            Inner.Enabled = Properties.Enabled;
+            if (!Properties.Appearance.BackColor.IsEmpty)
             {
                 Inner.BackColor = Properties.Appearance.BackColor;
             }
@@ -105,8 +119,31 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
+            var entered = value;
+            if (!RaiseEditValueChanging(ref value) || Equals(editValue, value))
+            {
+                UpdateInnerDisplay();
+                return;
+            }
             editValue = value;
+            if (!Equals(entered, value))
+            {
+                UpdateInnerDisplay();
+            }
             OnEditValueChanged();
+        }
+
+        /// <summary>Raises EditValueChanging for a new value; false when a handler cancels (value is what the handlers left).</summary>
+        private bool RaiseEditValueChanging(ref object value)
+        {
+            if (EditValueChanging == null)
+            {
+                return true;
+            }
+            var e = new ChangingEventArgs(value);
+            EditValueChanging(this, e);
+            value = e.NewValue;
+            return !e.Cancel;
         }
 
         protected virtual void OnEditValueChanged()

@@ -11,6 +11,9 @@ namespace DevExpress.XtraEditors
     /// <summary>A date picker; EditValue is a DateTime (or null, shown empty; Delete empties it when ShowClearButton), shown in DisplayFormat/EditMask.</summary>
     public partial class DateEdit : PopupBaseEdit
     {
+        /// <summary>Raised with EditValueChanged.</summary>
+        public event EventHandler DateTimeChanged;
+
         public new RepositoryItemDateEdit Properties
         {
             get { return (RepositoryItemDateEdit)base.Properties; }
@@ -68,7 +71,7 @@ namespace DevExpress.XtraEditors
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
-            Picker.Enabled = !Properties.ReadOnly;
+            Picker.Enabled = Properties.Enabled && !Properties.ReadOnly;
         }
 
         protected override void ShowValue()
@@ -85,6 +88,12 @@ namespace DevExpress.XtraEditors
                 value = picker.MaxDate;
             }
             picker.Value = value;
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            DateTimeChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private string GetFormatPattern()

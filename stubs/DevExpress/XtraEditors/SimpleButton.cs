@@ -13,6 +13,15 @@ namespace DevExpress.XtraEditors
 
         public bool ShowToolTips { get; set; } = true;
 
+        private System.Windows.Forms.ToolTip toolTip;
+
+        /// <summary>The hint shown when the mouse rests on the button.</summary>
+        public string ToolTip
+        {
+            get { return toolTip == null ? null : toolTip.GetToolTip(this); }
+            set { (toolTip = toolTip ?? new System.Windows.Forms.ToolTip()).SetToolTip(this, value); }
+        }
+
         public ImageLocation ImageLocation
         {
             get { return imageLocation; }

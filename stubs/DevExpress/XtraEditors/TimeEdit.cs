@@ -47,7 +47,7 @@ namespace DevExpress.XtraEditors
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
-            Picker.Enabled = !Properties.ReadOnly;
+            Picker.Enabled = Properties.Enabled && !Properties.ReadOnly;
         }
 
         protected override void ShowValue()

@@ -5,5 +5,6 @@ namespace DevExpress.XtraEditors
 {
     public partial class XtraUserControl : UserControl
     {
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

@@ -1,7 +1,10 @@
 // Part of the stand-in for the DevExpress WinForms suite.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
@@ -23,6 +26,7 @@ namespace DevExpress.XtraGrid
 
         private BaseView mainView;
         private object dataSource;
+        private ToolTipController toolTipController;
 
         public GridControl()
         {
@@ -35,11 +39,19 @@ namespace DevExpress.XtraGrid
             Grid.BringToFront();
             Grid.KeyDown += (sender, e) => OnKeyDown(e);
             Grid.MouseDown += (sender, e) => OnMouseDown(ToClient(e));
-            Grid.MouseMove += (sender, e) => OnMouseMove(ToClient(e));
+            Grid.MouseMove += (sender, e) =>
+            {
+                var args = ToClient(e);
+                OnMouseMove(args);
+                mainView?.RaiseMouseMove(args);
+            };
             Grid.DragOver += (sender, e) => OnDragOver(e);
             Grid.DragDrop += (sender, e) => OnDragDrop(e);
             Size = new Size(400, 200);
         }
+
+        /// <summary>Raised when the grid is first shown.</summary>
+        public event EventHandler Load;
 
         public object DataSource
         {
@@ -81,6 +93,19 @@ namespace DevExpress.XtraGrid
 
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
 
+        public BarManager MenuManager { get; set; }
+
+        /// <summary>Shows the tooltips its GetActiveObjectInfo gives for points of this grid.</summary>
+        public ToolTipController ToolTipController
+        {
+            get { return toolTipController; }
+            set
+            {
+                toolTipController = value;
+                value?.Watch(this);
+            }
+        }
+
         internal DataGridView Grid { get; }
 
         internal Panel Footer { get; }
@@ -111,10 +136,16 @@ namespace DevExpress.XtraGrid
         {
         }
 
-        protected override void OnHandleCreated(System.EventArgs e)
+        protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
             mainView?.LayoutChanged();
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            Load?.Invoke(this, EventArgs.Empty);
         }
 
         private MouseEventArgs ToClient(MouseEventArgs e)

@@ -32,6 +32,14 @@ namespace DevExpress.XtraTab
             owner.CheckSelectedPage();
         }
 
+        public void AddRange(XtraTabPage[] tabPages)
+        {
+            foreach (var page in tabPages)
+            {
+                Add(page);
+            }
+        }
+
         public void Insert(int index, XtraTabPage page)
         {
             pages.Insert(index, page);

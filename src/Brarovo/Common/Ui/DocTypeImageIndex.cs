@@ -5,6 +5,7 @@ namespace Brarovo.Common.Ui
     /// </summary>
     public enum DocTypeImageIndex
     {
-        INVENTORY = 1010
+        INVENTORY = 1010,
+        NEW_OUTPUT_DOCUMENT = 1011
     }
 }

@@ -6,7 +6,7 @@ namespace Brarovo.Data.Web
     /// A prepared call to the server; CallSync runs it and gives its result (or throws the server's error).
     /// AsyncCallHelper runs it for the windows.
     /// </summary>
-    public class CallOperator<T>
+    public class CallOperator<T> : IServiceMethodCall<T>
     {
         private readonly Func<T> call;
 

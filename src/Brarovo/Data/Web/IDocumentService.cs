@@ -23,5 +23,10 @@ namespace Brarovo.Data.Web
         CallOperator<AbstractDocument> SaveDocument(AbstractDocument document);
 
         CallOperator<string> GetNextDocumentNumber(DocumentType documentType);
+
+        /// <summary>
+        /// The next count free numbers for documents of the type, all different.
+        /// </summary>
+        CallOperator<List<string>> GetNextDocumentNumbers(DocumentType documentType, int count);
     }
 }

@@ -24,5 +24,15 @@ namespace Brarovo.Data.Web
         /// The shipment documents made from the production orders.
         /// </summary>
         CallOperator<List<AbstractDocument>> GetLinkedDocumentsByProductionOrders(List<Guid> productionOrderIds);
+
+        /// <summary>
+        /// New production acts (not stored), one per store, for the planned rows whose products have an assembly chart.
+        /// </summary>
+        CallOperator<List<ProductionDocument>> CreateProductionDocumentByList(List<ConsolidatedOrder> consolidatedOrders);
+
+        /// <summary>
+        /// Ships the production orders of the business day that the department performs on the blank.
+        /// </summary>
+        CallOperator<List<AbstractDocument>> ShipProduction(DateTime date, DepartmentEntity department, Guid? orderBlankId);
     }
 }

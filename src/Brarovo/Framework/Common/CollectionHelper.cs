@@ -48,6 +48,40 @@ namespace Brarovo.Framework.Common
         }
 
         /// <summary>
+        /// Adds each of the given items to the collection.
+        /// </summary>
+        public static void AddRange<T>(this ICollection<T> target, IEnumerable<T> items)
+        {
+            foreach (var item in items.ToList())
+            {
+                target.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Removes each of the given items from the collection.
+        /// </summary>
+        public static void RemoveAll<T>(this ICollection<T> target, IEnumerable<T> items)
+        {
+            Remove(target, items);
+        }
+
+        /// <summary>
+        /// The index of the first item that matches; -1 when none does.
+        /// </summary>
+        public static int IndexOf<T>(this IList<T> source, Func<T, bool> predicate)
+        {
+            for (var i = 0; i < source.Count; i++)
+            {
+                if (predicate(source[i]))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
         /// Removes each of the given items from the collection.
         /// </summary>
         public static void Remove<T>(this ICollection<T> target, IEnumerable<T> items)

@@ -6,6 +6,14 @@ namespace Brarovo.Framework.Common
     public static class ObjectExtensions
     {
         /// <summary>
+        /// True when the value equals one of the given values.
+        /// </summary>
+        public static bool In<T>(this T value, params T[] values)
+        {
+            return values.Contains(value);
+        }
+
+        /// <summary>
         /// True when the value equals none of the given values.
         /// </summary>
         public static bool NotIn<T>(this T value, params T[] values)

@@ -14,5 +14,16 @@ namespace Brarovo.Framework.Common
         public T1 First { get; private set; }
 
         public T2 Second { get; private set; }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as Pair<T1, T2>;
+            return other != null && Equals(First, other.First) && Equals(Second, other.Second);
+        }
+
+        public override int GetHashCode()
+        {
+            return ((First == null ? 0 : First.GetHashCode()) * 397) ^ (Second == null ? 0 : Second.GetHashCode());
+        }
     }
 }

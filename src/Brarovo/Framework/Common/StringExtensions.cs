@@ -6,5 +6,10 @@ namespace Brarovo.Framework.Common
         {
             return string.IsNullOrWhiteSpace(value);
         }
+
+        public static bool IsNullOrEmpty(this string value)
+        {
+            return string.IsNullOrEmpty(value);
+        }
     }
 }

@@ -120,5 +120,15 @@ namespace Brarovo.GuiCommon.Properties
         {
             get { return ResourceManager.GetString("GuiUtilUnsavedDataQuestion"); }
         }
+
+        internal static string GuiUtilWarningCaption
+        {
+            get { return ResourceManager.GetString("GuiUtilWarningCaption"); }
+        }
+
+        internal static string DocumentHelperPastDateQuestion
+        {
+            get { return ResourceManager.GetString("DocumentHelperPastDateQuestion"); }
+        }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Brarovo.Data.Web;
+using Brarovo.Data;
 using Brarovo.Framework.Common;
 using Brarovo.UI.Common.Helpers;
 
@@ -22,7 +22,7 @@ namespace Brarovo.UI.Common
             this.owner = owner;
         }
 
-        public bool Call<T>(CallOperator<T> callOperator)
+        public bool Call<T>(IServiceMethodCall<T> callOperator)
         {
             return new AsyncCallHelper<T>(owner).Call(callOperator);
         }
@@ -48,7 +48,7 @@ namespace Brarovo.UI.Common
 
         public bool HasReturnValue { get; private set; }
 
-        public bool Call(CallOperator<T> callOperator)
+        public bool Call(IServiceMethodCall<T> callOperator)
         {
             try
             {

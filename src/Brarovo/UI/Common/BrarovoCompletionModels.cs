@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using Brarovo.Data;
 using Brarovo.UI.Common.Controls.Completion;
+using Brarovo.UI.Sales;
 
 namespace Brarovo.UI.Common
 {
@@ -57,6 +59,76 @@ namespace Brarovo.UI.Common
         public ICompletionDataModel CreateAnyStoreIncludingAll()
         {
             return new EntityCompletionModel<Store>();
+        }
+
+        /// <summary>
+        /// The suppliers (not deleted unless includeDeleted), with the own warehouses and the employees when asked.
+        /// </summary>
+        public EntityCompletionModel<User> CreateSupplier(bool includeDeleted, bool includeInWarehouse, bool includeEmployees)
+        {
+            var model = new EntityCompletionModel<User>();
+            model.AddHardFilter(string.Empty, user => (includeDeleted || !user.Deleted)
+                && (user.UserType == UserType.SUPPLIER || (includeInWarehouse && user.UserType == UserType.IN_WAREHOUSE)
+                    || (includeEmployees && user.UserType == UserType.EMPLOYEE)));
+            return model;
+        }
+
+        /// <summary>
+        /// The suppliers' products (outer products), by name.
+        /// </summary>
+        public ProductCompletionModel CreateOuterProducts()
+        {
+            var model = new ProductCompletionModel();
+            model.AddHardFilter(string.Empty, product => product.Type == ProductType.OUTER);
+            return model;
+        }
+
+        /// <summary>
+        /// The suppliers' products, by code.
+        /// </summary>
+        public ProductCompletionModel CreateOuterProductWithCode()
+        {
+            var model = CreateOuterProducts();
+            model.ByArticle = true;
+            return model;
+        }
+
+        /// <summary>
+        /// The stores.
+        /// </summary>
+        public ICompletionDataModel CreateAnyStore()
+        {
+            return new EntityCompletionModel<Store>();
+        }
+
+        /// <summary>
+        /// The franchise partners (the users that represent a franchise connection group), whose outer entities
+        /// are of the types given.
+        /// </summary>
+        public ICompletionDataModel CreateFranchiseSupplier(IEnumerable<Type> outerEntityTypes)
+        {
+            return new FranchiseSupplierCompletionModel();
+        }
+
+        /// <summary>
+        /// The items of the models given, in one list.
+        /// </summary>
+        public ICompletionDataModel CreateCombinedCompletionDataModel<T>(params ICompletionDataModel[] models) where T : class
+        {
+            return new CombinedCompletionDataModel<T>(models);
+        }
+
+        /// <summary>
+        /// The counteragents (users: employees, suppliers, the own warehouses) and the additional ones given.
+        /// </summary>
+        public UserCompletionModel CreateAnyCounteragent(bool includeDeleted, IEnumerable<User> additionalEntities)
+        {
+            var model = new UserCompletionModel(additionalEntities);
+            if (!includeDeleted)
+            {
+                model.AddHardFilter(string.Empty, user => !user.Deleted);
+            }
+            return model;
         }
 
         /// <summary>

@@ -58,12 +58,27 @@ namespace Brarovo.UI.Common
             SetTextColor(true);
         }
 
+        /// <summary>
+        /// What the box searches in, when no subclass does the finding.
+        /// </summary>
+        public ISearchClient SearchClient { get; set; }
+
         protected virtual void Previous()
         {
+            Find(false);
         }
 
         protected virtual void Next()
         {
+            Find(true);
+        }
+
+        private void Find(bool forward)
+        {
+            if (SearchClient != null && SearchString.Length > 0)
+            {
+                SetTextColor(SearchClient.Find(SearchString, forward));
+            }
         }
 
         protected void SetTextColor(bool found)

@@ -116,6 +116,14 @@ namespace Brarovo.UI.Common
                 layout.Cells.Add(titleCell);
                 layout.AddRow(null);
             }
+            if (exportParams.HeaderDetails != null)
+            {
+                foreach (var line in exportParams.HeaderDetails)
+                {
+                    layout.Cells.Add(new LayoutCell(layout.AddRow(null), 0, DefaultColumnWidth * 4) { Text = line });
+                }
+                layout.AddRow(null);
+            }
             if (exportParams.ExtraHeader != null)
             {
                 AddBricks(layout, exportParams.ExtraHeader);
@@ -124,6 +132,11 @@ namespace Brarovo.UI.Common
             if (view != null)
             {
                 AddGrid(layout, view);
+            }
+            foreach (var additionalView in exportParams.AdditionalViews ?? Enumerable.Empty<GridView>())
+            {
+                layout.AddRow(null);
+                AddGrid(layout, additionalView);
             }
             if (exportParams.ExtraFooter != null)
             {

@@ -1,7 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
 using Brarovo.UI.Common.Helpers;
 
 namespace Brarovo.UI.Common
@@ -19,19 +22,44 @@ namespace Brarovo.UI.Common
         }
 
         /// <summary>
+        /// Raised before the grid is written (the page may set the header details then), and after.
+        /// </summary>
+        public event Action BeforeExport;
+
+        public event Action AfterExport;
+
+        /// <summary>
         /// The grid written.
         /// </summary>
         public GridControl DataSource { get; set; }
 
+        /// <summary>
+        /// Other grids written below it.
+        /// </summary>
+        public IEnumerable<GridView> AdditionalDataSources { get; set; }
+
+        /// <summary>
+        /// Lines written above it.
+        /// </summary>
+        public IEnumerable<string> HeaderDetails { get; set; }
+
         private void Export()
         {
-            var view = DataSource?.MainView as ColumnView;
-            if (view == null || view.RowCount == 0)
+            BeforeExport?.Invoke();
+            try
             {
-                GuiUtil.ShowErrorMessage(this, Framework.Properties.Resources.ExcelExportControlNoDataForExport);
-                return;
+                var view = DataSource?.MainView as ColumnView;
+                if (view == null || view.RowCount == 0)
+                {
+                    GuiUtil.ShowErrorMessage(this, Framework.Properties.Resources.ExcelExportControlNoDataForExport);
+                    return;
+                }
+                ExcelExport.Export(new ExcelExportParams { DataSource = DataSource, HeaderDetails = HeaderDetails, AdditionalViews = AdditionalDataSources });
             }
-            ExcelExport.Export(new ExcelExportParams { DataSource = DataSource });
+            finally
+            {
+                AfterExport?.Invoke();
+            }
         }
     }
 }

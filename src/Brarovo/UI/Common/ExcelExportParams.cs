@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrintingLinks;
 using Brarovo.UI.Common.Printing;
 
@@ -31,6 +32,16 @@ namespace Brarovo.UI.Common
         /// Written below the grid.
         /// </summary>
         public CompositeLink ExtraFooter { get; set; }
+
+        /// <summary>
+        /// Lines written under the title, one a row.
+        /// </summary>
+        public IEnumerable<string> HeaderDetails { get; set; }
+
+        /// <summary>
+        /// Other grids written below the grid.
+        /// </summary>
+        public IEnumerable<GridView> AdditionalViews { get; set; }
 
         /// <summary>
         /// When given, one sheet for each: the grid showing the sheet's rows, titled with its name.

@@ -1,3 +1,4 @@
+using System;
 using Brarovo.Data;
 using Brarovo.Framework.UI.Common;
 using Brarovo.UI.Common.ControlExtentions;
@@ -42,6 +43,30 @@ namespace Brarovo.UI.Common
             {
                 OpenInternalTransfer((InternalTransfer)document);
             }
+        }
+
+        /// <summary>
+        /// Opens the external order in its editor (read-only once it is past editing).
+        /// </summary>
+        public void OpenExternalOrder(EdiOrderDocument document)
+        {
+            var form = new KonturExternalOrderForm { Dock = System.Windows.Forms.DockStyle.Fill };
+            form.SetData(document);
+            TabManager.INSTANCE.AddOrSelectPage(form, document.DocumentFullCaption, document.Id.ToString(), ControlExtensions.CheckForClose);
+        }
+
+        public void OpenInvoice(EdiIncomingInvoice invoice)
+        {
+            OpenInternalTransfer(invoice);
+        }
+
+        /// <summary>
+        /// The stored document of the type (an external order when no type is given); null when it cannot be read.
+        /// </summary>
+        public AbstractDocument GetDocument(Guid id, DocumentType documentType = DocumentType.EDI_ORDER)
+        {
+            var call = new AsyncCallHelper<AbstractDocument>();
+            return call.Call(ServiceClientFactory.DocumentService.GetDocument(documentType, id)) ? call.Value : null;
         }
 
         public void OpenInternalTransfer(InternalTransfer document)

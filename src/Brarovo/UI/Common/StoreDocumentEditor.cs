@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Data;
+using Brarovo.UI.DocumentManager;
 
 namespace Brarovo.UI.Common
 {

@@ -16,6 +16,11 @@ namespace Brarovo.UI.DocumentManager
             {
                 return CopyAsNew(preparedRegister);
             }
+            var productionOrder = document as ProductionOrderDocument;
+            if (productionOrder != null)
+            {
+                return CopyAsNew(productionOrder);
+            }
             throw new NotSupportedException("Documents of type " + document.DocumentType + " cannot be copied.");
         }
 
@@ -33,6 +38,31 @@ namespace Brarovo.UI.DocumentManager
                 new PreparedRegisterItem(Guid.NewGuid(), copy, item.Product, item.Amount, item.Session, item.AmountUnit)
                 {
                     CookingPlaceType = item.CookingPlaceType
+                }));
+            return copy;
+        }
+
+        private static ProductionOrderDocument CopyAsNew(ProductionOrderDocument document)
+        {
+            var copy = new ProductionOrderDocument(Guid.NewGuid(), DateTime.Today,
+                DocumentNumbers.NextDocumentNumber(DocumentType.PRODUCTION_ORDER))
+            {
+                Comment = document.Comment,
+                DocDepartmentTo = document.DocDepartmentTo,
+                DocStore = document.DocStore,
+                DocStoreTo = document.DocStoreTo,
+                Supplier = document.Supplier,
+                OrderBlankId = document.OrderBlankId,
+                OrderLimitTime = document.OrderLimitTime,
+                OrderEndTime = document.OrderEndTime,
+                IsDuplicate = true
+            };
+            copy.Items.AddRange(document.Items.Select(item =>
+                new ProductionOrderItem(Guid.NewGuid(), item.CountPacking, item.Product, item.Amount, item.Unit, copy, null,
+                    item.Store, item.TabName, item.TabNum, item.Comment, item.Number)
+                {
+                    ContainerId = item.ContainerId,
+                    FranchiseStoreId = item.FranchiseStoreId
                 }));
             return copy;
         }

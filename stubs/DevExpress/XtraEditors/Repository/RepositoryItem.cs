@@ -13,6 +13,7 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItem : Component, ISupportInitialize
     {
         private bool readOnly;
+        private bool enabled = true;
 
         public event EventHandler EditValueChanged;
 
@@ -40,6 +41,12 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return readOnly; }
             set { readOnly = value; OnPropertiesChanged(); }
+        }
+
+        public bool Enabled
+        {
+            get { return enabled; }
+            set { enabled = value; OnPropertiesChanged(); }
         }
 
         /// <summary>Creates the editor that edits a value with these settings (used by the grid for in-place editing).</summary>

@@ -14,6 +14,17 @@ namespace DevExpress.XtraGrid.Columns
             this.view = view;
         }
 
+        /// <summary>Sorts by the columns, in order.</summary>
+        public void AddRange(GridColumnSortInfo[] sortInfos)
+        {
+            view.BeginDataUpdate();
+            foreach (var sortInfo in sortInfos)
+            {
+                sortInfo.Column.SortOrder = sortInfo.SortOrder;
+            }
+            view.EndDataUpdate();
+        }
+
         public void ClearSorting()
         {
             view.BeginDataUpdate();

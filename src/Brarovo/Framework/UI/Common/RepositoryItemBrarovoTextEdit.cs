@@ -10,7 +10,17 @@ namespace Brarovo.Framework.UI.Common
     {
         String,
         Decimal,
-        NonNegativeInteger
+        NonNegativeInteger,
+
+        /// <summary>
+        /// An amount (a decimal).
+        /// </summary>
+        Amount,
+
+        /// <summary>
+        /// A price (a decimal).
+        /// </summary>
+        Price
     }
 
     /// <summary>

@@ -22,9 +22,33 @@ namespace Brarovo.UI.Common.Helpers
         }
 
         /// <summary>
+        /// Whether the date lies in the closed period of the department.
+        /// </summary>
+        public static bool IsInClosePeriod(DateTime date, DepartmentEntity department)
+        {
+            return IsInClosePeriod(date, new[] { department });
+        }
+
+        /// <summary>
+        /// Whether the date lies in the closed period of any of the departments.
+        /// </summary>
+        public static bool IsInClosePeriod(DateTime date, IEnumerable<DepartmentEntity> departments)
+        {
+            return date.Date < GetOpenPeriodDateForCurrentUser(departments);
+        }
+
+        /// <summary>
+        /// AssertDate for one department.
+        /// </summary>
+        public static bool AssertDate(this DateEdit dateEdit, DepartmentEntity department)
+        {
+            return AssertDate(dateEdit, department == null ? null : new[] { department });
+        }
+
+        /// <summary>
         /// Checks that the edit holds a date of the open period; if not, says so and focuses the edit.
         /// </summary>
-        public static bool AssertDate(DateEdit dateEdit, IEnumerable<DepartmentEntity> departments)
+        public static bool AssertDate(this DateEdit dateEdit, IEnumerable<DepartmentEntity> departments = null)
         {
             if (!(dateEdit.EditValue is DateTime))
             {

@@ -85,9 +85,45 @@ namespace Brarovo.UI.Common.Helpers
             return ShowYesNoMessageBox(owner, GuiCommon.Properties.Resources.GuiUtilUnsavedDataQuestion);
         }
 
+        /// <summary>
+        /// Warns; unless okOnly, Cancel lets the user stop.
+        /// </summary>
+        public static DialogResult ShowWarningMessage(IWin32Window owner, string text, bool okOnly)
+        {
+            return ShowMessageBox(owner, text, GuiCommon.Properties.Resources.GuiUtilWarningCaption,
+                okOnly ? MessageBoxButtons.OK : MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+        }
+
         public static void ShowInfoMessage(IWin32Window owner, string text)
         {
             ShowMessageBox(owner, text, GuiCommon.Properties.Resources.GuiUtilInfoCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Asks a question that Yes or Cancel answers.
+        /// </summary>
+        public static DialogResult ShowYesCancelMessageBox(IWin32Window owner, string text)
+        {
+            return ShowMessageBox(owner, text, GuiCommon.Properties.Resources.GuiUtilQuestionCaption, new[] { DialogResult.Yes, DialogResult.Cancel },
+                MessageBoxIcon.Question, DialogResult.Yes, DialogResult.Cancel, null);
+        }
+
+        /// <summary>
+        /// Asks a question that Yes, No or Cancel answers (the name's "о" is Cyrillic, as its callers spell it).
+        /// </summary>
+        public static DialogResult ShowYesNоCancelMessageBox(IWin32Window owner, string text)
+        {
+            return ShowMessageBox(owner, text, GuiCommon.Properties.Resources.GuiUtilQuestionCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
+        /// Asks a Yes/No/Cancel question whose buttons carry the texts given; dialogKey names the question.
+        /// </summary>
+        public static DialogResult ShowExtraConfirmationDialog(IWin32Window owner, string text, string dialogKey, string yesText, string noText, string cancelText)
+        {
+            return ShowMessageBox(owner, text, GuiCommon.Properties.Resources.GuiUtilQuestionCaption,
+                new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }, MessageBoxIcon.Question, DialogResult.Yes, DialogResult.Cancel,
+                new Dictionary<DialogResult, string> { { DialogResult.Yes, yesText }, { DialogResult.No, noText }, { DialogResult.Cancel, cancelText } });
         }
 
         /// <summary>

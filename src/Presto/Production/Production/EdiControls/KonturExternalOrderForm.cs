@@ -72,7 +72,6 @@ namespace Brarovo.UI
         /// </summary>
         private readonly ISet<GridBand> bandsWithoutVat;
 
-        private IContainer components;
         private TableLayoutPanel tableLayoutPanleHeader;
         private BrarovoDateEdit dateEditDate;
         private TextEdit textEditDocumentNumber;

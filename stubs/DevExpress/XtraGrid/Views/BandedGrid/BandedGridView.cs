@@ -1,8 +1,11 @@
 // Part of the stand-in for the DevExpress WinForms suite.
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
@@ -30,6 +33,16 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
                 }
                 return result;
             }
+        }
+
+        public new BandedGridHitInfo CalcHitInfo(Point point)
+        {
+            return (BandedGridHitInfo)base.CalcHitInfo(point);
+        }
+
+        internal override GridHitInfo CreateHitInfo()
+        {
+            return new BandedGridHitInfo();
         }
 
         internal override string GetHeaderText(GridColumn column)

@@ -38,6 +38,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 
+        public OptionsBand OptionsBand { get; } = new OptionsBand();
+
         public GridBandCollection Children { get; }
 
         public BandedGridColumnCollection Columns { get; }

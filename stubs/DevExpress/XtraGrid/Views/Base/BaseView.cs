@@ -21,6 +21,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>A click on a column header or on a cell that no in-place editor takes; the arguments are MouseEventArgs in the GridControl's coordinates.</summary>
         public event EventHandler Click;
 
+        /// <summary>A move of the mouse over the rows, in the GridControl's coordinates.</summary>
+        public event MouseEventHandler MouseMove;
+
         public string Name { get; set; } = string.Empty;
 
         public BorderStyles BorderStyle { get; set; }
@@ -135,6 +138,11 @@ namespace DevExpress.XtraGrid.Views.Base
         protected void RaiseClick(EventArgs e)
         {
             Click?.Invoke(this, e);
+        }
+
+        internal void RaiseMouseMove(MouseEventArgs e)
+        {
+            MouseMove?.Invoke(this, e);
         }
 
         private void FlushPending()

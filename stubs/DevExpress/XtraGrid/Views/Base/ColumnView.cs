@@ -298,6 +298,21 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>Adds the row to the selection (with multiple selection off, focuses it).</summary>
+        public void SelectRow(int rowHandle)
+        {
+            if (!IsMultiSelect)
+            {
+                FocusedRowHandle = rowHandle;
+                return;
+            }
+            if (IsValidRowHandle(rowHandle) && !selectedRows.Contains(rows[rowHandle]))
+            {
+                selectedRows.Add(rows[rowHandle]);
+                OnFocusChanged();
+            }
+        }
+
         public void MoveNext()
         {
             if (FocusedRowHandle < RowCount - 1)

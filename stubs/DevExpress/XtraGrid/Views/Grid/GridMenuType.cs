@@ -5,5 +5,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         User,
         Row,
+        Column,
     }
 }

@@ -9,5 +9,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceFocusedCell { get; set; } = true;
 
         public bool EnableAppearanceHideSelection { get; set; } = true;
+
+        public bool EnableAppearanceFocusedRow { get; set; } = true;
+
+        public bool UseIndicatorForSelection { get; set; } = true;
+
+        public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
     }
 }

@@ -25,6 +25,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool ShowAutoFilterRow { get; set; }
 
+        public bool ShowColumnHeaders { get; set; } = true;
+
         public ShowButtonModeEnum ShowButtonMode { get; set; }
 
         public bool ShowDetailButtons { get; set; } = true;

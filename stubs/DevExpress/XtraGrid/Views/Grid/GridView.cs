@@ -21,7 +21,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// column), and the new item row under them when OptionsView.NewItemRowPosition asks for it. Cells are edited in
     /// an editor that the column's ColumnEdit creates, laid over the cell; an editable check box cell toggles on click
     /// (its repository item's Click first). Other clicks on cells and on headers raise Click; a click on a header sorts
-    /// by that column where sorting is allowed; the right mouse button opens the row menu that PopupMenuShowing fills.
+    /// by that column where sorting is allowed; the right mouse button opens the row menu (or, on a header, the column
+    /// menu) that PopupMenuShowing fills.
     /// With OptionsFind.AlwaysVisible a find box above the rows filters them.
     /// </summary>
     public partial class GridView : ColumnView
@@ -59,6 +60,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
 
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
 
@@ -182,7 +185,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>What is at a point of the GridControl's client area.</summary>
         public GridHitInfo CalcHitInfo(Point point)
         {
-            var info = new GridHitInfo { HitPoint = point };
+            var info = CreateHitInfo();
+            info.HitPoint = point;
             if (!IsShown)
             {
                 return info;
@@ -288,6 +292,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override bool CanEditColumn(GridColumn column)
         {
             return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && base.CanEditColumn(column);
+        }
+
+        internal virtual GridHitInfo CreateHitInfo()
+        {
+            return new GridHitInfo();
         }
 
         /// <summary>The text of a column's header.</summary>
@@ -439,6 +448,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void ApplyOptions()
         {
             grid.MultiSelect = OptionsSelection.MultiSelect;
+            grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             findBox.Visible = OptionsFind.AlwaysVisible;
             grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceOddRow && Appearance.OddRow.Options.UseBackColor
                 ? Appearance.OddRow.BackColor
@@ -879,14 +889,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.CurrentCell = grid[columnIndex, e.RowIndex];
             }
             var cellRect = grid.GetCellDisplayRectangle(columnIndex, e.RowIndex, false);
-            ShowRowMenu(new Point(cellRect.X + e.X, cellRect.Y + e.Y));
+            ShowMenu(GridMenuType.Row, new GridViewMenu(this), new Point(cellRect.X + e.X, cellRect.Y + e.Y));
         }
 
-        private void ShowRowMenu(Point point)
+        /// <summary>Lets PopupMenuShowing fill the menu (a point of the DataGridView), then opens it.</summary>
+        private void ShowMenu(GridMenuType menuType, GridViewMenu menu, Point point)
         {
-            var menu = new GridViewMenu(this);
             var hitInfo = CalcHitInfo(new Point(point.X + grid.Left, point.Y + grid.Top));
-            var args = new PopupMenuShowingEventArgs(GridMenuType.Row, menu, point, hitInfo);
+            var args = new PopupMenuShowingEventArgs(menuType, menu, point, hitInfo);
             PopupMenuShowing?.Invoke(this, args);
             if (args.Allow && args.Menu != null)
             {
@@ -928,7 +938,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void GridColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.Button != MouseButtons.Left || e.ColumnIndex < 0 || e.ColumnIndex >= shownColumns.Count)
+            if (e.ColumnIndex < 0 || e.ColumnIndex >= shownColumns.Count)
+            {
+                return;
+            }
+            if (e.Button == MouseButtons.Right)
+            {
+                // The column menu starts empty, or is null when OptionsMenu.EnableColumnMenu is off.
+                var header = grid.GetCellDisplayRectangle(e.ColumnIndex, -1, false);
+                ShowMenu(GridMenuType.Column, OptionsMenu.EnableColumnMenu ? new GridViewMenu(this) : null, new Point(header.X + e.X, header.Y + e.Y));
+                return;
+            }
+            if (e.Button != MouseButtons.Left)
             {
                 return;
             }

@@ -7,6 +7,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public AppearanceObject BandPanel { get; } = new AppearanceObject();
 
+        public AppearanceObject Empty { get; } = new AppearanceObject();
+
+        public AppearanceObject EvenRow { get; } = new AppearanceObject();
+
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
 
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
@@ -16,6 +20,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
 
         public AppearanceObject OddRow { get; } = new AppearanceObject();
+
+        public AppearanceObject Row { get; } = new AppearanceObject();
 
         public AppearanceObject SelectedRow { get; } = new AppearanceObject();
 

@@ -16,5 +16,12 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         /// Whether the cell's text is selected when its editor opens.
         /// </summary>
         public bool SelectAllOnEnter { get; set; }
+
+        /// <summary>
+        /// Whether the column's value goes with a copied row and is taken from a pasted one.
+        /// </summary>
+        public bool AllowCopy { get; set; } = true;
+
+        public bool AllowPaste { get; set; } = true;
     }
 }

@@ -22,7 +22,19 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public BrarovoGrid()
         {
             Clipboard = new BrarovoGridClipboard(this);
+            KeyDown += (sender, e) =>
+            {
+                if (e.KeyCode == System.Windows.Forms.Keys.Delete && ShowDeleteMenuItem && ContextAction != null)
+                {
+                    ContextAction(this, new ContextMenuActionArgs(ActionType.Remove));
+                }
+            };
         }
+
+        /// <summary>
+        /// The user asked to add, edit or remove rows.
+        /// </summary>
+        public event ContextActionDelegate ContextAction;
 
         /// <summary>
         /// Copies, cuts and pastes the selected rows.
@@ -53,5 +65,21 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public bool SaveLayout { get; set; }
 
         public bool UseMultyColumnSortHelper { get; set; }
+
+        /// <summary>
+        /// Shows the data source again after the page set it up.
+        /// </summary>
+        public void UpdateSettings()
+        {
+            RefreshDataSource();
+        }
+
+        /// <summary>
+        /// Adds the company's currency to the caption of a band of money columns.
+        /// </summary>
+        public void SetDefaultCurrencyCaption(DevExpress.XtraGrid.Views.BandedGrid.GridBand band)
+        {
+            band.Caption = string.Format("{0}, {1}", band.Caption, Brarovo.Data.ServiceClientFactory.SettingsService.GetSettings().CallSync().Currency);
+        }
     }
 }

@@ -27,18 +27,63 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             this.grid = grid;
         }
 
+        public enum BrarovoClipboardOperationType
+        {
+            COPY,
+            CUT,
+            PASTE,
+            COPY_TO_NEW_DOCUMENT
+        }
+
+        /// <summary>
+        /// A clipboard operation and the list indexes of the rows it put in the grid.
+        /// </summary>
+        public class BrarovoClipboardOperationDataInfo
+        {
+            public BrarovoClipboardOperationDataInfo(BrarovoClipboardOperationType operationType, IList<int> dataIndexes)
+            {
+                OperationType = operationType;
+                DataIndexes = dataIndexes;
+            }
+
+            public BrarovoClipboardOperationType OperationType { get; private set; }
+
+            public IList<int> DataIndexes { get; private set; }
+        }
+
+        /// <summary>
+        /// A record about to be pasted; Cancel leaves it out.
+        /// </summary>
+        public class BrarovoClipboardOperationInfo
+        {
+            public BrarovoClipboardOperationInfo(object item)
+            {
+                Item = item;
+            }
+
+            public object Item { get; private set; }
+
+            public bool Cancel { get; set; }
+        }
+
         /// <summary>
         /// Raised for each pasted record, once it is in the list.
         /// </summary>
         public event Action<object> AfterPasteRecord;
 
+        public event Action<BrarovoClipboardOperationInfo> BeforePasteRecord;
+
+        public event Action<BrarovoClipboardOperationDataInfo> AfterPasteFromClipBoard;
+
+        public event Action<BrarovoClipboardOperationDataInfo> AfterCopyToClipBoard;
+
         public void CopyToClipboard()
         {
             var view = grid.MainView as ColumnView;
             var brarovoView = view as BrarovoGridView;
-            if (view != null && (brarovoView == null || brarovoView.AllowCopy))
+            if (view != null && (brarovoView == null || brarovoView.AllowCopy) && Copy(view).Count > 0)
             {
-                Copy(view);
+                AfterCopyToClipBoard?.Invoke(new BrarovoClipboardOperationDataInfo(BrarovoClipboardOperationType.COPY, new List<int>()));
             }
         }
 
@@ -46,8 +91,9 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         {
             var view = grid.MainView as ColumnView;
             var brarovoView = view as BrarovoGridView;
+            var bandedView = view as BrarovoBandedGridView;
             var list = grid.DataSource as IList;
-            if (view == null || list == null || (brarovoView != null && (!brarovoView.AllowCut || !brarovoView.AllowCopy)))
+            if (view == null || list == null || (brarovoView != null && (!brarovoView.AllowCut || !brarovoView.AllowCopy)) || (bandedView != null && !bandedView.AllowCut))
             {
                 return;
             }
@@ -67,8 +113,9 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         {
             var view = grid.MainView as ColumnView;
             var brarovoView = view as BrarovoGridView;
+            var bandedView = view as BrarovoBandedGridView;
             var list = grid.DataSource as IList;
-            if (view == null || list == null || (brarovoView != null && !brarovoView.AllowPaste))
+            if (view == null || list == null || (brarovoView != null && !brarovoView.AllowPaste) || (bandedView != null && !bandedView.AllowPaste))
             {
                 return;
             }
@@ -78,13 +125,22 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             {
                 index = list.Count;
             }
+            var indexes = new List<int>();
             foreach (var record in copiedRecords.Where(record => itemType.IsInstanceOfType(record)).ToList())
             {
                 var pasted = CloneRecord(record);
+                var info = new BrarovoClipboardOperationInfo(pasted);
+                BeforePasteRecord?.Invoke(info);
+                if (info.Cancel)
+                {
+                    continue;
+                }
+                indexes.Add(index);
                 list.Insert(index++, pasted);
                 AfterPasteRecord?.Invoke(pasted);
             }
             grid.RefreshDataSource();
+            AfterPasteFromClipBoard?.Invoke(new BrarovoClipboardOperationDataInfo(BrarovoClipboardOperationType.PASTE, indexes));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -85,6 +86,16 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public static bool NeedStrikeOut(this RowCellCustomDrawEventArgs e, PersistedEntity entity, GridColumn column)
         {
             return e.Column == column && e.NeedStrikeOut(entity);
+        }
+
+        /// <summary>
+        /// Shows a supplier that the user may not see greyed and in italics.
+        /// </summary>
+        public static void SetInvisibleSupplier(AppearanceObject appearance)
+        {
+            appearance.ForeColor = Color.Gray;
+            var font = appearance.Font ?? SystemFonts.DefaultFont;
+            appearance.Font = new Font(font, font.Style | FontStyle.Italic);
         }
 
         public static void StrikeOutIf(this RowCellCustomDrawEventArgs e, bool strikeOut)

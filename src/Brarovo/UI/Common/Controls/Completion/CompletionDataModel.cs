@@ -11,14 +11,13 @@ namespace Brarovo.UI.Common.Controls.Completion
     /// </summary>
     public abstract class CompletionDataModel : ICompletionDataModel
     {
-        private readonly List<Func<object, bool>> hardFilters = new List<Func<object, bool>>();
         private readonly List<Func<object, bool>> activeSoftFilters = new List<Func<object, bool>>();
 
         public IList<object> GetItems(string text, bool showDeletedOnExactText)
         {
             var typed = (text ?? string.Empty).Trim();
             var items = new List<object>();
-            foreach (var item in GetAllItems().Where(item => hardFilters.All(filter => filter(item))))
+            foreach (var item in GetAllItems().Where(item => HardFilters.All(filter => filter.Matches(item))))
             {
                 var itemText = GetItemText(item) ?? string.Empty;
                 var exact = typed.Length > 0 && MatchesExactly(item, typed);
@@ -56,9 +55,14 @@ namespace Brarovo.UI.Common.Controls.Completion
         /// <summary>
         /// A filter every offered item passes.
         /// </summary>
+        /// <summary>
+        /// The filters that every item shown must pass.
+        /// </summary>
+        public List<CompletionDataFilter> HardFilters { get; } = new List<CompletionDataFilter>();
+
         public void AddHardFilter(string name, Func<object, bool> filter)
         {
-            hardFilters.Add(filter);
+            HardFilters.Add(new CompletionDataFilter(item => name, filter));
         }
 
         /// <summary>

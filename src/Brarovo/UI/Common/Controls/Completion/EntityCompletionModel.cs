@@ -16,6 +16,14 @@ namespace Brarovo.UI.Common.Controls.Completion
             base.AddHardFilter(name, item => filter((T)item));
         }
 
+        /// <summary>
+        /// A filter that typed text matching an item exactly passes by.
+        /// </summary>
+        public void AddSoftFilter(string name, Func<T, bool> filter)
+        {
+            AddSoftFilter(true, name, item => filter((T)item));
+        }
+
         public override string GetItemText(object item)
         {
             return ((T)item).NameLocal;

@@ -34,5 +34,7 @@ namespace Brarovo.UI.Common.Controls.Completion
         /// The values of all the items offered (for an empty text).
         /// </summary>
         IList Data { get; }
+
+        List<CompletionDataFilter> HardFilters { get; }
     }
 }

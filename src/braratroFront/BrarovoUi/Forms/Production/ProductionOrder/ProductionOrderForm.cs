@@ -97,7 +97,7 @@ namespace Brarovo.UI
             }
             else
             {
-                dateEditDate.DateTime = DateTime.Now.Date.AddDays(1).AddMinutes(CompanySetup.DaySettingsHolder.BusinessDateSettings.DayStartTime.Minutes);
+                dateEditDate.DateTime = DateTime.Now.Date.AddDays(1).AddMinutes(CompanySetup.DaySettingsHolder.BusinessDateSettings.DayStartTime.TotalMinutes);
                 checkEditProcessed.Checked = true;
                 ProductionDocument = new ProductionOrderDocument(
                     GuidGenerator.Next(), DateTime.Now, DocumentNumbers.NextDocumentNumber(DocumentType.PRODUCTION_ORDER),
@@ -353,7 +353,7 @@ namespace Brarovo.UI
                 }
             }
 
-            date = date.TruncateTime().AddMinutes(CompanySetup.DaySettingsHolder.BusinessDateSettings.DayStartTime.Minutes);
+            date = date.TruncateTime().AddMinutes(CompanySetup.DaySettingsHolder.BusinessDateSettings.DayStartTime.TotalMinutes);
             e.NewValue = date;
 
             if (!IsNewDocument)

@@ -3,7 +3,7 @@ using System.Linq;
 using Brarovo.Data;
 using Brarovo.Framework.Data;
 
-namespace Brarovo.UI.Common.Controls.BrarovoUser
+namespace Brarovo.UI.Common.Helpers
 {
     /// <summary>
     /// The stores of the current user.

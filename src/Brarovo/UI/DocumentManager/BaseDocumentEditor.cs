@@ -6,10 +6,10 @@ using Brarovo.Data;
 using Brarovo.Framework.Common;
 using Brarovo.Framework.UI.Common;
 using Brarovo.GuiCommon.Properties;
+using Brarovo.UI.Common;
 using Brarovo.UI.Common.Helpers;
-using Brarovo.UI.DocumentManager;
 
-namespace Brarovo.UI.Common
+namespace Brarovo.UI.DocumentManager
 {
     /// <summary>
     /// The base of the document editors shown in a tab: shows a document (SetData), saves it on the server
@@ -58,6 +58,14 @@ namespace Brarovo.UI.Common
         /// The edit of the document number, which must not be empty.
         /// </summary>
         protected abstract BaseEdit DocumentNumberEdit { get; }
+
+        /// <summary>
+        /// Whether the document's time of day may be edited, not only its date.
+        /// </summary>
+        protected virtual bool IsDateIncomingTimeEditable
+        {
+            get { return Permission.CAN_EDIT_DOCUMENT_TIME.IsAllowedForCurrentUser; }
+        }
 
         /// <summary>
         /// The id of the tab of the list page that shows documents of this kind.

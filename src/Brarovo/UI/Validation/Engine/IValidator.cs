@@ -1,0 +1,10 @@
+namespace Brarovo.UI.Validation.Engine
+{
+    /// <summary>
+    /// Checks a value.
+    /// </summary>
+    public interface IValidator<in T>
+    {
+        ValidationResult Validate(T value);
+    }
+}
