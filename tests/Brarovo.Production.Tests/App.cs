@@ -32,7 +32,7 @@ namespace Brarovo.Production.Tests
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        private static readonly string Home = Path.Combine(Path.GetTempPath(), "brarovo-tests-home");
+        private static readonly string Home = Path.Combine(Path.GetTempPath(), "brarovo-tests-home-" + System.Diagnostics.Process.GetCurrentProcess().Id);
 
         private readonly Timer guard = new Timer { Interval = 500 };
         private readonly HashSet<Form> waiting = new HashSet<Form>();
