@@ -161,7 +161,7 @@ namespace Brarovo.UI
 
         protected virtual bool IsProcessActionEnabled(AbstractDocumentListRecord record)
         {
-            return !record.Deleted && !IsInClosePeriod(record);
+            return !record.Deleted && !record.Processed && !IsInClosePeriod(record);
         }
 
         protected virtual bool IsUndoProcessActionEnabled(AbstractDocumentListRecord record)
