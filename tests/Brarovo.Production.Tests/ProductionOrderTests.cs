@@ -62,6 +62,15 @@ namespace Brarovo.Production.Tests
                 Fill(form, "Cafe store", "Daily kitchen", 4, 2);
                 Assert.Equal(new[] { "Hot (Kitchen)", "Cold (Main store)" }, Get<XtraTabControl>(Get<BlankControl>(form, "blankControl"), "tabControl").TabPages.Cast<XtraTabPage>().Select(page => page.Text));
                 Assert.Equal("Total in order: 14", Get<LabelControl>(form, "labelTotalOrderAmount").Text);
+
+                var date = Get<DateEdit>(form, "dateEditDate");
+                date.DateTime = new DateTime(2099, 6, 1, 13, 0, 0);
+                Assert.Equal(new DateTime(2099, 6, 1, 5, 0, 0), date.DateTime);
+                Assert.Equal(new[] { "Question: The changes are not saved and will be lost. Go on?" }, Answer(() => Fill(form, null, "Weekend menu", 1), Press(DialogResult.Yes)));
+                Assert.Equal(new[] { "Question: The changes are not saved and will be lost. Go on?" }, Answer(() => date.DateTime = new DateTime(2100, 1, 1), Press(DialogResult.No)));
+                Assert.Equal(new DateTime(2099, 6, 1, 5, 0, 0), date.DateTime);
+                Answer(() => date.DateTime = new DateTime(2100, 1, 1), Press(DialogResult.Yes));
+                Assert.DoesNotContain("Weekend menu - Cafe", combo.Properties.Items.Cast<object>().Select(item => item.ToString()));
             }
         }
 
