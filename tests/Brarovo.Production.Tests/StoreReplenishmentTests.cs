@@ -9,6 +9,7 @@ using Brarovo.Framework.Common;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
+using Brarovo.UI.NomenclatureManagement.Helpers;
 using Xunit;
 using static Brarovo.Production.Tests.App;
 
@@ -49,6 +50,31 @@ namespace Brarovo.Production.Tests
                 Assert.Equal(new[] { "Central warehouse, Main store: Potatoes 8 kg", "Dairy supplier, Main store: Milk 10 Bottle 1 l" }, Docs(order.Created.ToArray()));
                 Assert.True(order.Created.All(created => !string.IsNullOrEmpty(created.Number)));
                 Assert.NotEqual(order.Created[0].Number, order.Created[1].Number);
+            }
+        }
+
+        [Fact]
+        public void ProductTreeShowsTheCheckedCategoriesTheSuppliersPriceListOrTheIndependentOne()
+        {
+            using (new App())
+            {
+                var seen = new List<string>();
+                Run(new Order("Kitchen", null), dialog =>
+                {
+                    var filter = Get<ComboBoxEdit>(dialog, "comboNomenclatureFilter");
+                    Action<string> show = name =>
+                    {
+                        filter.EditValue = filter.Properties.Items.Cast<object>().Single(item => item.ToString() == name);
+                        seen.Add(Products(dialog));
+                    };
+                    show("By categories");
+                    Get<CheckedListBoxControl>(dialog, "checkedListBoxCategories").SetItemChecked(1, true);
+                    seen.Add(Products(dialog));
+                    Get<BrarovoCompletion>(dialog, "completionSupplier").EditValue = Entity<User>(user => user.NameLocal == "Central warehouse");
+                    show("By supplier price list");
+                    show("By price list");
+                });
+                Assert.Equal(new[] { "", "Beef+, Beef bones+", "Potatoes+, Beef+, Sugar+", "Potatoes+, Beef+, Milk+" }, seen);
             }
         }
 
@@ -200,6 +226,24 @@ namespace Brarovo.Production.Tests
         private static void Check(Form dialog, string product)
         {
             Get<TreeList>(dialog, "treeListNomenclature").NodesIterator.DoOperation(node => node.Checked |= node.Text.StartsWith(product + " |"));
+        }
+
+        /// <summary>
+        /// The products of the dialog's tree, "+" when checked.
+        /// </summary>
+        private static string Products(Form dialog)
+        {
+            var tree = Get<TreeList>(dialog, "treeListNomenclature");
+            var products = new List<string>();
+            tree.NodesIterator.DoOperation(node =>
+            {
+                var item = (NomenclatureListItem)tree.GetDataRecordByNode(node);
+                if (item.ProductTreeEntity is Product)
+                {
+                    products.Add(item.Name + (node.Checked ? "+" : ""));
+                }
+            });
+            return string.Join(", ", products);
         }
 
         /// <summary>
