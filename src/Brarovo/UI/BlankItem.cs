@@ -17,9 +17,12 @@ namespace Brarovo.UI
         {
         }
 
+        /// <summary>
+        /// A row of a blank's tab: a copy of the blank's row, so that what an order changes stays off the blank.
+        /// </summary>
         public BlankItem(ProductionOrderBlankItem item, int number)
         {
-            Item = item;
+            Item = item.Clone();
             Number = number;
         }
 
