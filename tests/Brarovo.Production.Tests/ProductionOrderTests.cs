@@ -94,7 +94,7 @@ namespace Brarovo.Production.Tests
         }
 
         [Fact]
-        public void SaveIsRefusedWithoutCustomerOrPerformerAndFromFranchiseToFranchise()
+        public void SaveIsRefusedWithoutCustomerOrPerformerFromFranchiseToFranchiseOrOnABlankNotActual()
         {
             using (var app = new App())
             {
@@ -109,6 +109,13 @@ namespace Brarovo.Production.Tests
                 Get<BrarovoCompletion>(form, "completionStoreFrom").EditValue = Entity<User>(user => user.NameLocal == "Franchise partner");
                 Assert.Equal(new[] { "Error: The customer and the performer cannot both be braratroFranchise counteragents." }, Answer(form.OnBrarovoOk, Press(DialogResult.OK)));
                 Assert.Empty(Orders());
+
+                var order = Save(Order("Cafe store", "Weekend menu", DocumentStatus.PENDING, 1m, new DateTime(2099, 12, 31, 5, 0, 0)));
+                ChainCommonInstance.INSTANCE.OpenProductionOrder(order.Id);
+                form = (ProductionOrderForm)CurrentTab;
+                Get<DateEdit>(form, "dateEditDate").DateTime = new DateTime(2100, 1, 1);
+                Assert.Equal(new[] { "Warning: The order form \"Weekend menu\" is not valid on 01/01/2100. Continue?" }, Answer(form.OnBrarovoOk, Press(DialogResult.Cancel)));
+                Assert.Equal(2099, ServiceClientFactory.DocumentService.GetDocument(DocumentType.PRODUCTION_ORDER, order.Id).CallSync().DateIncoming.Year);
             }
         }
 
@@ -292,12 +299,12 @@ namespace Brarovo.Production.Tests
         /// <summary>
         /// An order of the blank's first row for tomorrow, from the store to the blank's department.
         /// </summary>
-        private static ProductionOrderDocument Order(string store, string blankName, DocumentStatus status, decimal packages)
+        private static ProductionOrderDocument Order(string store, string blankName, DocumentStatus status, decimal packages, DateTime? date = null)
         {
             var blank = Entity<ProductionOrderBlank>(b => b.BlankName == blankName);
             var tab = blank.BlankTabs.First();
             var item = tab.BlankItems.First();
-            var order = new ProductionOrderDocument(Guid.NewGuid(), Tomorrow, null, status)
+            var order = new ProductionOrderDocument(Guid.NewGuid(), date ?? Tomorrow, null, status)
             {
                 OrderBlankId = blank.Id,
                 DocStore = Entity<Store>(s => s.NameLocal == store),
