@@ -1,6 +1,7 @@
 // Part of the stand-in for the DevExpress WinForms suite.
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
@@ -30,10 +31,10 @@ namespace DevExpress.Utils
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
-        /// <summary>Shows a text by the mouse, over the active form.</summary>
+        /// <summary>Shows a text by the mouse, over the active form (else the last one shown: under Xvfb no form is active).</summary>
         public void ShowHint(string toolTipText)
         {
-            var form = Form.ActiveForm;
+            var form = Form.ActiveForm ?? Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
             if (form != null)
             {
                 Show(form, toolTipText);

@@ -17,7 +17,6 @@ namespace Brarovo.UI.Common
             ButtonOK = CreateButton(Resources.RefreshOkCancelApplyPanelOk);
             ButtonCancel = CreateButton(Resources.RefreshOkCancelApplyPanelCancel);
             ButtonApply = CreateButton(Resources.RefreshOkCancelApplyPanelApply);
-            ButtonApply.Enabled = false;
 
             ButtonOK.Click += (sender, e) => Invoker?.OnBrarovoOk();
             ButtonCancel.Click += (sender, e) => Invoker?.OnBrarovoCancel();

@@ -67,7 +67,7 @@ namespace Brarovo.UI.Common.Ui
             MinimizeBox = false;
             MaximizeBox = false;
             ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
         }
     }
 }

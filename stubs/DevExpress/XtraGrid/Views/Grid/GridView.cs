@@ -34,6 +34,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int syncing;
         private bool columnsDirty = true;
         private bool clickOnFocusedCell;
+        private readonly Timer clickEditTimer = new Timer { Interval = SystemInformation.DoubleClickTime };
         private GridEditorHost editorHost;
         private object editingRow;
         private GridColumn editingColumn;
@@ -44,6 +45,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView()
         {
             OptionsView.Changed += (sender, e) => RefreshData();
+            clickEditTimer.Tick += (sender, e) =>
+            {
+                clickEditTimer.Stop();
+                ShowEditor();
+            };
         }
 
         public event PopupMenuShowingEventHandler PopupMenuShowing;
@@ -875,9 +881,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
+            clickEditTimer.Stop();
             CloseEditor();
             var current = grid.CurrentCell;
-            clickOnFocusedCell = e.Button == MouseButtons.Left && Control.ModifierKeys == Keys.None && current != null
+            clickOnFocusedCell = e.Clicks == 1 && e.Button == MouseButtons.Left && Control.ModifierKeys == Keys.None && current != null
                 && current.RowIndex == e.RowIndex && current.ColumnIndex == e.ColumnIndex;
             if (e.Button != MouseButtons.Right)
             {
@@ -919,14 +926,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 SetRowCellValue(handle, column, !(value is bool && (bool)value));
                 return;
             }
-            if (clickOnFocusedCell)
+            if (clickOnFocusedCell && CanEditColumn(column))
             {
-                ShowEditor();
+                // The editor opens once no second click follows: a double click stays the grid's DoubleClick.
+                clickEditTimer.Start();
+                return;
             }
-            if (editorHost == null)
-            {
-                RaiseCellClick(e);
-            }
+            RaiseCellClick(e);
         }
 
         /// <summary>Raises Click for a click on a cell or header, in the GridControl's coordinates.</summary>
