@@ -101,19 +101,11 @@ namespace Brarovo.UI.Common
             return value < min ? min : value > max ? max : value;
         }
 
+        /// <summary>
+        /// A first day after the last one is kept: the page that reads the period refuses it.
+        /// </summary>
         private void date_ValueChanged(object sender, EventArgs e)
         {
-            if (dateFrom.Value.Date > dateTo.Value.Date)
-            {
-                if (sender == dateFrom)
-                {
-                    dateTo.Value = dateFrom.Value.Date;
-                }
-                else
-                {
-                    dateFrom.Value = dateTo.Value.Date;
-                }
-            }
             PeriodChanged?.Invoke(this, EventArgs.Empty);
         }
 

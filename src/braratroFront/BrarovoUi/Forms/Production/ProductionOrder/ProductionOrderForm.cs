@@ -278,7 +278,7 @@ namespace Brarovo.UI
             var consolidatedOrderFormId = ConsolidatedOrderForm.GetFormId(newDocument.DateIncoming, newDocument.DocDepartmentTo);
             if (TabManager.INSTANCE.GetControlById(consolidatedOrderFormId) is ConsolidatedOrderForm orderForm)
             {
-                orderForm.SetData(newDocument.DateIncoming, newDocument.DocDepartmentTo, newDocument.DateChangedAmounts.GetValueOrDefault(), newDocument.OrderBlankId);
+                orderForm.SetData(newDocument.DateIncoming, newDocument.DocDepartmentTo, newDocument.DateChangedAmounts, newDocument.OrderBlankId);
             }
         }
 
