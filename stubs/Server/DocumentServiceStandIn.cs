@@ -42,6 +42,8 @@ namespace Brarovo.Server
                 {
                     stored.DocumentNumber = state.NextDocumentNumber(stored.DocumentType);
                 }
+                stored.DateCreated = stored.DateCreated ?? DateTime.Now;
+                stored.UserCreated = stored.UserCreated ?? state.CurrentUser;
                 var transactions = CreateTransactions(state, stored);
                 state.Documents[stored.Id] = stored;
                 state.Transactions.RemoveAll(transaction => transaction.DocumentId == stored.Id);

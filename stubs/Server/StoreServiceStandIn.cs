@@ -22,7 +22,7 @@ namespace Brarovo.Server
 
         public CallOperator<StoreBalance> GetStoreProductsBalance(DateTime date, Store store, List<Product> products)
         {
-            return BackOfficeServer.Call(state => new StoreBalance(store, date, products.Distinct().ToDictionary(
+            return BackOfficeServer.Call(state => new StoreBalance(store, date, products.Where(product => product != null).Distinct().ToDictionary(
                 product => product,
                 product => state.Transactions
                     .Where(transaction => Equals(transaction.Store, store) && Equals(transaction.Product, product) && transaction.Date <= date)

@@ -21,6 +21,11 @@ namespace Brarovo.UI.DocumentManager
             {
                 return CopyAsNew(productionOrder);
             }
+            var ediOrder = document as EdiOrderDocument;
+            if (ediOrder != null)
+            {
+                return CopyAsNew(ediOrder);
+            }
             throw new NotSupportedException("Documents of type " + document.DocumentType + " cannot be copied.");
         }
 
@@ -64,6 +69,23 @@ namespace Brarovo.UI.DocumentManager
                     ContainerId = item.ContainerId,
                     FranchiseStoreId = item.FranchiseStoreId
                 }));
+            return copy;
+        }
+
+        /// <summary>
+        /// The order with its rows as they are (the list clears the supplier's answer), a new order not sent.
+        /// </summary>
+        private static EdiOrderDocument CopyAsNew(EdiOrderDocument document)
+        {
+            var copy = (EdiOrderDocument)document.DeepClone(Guid.NewGuid());
+            copy.DocumentNumber = DocumentNumbers.NextDocumentNumber(DocumentType.EDI_ORDER);
+            copy.DateIncoming = DateTime.Today;
+            copy.Status = DocumentStatus.NEW;
+            copy.EdiStatus = EdiOrderStatus.CREATED;
+            copy.UserCreated = null;
+            copy.DateCreated = null;
+            copy.AdditionalItems.Clear();
+            copy.IsDuplicate = true;
             return copy;
         }
     }

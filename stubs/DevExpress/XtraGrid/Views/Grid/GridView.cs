@@ -448,7 +448,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void ApplyOptions()
         {
             grid.MultiSelect = OptionsSelection.MultiSelect;
-            grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
+            // A banded view shows its bands' captions in the header row even without column headers.
+            grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders || this is BandedGrid.BandedGridView;
             findBox.Visible = OptionsFind.AlwaysVisible;
             grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceOddRow && Appearance.OddRow.Options.UseBackColor
                 ? Appearance.OddRow.BackColor
