@@ -303,7 +303,7 @@ namespace Brarovo.UI
                 || record.IsEmptyRecord
                 || Supplier == null
                 || Supplier.AllowInvoiceIncomeNotInPriceList.GetValueOrDefault()
-                || supplierPrice.AllNotDeletedItems().Where(item => Equals(record.Product, item.NativeProduct)).IsEmpty())
+                || supplierPrice == null || supplierPrice.AllNotDeletedItems().Where(item => Equals(record.Product, item.NativeProduct)).IsEmpty())
                 return;
 
             var filters = new List<CompletionDataFilter>

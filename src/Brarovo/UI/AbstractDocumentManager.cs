@@ -447,6 +447,8 @@ namespace Brarovo.UI
             columnNDSSumm = gridViewControl.AddReadOnlyColumn("NdsSum", "VAT", false);
             columnSumWithoutNDS = gridViewControl.AddReadOnlyColumn("SumWithoutNds", "Sum without VAT", false);
             columnSum = gridViewControl.AddReadOnlyColumn("Sum", "Sum", false);
+            columnSum.DisplayFormat.FormatType = columnSumWithoutNDS.DisplayFormat.FormatType = FormatType.Numeric;
+            columnSum.DisplayFormat.FormatString = columnSumWithoutNDS.DisplayFormat.FormatString = "n2";
             columnStoreFromAsString = gridViewControl.AddReadOnlyColumn("StoreFromAsString", "Store from", false);
             columnStoreToAsString = gridViewControl.AddReadOnlyColumn("StoreToAsString", "Store to", false);
             columnServiceCustomerType = gridViewControl.AddReadOnlyColumn("ServiceCustomerType", "Customer type", false);

@@ -165,7 +165,7 @@ namespace Brarovo.UI {
             var orders = GetDocuments(guids);
 
             var itemsWithoutSellerEdiSystem = orders
-                .Where(order => Equals(order.Seller.EdiSystem.Id, PredefinedGuids.EDI_SYSTEM_UNSPECIFIED_API_GUID.Id))
+                .Where(order => order.Seller.EdiSystem == null || Equals(order.Seller.EdiSystem.Id, PredefinedGuids.EDI_SYSTEM_UNSPECIFIED_API_GUID.Id))
                 .Select(order => order.Seller.NameLocal)
                 .Distinct()
                 .OrderBy(sellerName => sellerName)
