@@ -72,7 +72,14 @@ namespace Brarovo.UI
             InitializeComponent();
             periodControl.DateFrom = DateTime.Today.AddMonths(-1);
             periodControl.DateTo = DateTime.Today.AddMonths(1);
-            periodControl.PeriodChanged += (sender, e) => RefreshGrid(true);
+            // A list not loaded yet (its page not shown) is loaded by its page, not by setting its period.
+            periodControl.PeriodChanged += (sender, e) =>
+            {
+                if (gridControl.DataSource != null)
+                {
+                    RefreshGrid(true);
+                }
+            };
         }
 
         /// <summary>
