@@ -455,7 +455,7 @@ namespace Brarovo.UI
                     var recordTmp = record;
 
                     record.UpdateSupplierProduct(supplierPrice,
-                        priceItem => priceItem.ContainerId == recordTmp.Container.Id);
+                        priceItem => priceItem.ContainerId == (recordTmp.ContainerId ?? Guid.Empty));
                 }
                 else if (record.SupplierProduct != null)
                 {

@@ -271,15 +271,14 @@ namespace Brarovo.Production.Tests
                     Click(OpenList(app), "buttonNew");
                     var form = (KonturExternalOrderForm)CurrentTab;
                     form.StoreBuyer = Entity<Store>(store => store.NameLocal == "Kitchen");
-                    form.Supplier = Supplier("Dairy supplier");
+                    form.Supplier = Supplier("Meat supplier");
                     var view = Get<GridView>(form, "gridView");
                     Type(view, 0, Get<GridColumn>(form, "columnProduct"), Product("108"));
                     Type(view, 0, Get<GridColumn>(form, "columnOrderedPrice"), 2m);
-                    Type(view, 1, Get<GridColumn>(form, "columnProduct"), Product("103"));
-                    Type(view, 1, Get<GridColumn>(form, "columnOrderedPrice"), 0m);
-                    Assert.Single(Answer(() => form.Supplier = Supplier("Meat supplier"), Press(answer)));
-                    var prices = Get<IList<EdiOrderItem>>(form, "recordList").Take(2).Select(row => row.OrderedPriceWithVat.Value.ToString("0.00"));
-                    Assert.Equal(answer == DialogResult.Yes ? new[] { "1.25", "0.70" } : new[] { "2.00", "0.70" }, prices);
+                    Type(view, 1, Get<GridColumn>(form, "columnProduct"), Product("107"));
+                    Assert.Single(Answer(() => form.Supplier = Supplier("Dairy supplier"), Press(answer)));
+                    var prices = Get<IList<EdiOrderItem>>(form, "recordList").Take(2).Select(row => row.OrderedPriceWithVat.GetValueOrDefault().ToString("0.00"));
+                    Assert.Equal(answer == DialogResult.Yes ? new[] { "1.10", "7.90" } : new[] { "2.00", "7.90" }, prices);
                 }
             }
         }
