@@ -62,8 +62,14 @@ namespace Brarovo.Production.Tests
                 Click(list, "buttonNew");
                 var form = (KonturExternalOrderForm)CurrentTab;
                 Assert.Equal("New external order", CurrentCaption);
+                var dairy = Supplier("Dairy supplier");
+                dairy.VisibleForStores.Add(Entity<Store>(store => store.NameLocal == "Main store"));
+                form.StoreBuyer = dairy.VisibleForStores[0];
+                form.Supplier = dairy;
                 form.StoreBuyer = Entity<Store>(store => store.NameLocal == "Kitchen");
-                form.Supplier = Supplier("Dairy supplier");
+                Assert.Null(form.Supplier);
+                dairy.VisibleForStores.Clear();
+                form.Supplier = dairy;
                 var view = Get<GridView>(form, "gridView");
                 Type(view, 0, Get<GridColumn>(form, "columnProduct"), Product("108"));
                 Type(view, 0, Get<GridColumn>(form, "columnOrderedAmountInPacking"), 5m);
