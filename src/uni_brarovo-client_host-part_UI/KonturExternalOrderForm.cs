@@ -303,7 +303,7 @@ namespace Brarovo.UI
                 || record.IsEmptyRecord
                 || Supplier == null
                 || Supplier.AllowInvoiceIncomeNotInPriceList.GetValueOrDefault()
-                || supplierPrice.AllNotDeletedItems().Where(item => Equals(record.Product, item.NativeProduct)).IsEmpty())
+                || supplierPrice == null || supplierPrice.AllNotDeletedItems().Where(item => Equals(record.Product, item.NativeProduct)).IsEmpty())
                 return;
 
             var filters = new List<CompletionDataFilter>
@@ -455,7 +455,7 @@ namespace Brarovo.UI
                     var recordTmp = record;
 
                     record.UpdateSupplierProduct(supplierPrice,
-                        priceItem => priceItem.ContainerId == recordTmp.Container.Id);
+                        priceItem => priceItem.ContainerId == (recordTmp.ContainerId ?? Guid.Empty));
                 }
                 else if (record.SupplierProduct != null)
                 {

@@ -72,7 +72,14 @@ namespace Brarovo.UI
             InitializeComponent();
             periodControl.DateFrom = DateTime.Today.AddMonths(-1);
             periodControl.DateTo = DateTime.Today.AddMonths(1);
-            periodControl.PeriodChanged += (sender, e) => RefreshGrid(true);
+            // A list not loaded yet (its page not shown) is loaded by its page, not by setting its period.
+            periodControl.PeriodChanged += (sender, e) =>
+            {
+                if (gridControl.DataSource != null)
+                {
+                    RefreshGrid(true);
+                }
+            };
         }
 
         /// <summary>
@@ -447,6 +454,8 @@ namespace Brarovo.UI
             columnNDSSumm = gridViewControl.AddReadOnlyColumn("NdsSum", "VAT", false);
             columnSumWithoutNDS = gridViewControl.AddReadOnlyColumn("SumWithoutNds", "Sum without VAT", false);
             columnSum = gridViewControl.AddReadOnlyColumn("Sum", "Sum", false);
+            columnSum.DisplayFormat.FormatType = columnSumWithoutNDS.DisplayFormat.FormatType = FormatType.Numeric;
+            columnSum.DisplayFormat.FormatString = columnSumWithoutNDS.DisplayFormat.FormatString = "n2";
             columnStoreFromAsString = gridViewControl.AddReadOnlyColumn("StoreFromAsString", "Store from", false);
             columnStoreToAsString = gridViewControl.AddReadOnlyColumn("StoreToAsString", "Store to", false);
             columnServiceCustomerType = gridViewControl.AddReadOnlyColumn("ServiceCustomerType", "Customer type", false);
