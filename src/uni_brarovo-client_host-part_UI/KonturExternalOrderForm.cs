@@ -512,6 +512,7 @@ namespace Brarovo.UI
             SetProductDependentFields(gridView.GetFocusedRow<EdiOrderItem>(), false);
             UpdateStoreBalances();
             AddEmptyRow();
+            OnChanged();
         }
 
         public static KonturExternalOrderForm CreateNewDocumentInTab()
