@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using Brarovo.Data;
-using Brarovo.Framework.Common;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
+using Brarovo.UI.Common.Controls.Buttons;
 using Brarovo.UI.NomenclatureManagement.Helpers;
 using Xunit;
 using static Brarovo.Production.Tests.App;
@@ -16,19 +19,17 @@ using static Brarovo.Production.Tests.App;
 namespace Brarovo.Production.Tests
 {
     /// <summary>
-    /// Store replenishment: the dialog, the amounts the server works out, the grouping into documents, the
-    /// containers and the refusals. The Kontur external order form cannot be built in this branch yet (its resources
-    /// come with the Kontur work), so its part runs through StoreReplenisher with an order that does what that form
-    /// does; the production order form runs as the program joins it.
+    /// Store replenishment from the external order form and the production order form: the dialog, the amounts the
+    /// server works out, the grouping into documents, the containers and the refusals.
     /// </summary>
     public class StoreReplenishmentTests
     {
         [Fact]
-        public void CalculateFillsTheOrderWithItsStoreAndOpensTheOtherResultsWithTheirOwnNumbers()
+        public void CalculateFillsTheOrderInItsRowsOrderAndOpensTheOtherResultsWithTheirOwnNumbers()
         {
-            using (new App())
+            using (var app = new App())
             {
-                var order = new Order("Kitchen", null, ("101", "Box 5 kg"), ("108", null));
+                var order = NewOrder(app, "Kitchen", null, ("108", null), ("101", "Box 5 kg"));
                 var seen = new List<object>();
                 var dialogs = Run(order, dialog =>
                 {
@@ -44,22 +45,23 @@ namespace Brarovo.Production.Tests
                 });
 
                 Assert.Equal(new object[] { "Central warehouse", false, true }, seen);
-                Assert.Equal(new[] { "Store replenishment" }, dialogs);
-                Assert.Equal(new[] { "Central warehouse, Kitchen: Beef 15 Box 5 kg, Potatoes 20 kg" }, Docs(order));
-                Assert.Null(order.Number);
-                Assert.Equal(new[] { "Central warehouse, Main store: Potatoes 8 kg", "Dairy supplier, Main store: Milk 10 Bottle 1 l" }, Docs(order.Created.ToArray()));
-                Assert.True(order.Created.All(created => !string.IsNullOrEmpty(created.Number)));
-                Assert.NotEqual(order.Created[0].Number, order.Created[1].Number);
+                Assert.Equal(new[] { "Store replenishment", "Question" }, dialogs);
+                Assert.Equal(new[]
+                {
+                    "1 Central warehouse, Kitchen: Beef 15 Box 5 kg, Potatoes 20 kg",
+                    "1 Central warehouse, Main store: Potatoes 8 kg",
+                    "2 Dairy supplier, Main store: Milk 10 Bottle 1 l"
+                }, app.Tabs<KonturExternalOrderForm>().Select(Doc));
             }
         }
 
         [Fact]
         public void ProductTreeShowsTheCheckedCategoriesTheSuppliersPriceListOrTheIndependentOne()
         {
-            using (new App())
+            using (var app = new App())
             {
                 var seen = new List<string>();
-                Run(new Order("Kitchen", null), dialog =>
+                Run(NewOrder(app, "Kitchen", null), dialog =>
                 {
                     var filter = Get<ComboBoxEdit>(dialog, "comboNomenclatureFilter");
                     Action<string> show = name =>
@@ -109,9 +111,12 @@ namespace Brarovo.Production.Tests
         [Fact]
         public void MaxOrdersUpToTheLevelAverageTheDailyConsumptionForTheDaysLessTheStoreRemains()
         {
-            using (new App())
+            using (var app = new App())
             {
-                var order = new Order("Kitchen", "Central warehouse", ("101", null), ("103", null));
+                var order = NewOrder(app, "Kitchen", "Central warehouse", ("101", "Box 5 kg"), ("103", null));
+                var save = Get<ButtonsPanelControl>(order, "buttonsPanelControl").ButtonSave;
+                Answer(save.button.PerformClick, Press(DialogResult.Yes));
+                Assert.False(save.Enabled);
                 Func<Action<Form>, string> run = set =>
                 {
                     Run(order, dialog =>
@@ -119,7 +124,7 @@ namespace Brarovo.Production.Tests
                         Get<CheckEdit>(dialog, "checkRoundUpResults").Checked = false;
                         set(dialog);
                     });
-                    return Docs(order).Single();
+                    return Doc(order);
                 };
                 Action<Form> average = dialog =>
                 {
@@ -128,28 +133,28 @@ namespace Brarovo.Production.Tests
                     Get<PeriodControl>(dialog, "periodControlCalculationPeriod").DateTo = new DateTime(2025, 3, 3);
                 };
 
-                Assert.Equal("Central warehouse, Kitchen: Beef 12 Box 5 kg, Potatoes 20 kg", run(dialog => { }));
-                Assert.Equal("Central warehouse, Kitchen: Beef 21.33 Box 5 kg, Potatoes 16 kg", run(average));
-                Assert.Equal("Central warehouse, Kitchen: Beef 48 Box 5 kg, Potatoes 16 kg", run(dialog =>
+                Assert.Equal("1 Central warehouse, Kitchen: Beef 12 Box 5 kg, Potatoes 20 kg", run(dialog => { }));
+                Assert.True(save.Enabled);
+                Assert.Equal("1 Central warehouse, Kitchen: Beef 12 Box 5 kg, Potatoes 28 kg", run(dialog => Stores(dialog, "Kitchen", "Main store")));
+                Assert.Equal("1 Central warehouse, Kitchen: Beef 21.33 Box 5 kg, Potatoes 16 kg", run(average));
+                Assert.Equal("1 Central warehouse, Kitchen: Beef 48 Box 5 kg, Potatoes 16 kg", run(dialog =>
                 {
                     average(dialog);
                     Get<CheckEdit>(dialog, "checkIncludeBanquetOrders").Checked = true;
                 }));
-                Assert.Equal("Central warehouse, Kitchen: Beef 17.33 Box 5 kg", run(dialog =>
+                Assert.Equal("1 Central warehouse, Kitchen: Beef 17.33 Box 5 kg", run(dialog =>
                 {
                     average(dialog);
                     Get<CheckEdit>(dialog, "checkEditConsiderStoreRemains").Checked = true;
                 }));
-                Assert.Equal("Central warehouse, Kitchen: Beef 12 Box 5 kg, Potatoes 28 kg", run(dialog => Stores(dialog, "Kitchen", "Main store")));
             }
         }
 
         [Fact]
         public void ContainersComeFromTheOrderThePriceListOrTheUnitAndADifferenceIsAskedOnce()
         {
-            using (new App())
+            using (var app = new App())
             {
-                var order = new Order("Kitchen", "Central warehouse", ("108", "l"), ("109", "Tray 30 pcs"), ("111", "Bag 1 kg"), ("101", "Pack 1 kg"));
                 var answers = new (string Container, Action<Form> Answer)[]
                 {
                     ("Box 5 kg", form => Click(form, "buttonUseAvailableInPriceList")),
@@ -158,6 +163,7 @@ namespace Brarovo.Production.Tests
                 };
                 foreach (var answer in answers)
                 {
+                    var order = NewOrder(app, "Kitchen", "Central warehouse", ("108", "Bottle 1 l"), ("109", "Tray 30 pcs"), ("111", "Bag 1 kg"), ("101", "Pack 1 kg"));
                     var asked = new List<string>();
                     var dialogs = Run(order, dialog =>
                     {
@@ -172,7 +178,7 @@ namespace Brarovo.Production.Tests
 
                     Assert.Equal(new[] { "Store replenishment", "Containers" }, dialogs);
                     Assert.Equal(new[] { "Beef | Pack 1 kg | Box 5 kg | Central warehouse" }, asked);
-                    Assert.Equal("Central warehouse, Kitchen: Beef 12 " + answer.Container + ", Eggs 0 Tray 30 pcs, Milk 0 l, Sugar 0 Bag 1 kg", Docs(order).Single());
+                    Assert.Equal("1 Central warehouse, Kitchen: Milk 0 Bottle 1 l, Eggs 0 Tray 30 pcs, Sugar 0 Bag 1 kg, Beef 12 " + answer.Container, Doc(order));
                 }
             }
         }
@@ -180,9 +186,10 @@ namespace Brarovo.Production.Tests
         [Fact]
         public void NoStoreNoProductOrNothingToOrderIsRefusedAndCancelChangesNothing()
         {
-            using (new App())
+            using (var app = new App())
             {
-                var order = new Order("Kitchen", null, ("104", null));
+                var order = NewOrder(app, "Kitchen", null, ("104", null));
+                var before = Doc(order);
                 Func<Action<Form>, Action<Form>> then = next => message =>
                 {
                     message.DialogResult = DialogResult.OK;
@@ -196,26 +203,26 @@ namespace Brarovo.Production.Tests
                     Click(dialog, "buttonOk");
                 }), then(dialog => dialog.DialogResult = DialogResult.Cancel));
                 Assert.Equal(new[] { "Store replenishment", "Error: Select at least one store.", "Error: Select at least one product." }, dialogs);
-                Assert.Null(order.Result);
+                Assert.Equal(before, Doc(order));
 
                 Assert.Equal(new[] { "Store replenishment", "Information: No replenishment is needed." }, Run(order, dialog => { }, Press(DialogResult.OK)));
-                Assert.Null(order.Result);
-                Assert.Empty(order.Created);
+                Assert.Equal(before, Doc(order));
+                Assert.Single(app.Tabs<KonturExternalOrderForm>());
             }
         }
 
         /// <summary>
-        /// Replenishes the order: the dialog gets the values that set gives it, then its OK; the windows after it
-        /// get the answers. Returns the windows seen.
+        /// Calculate replenishments on the order: the dialog gets the values that set gives it, then its OK; the
+        /// windows after it get the answers. Returns the windows seen.
         /// </summary>
-        private static List<string> Run(Order order, Action<Form> set, params Action<Form>[] answers)
+        private static List<string> Run(KonturExternalOrderForm order, Action<Form> set, params Action<Form>[] answers)
         {
             Action<Form> dialog = form =>
             {
                 set(form);
                 form.BeginInvoke((Action)(() => Click(form, "buttonOk")));
             };
-            return Answer(() => new StoreReplenisher(MainFormInstance.MainForm, order).Replenish(), new[] { dialog }.Concat(answers).ToArray());
+            return Answer(() => Click(order, "buttonCalculateReplenishments"), new[] { dialog }.Concat(answers).ToArray());
         }
 
         private static void Stores(Form dialog, params string[] names)
@@ -247,83 +254,43 @@ namespace Brarovo.Production.Tests
         }
 
         /// <summary>
-        /// The orders' results as "supplier, store: product amount container, ...".
+        /// A new external order from the Orders page with its buyer store, supplier and rows of product code and
+        /// container (null: the one that the form picks).
         /// </summary>
-        private static string[] Docs(params Order[] orders)
+        private static KonturExternalOrderForm NewOrder(App app, string store, string supplier, params (string Num, string Container)[] rows)
         {
-            return orders.Select(order => $"{order.Result.Supplier}, {order.Result.Store}: "
-                + string.Join(", ", order.Result.Items.OrderBy(item => item.Product.NameLocal).Select(item => $"{item.Product.NameLocal} {item.Amount:0.##} {item.Container}"))).ToArray();
+            app.Main.OpenPage(new OrderTab("Orders"));
+            var page = (OrdersGrid)CurrentTab;
+            Get<XtraTabControl>(page, "tabControl").SelectedTabPage = Get<XtraTabPage>(page, "tabPageExternalOrder");
+            Click(Get<KonturExternalOrderGrid>(page, "konturExternalOrderGrid"), "buttonNew");
+            var form = (KonturExternalOrderForm)CurrentTab;
+            form.StoreBuyer = Entity<Store>(s => s.NameLocal == store);
+            form.Supplier = supplier == null ? null : Entity<User>(user => user.NameLocal == supplier);
+            var view = Get<GridView>(form, "gridView");
+            for (var i = 0; i < rows.Length; i++)
+            {
+                var product = Product(rows[i].Num);
+                Type(view, i, Get<GridColumn>(form, "columnProduct"), product);
+                if (rows[i].Container != null)
+                {
+                    Type(view, i, Get<GridColumn>(form, "columnPackageType"), product.Containers.Single(container => container.Name == rows[i].Container));
+                }
+            }
+            return form;
+        }
+
+        /// <summary>
+        /// The order as "number supplier, store: product amount container, ..." in its rows' order.
+        /// </summary>
+        private static string Doc(KonturExternalOrderForm order)
+        {
+            return $"{Get<Control>(order, "textEditDocumentNumber").Text} {order.Supplier}, {order.StoreBuyer}: " + string.Join(", ", Get<IList<EdiOrderItem>>(order, "recordList")
+                .Where(item => !item.IsEmptyRecord).Select(item => $"{item.Product} {item.OrderedAmountInInternalMeasureUnit:0.##} {item.Container}"));
         }
 
         private static T Find<T>(Control control) where T : Control
         {
             return control as T ?? control.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
-        }
-
-        /// <summary>
-        /// An external order as the Kontur form is one: it offers its store, supplier and products (with their
-        /// containers, "unit" for the main unit) to the dialog, takes the matching result and opens new orders for the
-        /// others.
-        /// </summary>
-        private sealed class Order : IReplenishmentable, IReplenishmentableDocument
-        {
-            private readonly Dictionary<Product, IEnumerable<Container>> containers = new Dictionary<Product, IEnumerable<Container>>();
-
-            public Order(string store, string supplier, params (string Num, string Container)[] rows)
-            {
-                Store = store == null ? null : Entity<Store>(s => s.NameLocal == store);
-                Supplier = supplier == null ? null : Entity<User>(user => user.NameLocal == supplier);
-                foreach (var row in rows)
-                {
-                    var product = Product(row.Num);
-                    containers[product] = row.Container == null ? new Container[0]
-                        : new[] { product.Containers.FirstOrDefault(container => container.Name == row.Container) ?? Container.GetMeasureUnitContainer(product.MainUnit) };
-                }
-            }
-
-            public List<Order> Created { get; } = new List<Order>();
-
-            public Store Store { get; }
-
-            public User Supplier { get; }
-
-            public DocumentReplenishmentDto Result { get; private set; }
-
-            public string Number { get; private set; }
-
-            public void InitReplenishmentCalculationParams(StoreReplenishmentsDialogModel model)
-            {
-                model.SelectedProducts = containers.Keys.ToList();
-                model.SelectedStores = Store == null ? new Store[0] : new[] { Store };
-                model.Supplier = Supplier;
-            }
-
-            public void PostProcessCalculationParams(StoreReplenishmentsDialogModel model)
-            {
-            }
-
-            public IReplenishmentableDocument GetExistingReplenishmentableDocument()
-            {
-                return this;
-            }
-
-            public IReplenishmentableDocument CreateNewReplenishmentableDocument()
-            {
-                var order = new Order(null, null);
-                Created.Add(order);
-                return order;
-            }
-
-            public IDictionary<Product, IEnumerable<Container>> GetProductContainers()
-            {
-                return containers;
-            }
-
-            public void SetReplenishmentData(DocumentReplenishmentDto replenishment, string documentNumber)
-            {
-                Result = replenishment;
-                Number = documentNumber;
-            }
         }
     }
 }
