@@ -47,13 +47,14 @@ namespace Brarovo.Production.Tests
         }
 
         [Fact]
-        public void NewOrderIsForTomorrowAtTheDayStartWithTheBlanksOfTheDateAndTheLastBlankChosen()
+        public void NewOrderIsForTomorrowAtTheDayStartWithANumberTheBlanksOfTheDateAndTheLastBlankChosen()
         {
             using (var app = new App())
             {
                 Config.ProductionOrderLastBlank = Entity<ProductionOrderBlank>(blank => blank.BlankName == "Bakery weekly").Id;
                 var form = NewOrder(app);
                 Assert.Equal(Tomorrow, Get<DateEdit>(form, "dateEditDate").DateTime);
+                Assert.Equal("1", Get<TextEdit>(form, "textEditDocumentNumber").Text);
                 var combo = Get<ComboBoxEdit>(form, "comboDepartmentTo");
                 Assert.Equal(new[] { "Bakery weekly - Restaurant", "Daily kitchen - Restaurant", "Partner goods - Franchise partner", "Prepaid meat - Restaurant" },
                     combo.Properties.Items.Cast<object>().Select(item => item.ToString()));

@@ -73,7 +73,7 @@ namespace Brarovo.UI.DocumentManager
         protected abstract string DocumentManagerTabId { get; }
 
         /// <summary>
-        /// Shows the document (null: a new one).
+        /// Shows the document (null: a new one), and its number when the editor has not.
         /// </summary>
         public void SetData(AbstractDocument document)
         {
@@ -81,6 +81,10 @@ namespace Brarovo.UI.DocumentManager
             IsNewDocument = document == null;
             UpdateOpenMode();
             OnSetData();
+            if (string.IsNullOrEmpty(DocumentNumberEdit.Text) && OpenedDocument != null)
+            {
+                DocumentNumberEdit.Text = OpenedDocument.DocumentNumber;
+            }
         }
 
         public virtual bool CheckForClose()
