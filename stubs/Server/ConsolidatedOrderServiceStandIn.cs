@@ -142,27 +142,18 @@ namespace Brarovo.Server
 
         /// <summary>
         /// The shares of the orders processed (ordered), processed and not shipped (ready), shipped, and received
-        /// (their incoming invoices processed), as the order list reads them.
+        /// (their incoming invoices processed), read off the order list's rows.
         /// </summary>
         private static ConsolidatedOrderStatus Status(ServerState state, List<ProductionOrderDocument> orders)
         {
-            int ordered = 0, ready = 0, shipped = 0, received = 0;
-            foreach (var order in orders)
-            {
-                var shipment = state.GetShipmentDocuments(order.Id);
-                var incoming = shipment.OfType<IncomingInvoice>().ToList();
-                ordered += order.Status == DocumentStatus.PROCESSED ? 1 : 0;
-                ready += order.Status == DocumentStatus.PROCESSED && shipment.Count == 0 ? 1 : 0;
-                shipped += shipment.Count > 0 ? 1 : 0;
-                received += incoming.Count > 0 && incoming.All(invoice => invoice.Status == DocumentStatus.PROCESSED) ? 1 : 0;
-            }
-            Func<int, int> percent = count => orders.Count == 0 ? 0 : count * 100 / orders.Count;
+            var rows = orders.Select(order => DocumentServiceStandIn.CreateOrderListRecord(state, order)).ToList();
+            Func<int, int> percent = count => rows.Count == 0 ? 0 : count * 100 / rows.Count;
             return new ConsolidatedOrderStatus
             {
-                OrderedPercent = percent(ordered),
-                ReadyForShipmentPercent = percent(ready),
-                ShippedPercent = percent(shipped),
-                ReceivedPercent = percent(received)
+                OrderedPercent = percent(orders.Count(order => order.Status == DocumentStatus.PROCESSED)),
+                ReadyForShipmentPercent = percent(rows.Count(row => row.IsReadyForShipment)),
+                ShippedPercent = percent(rows.Count(row => row.IsShipped)),
+                ReceivedPercent = percent(rows.Count(row => row.IsReceived))
             };
         }
     }

@@ -93,7 +93,7 @@ namespace Brarovo.Server
         /// A production order's row: its blank, parties and shipping state (shipped once it has shipment documents,
         /// received once the customer's incoming invoices are all processed).
         /// </summary>
-        private static ProductionListRecord CreateOrderListRecord(ServerState state, ProductionOrderDocument order)
+        internal static ProductionListRecord CreateOrderListRecord(ServerState state, ProductionOrderDocument order)
         {
             var blank = state.Entities.OfType<ProductionOrderBlank>().FirstOrDefault(entity => entity.Id == order.OrderBlankId);
             var shipment = state.GetShipmentDocuments(order.Id);
