@@ -9,6 +9,7 @@ namespace Brarovo.UI.Common.Controls.Completion
     public class CombinedCompletionDataModel<T> : CompletionDataModel where T : class
     {
         private readonly ICompletionDataModel[] models;
+        private readonly Dictionary<object, ICompletionDataModel> owners = new Dictionary<object, ICompletionDataModel>();
 
         public CombinedCompletionDataModel(params ICompletionDataModel[] models)
         {
@@ -30,14 +31,28 @@ namespace Brarovo.UI.Common.Controls.Completion
             return value is T ? ModelOf(value).GetDisplayText(value) : string.Empty;
         }
 
+        /// <summary>
+        /// The items of all the models; each remembers its model.
+        /// </summary>
         protected override IEnumerable<object> GetAllItems()
         {
-            return models.SelectMany(model => model.GetItems(string.Empty, false));
+            owners.Clear();
+            var items = new List<object>();
+            foreach (var model in models)
+            {
+                foreach (var item in model.GetItems(string.Empty, false))
+                {
+                    owners[item] = model;
+                    items.Add(item);
+                }
+            }
+            return items;
         }
 
         private ICompletionDataModel ModelOf(object item)
         {
-            return models.FirstOrDefault(model => model.Data.Contains(item)) ?? models[0];
+            ICompletionDataModel model;
+            return owners.TryGetValue(item, out model) ? model : models.FirstOrDefault(each => each.Data.Contains(item)) ?? models[0];
         }
     }
 }
