@@ -189,7 +189,7 @@ namespace Brarovo.UI
         /// </summary>
         protected bool IsInClosePeriod(AbstractDocumentListRecord record)
         {
-            return record.DateIncoming < ClosePeriodUtil.GetOpenPeriodDateForCurrentUser(new DepartmentEntity[0]);
+            return ClosePeriodUtil.IsInClosePeriod(record.DateIncoming, new DepartmentEntity[0]);
         }
 
         protected virtual void OpenDocument(Guid id, DocumentType docType)
