@@ -59,7 +59,7 @@ namespace Brarovo.Server
 
         public CallOperator<List<string>> GetNextDocumentNumbers(DocumentType documentType, int count)
         {
-            return BackOfficeServer.Call(state => Enumerable.Range(int.Parse(state.NextDocumentNumber(documentType)), count).Select(number => number.ToString()).ToList());
+            return BackOfficeServer.Call(state => Enumerable.Range(0, count).Select(number => state.NextDocumentNumber(documentType)).ToList());
         }
 
         private static AbstractDocument Find(ServerState state, DocumentType documentType, Guid documentId)

@@ -42,9 +42,8 @@ namespace Brarovo.Server
                     }
                 }
 
-                var firstNumber = int.Parse(state.NextDocumentNumber(DocumentType.PREPARED_REGISTER));
                 return orderMaps
-                    .Select((orderMap, index) => CreateRegister(state, date, departments[orderMap.Key], orderMap.Value, (firstNumber + index).ToString()))
+                    .Select(orderMap => CreateRegister(state, date, departments[orderMap.Key], orderMap.Value, state.NextDocumentNumber(DocumentType.PREPARED_REGISTER)))
                     .ToList();
             });
         }
@@ -80,7 +79,7 @@ namespace Brarovo.Server
                     }
                 }
 
-                var transfer = new InternalTransfer(Guid.NewGuid(), register.DateIncoming, state.NextDocumentNumber(DocumentType.INTERNAL_TRANSFER))
+                var transfer = new InternalTransfer(Guid.NewGuid(), register.DateIncoming, null)
                 {
                     StoreFrom = register.IngredientsStoreFrom,
                     StoreTo = register.IngredientsStoreTo,

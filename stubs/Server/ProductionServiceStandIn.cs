@@ -87,13 +87,12 @@ namespace Brarovo.Server
             return BackOfficeServer.Call(state =>
             {
                 var date = DateTime.Now;
-                var firstNumber = int.Parse(state.NextDocumentNumber(DocumentType.PRODUCTION_DOCUMENT));
                 return consolidatedOrders
                     .Where(order => order.Product != null && order.Amount.GetValueOrDefault() > 0 && state.FindChart(order.Product, date) != null)
                     .GroupBy(order => order.Store)
-                    .Select((group, index) =>
+                    .Select(group =>
                     {
-                        var document = new ProductionDocument(Guid.NewGuid(), date, (firstNumber + index).ToString()) { Store = group.Key };
+                        var document = new ProductionDocument(Guid.NewGuid(), date, state.NextDocumentNumber(DocumentType.PRODUCTION_DOCUMENT)) { Store = group.Key };
                         document.DocItems.AddRange(group.Select(order => new ProductionDocumentItem(Guid.NewGuid(), order.Product, order.Amount.Value, order.Product.MainUnit)
                         {
                             ContainerId = order.ContainerId ?? Guid.Empty

@@ -11,6 +11,11 @@ namespace Brarovo.Server
     /// </summary>
     internal class ServerState
     {
+        /// <summary>
+        /// The last number handed out for each document type.
+        /// </summary>
+        private readonly Dictionary<DocumentType, int> handedOutNumbers = new Dictionary<DocumentType, int>();
+
         public ServerState(List<PersistedEntity> entities, User currentUser, BackOfficeSettings settings, Dictionary<Product, decimal> costPrices)
         {
             Entities = entities;
@@ -95,11 +100,13 @@ namespace Brarovo.Server
         }
 
         /// <summary>
-        /// The next free number for documents of the type: one more than the largest numeric number stored.
+        /// The next free number for documents of the type: one more than the largest numeric number stored or handed
+        /// out, so that each number is handed out once.
         /// </summary>
         public string NextDocumentNumber(DocumentType documentType)
         {
-            var last = 0;
+            int last;
+            handedOutNumbers.TryGetValue(documentType, out last);
             foreach (var document in Documents.Values.Where(document => document.DocumentType == documentType))
             {
                 int number;
@@ -108,6 +115,7 @@ namespace Brarovo.Server
                     last = number;
                 }
             }
+            handedOutNumbers[documentType] = last + 1;
             return (last + 1).ToString();
         }
     }

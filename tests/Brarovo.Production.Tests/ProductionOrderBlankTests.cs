@@ -95,12 +95,15 @@ namespace Brarovo.Production.Tests
                 Get<TextEdit>(form, "textEditName").Text = "Bakery";
                 AddTab(form, "Breads", "Kitchen");
                 AddRow(form, Product("303"));
+                var end = Get<DateEdit>(form, "brarovoDateEditDateEnd").Controls.OfType<DateTimePicker>().Single();
+                end.Value = new DateTime(2027, 1, 12);
+                Assert.StartsWith("01/12/2027", end.Text);
 
                 Assert.Empty(Answer(Panel(form).ButtonOK.PerformClick));
                 Assert.IsType<ProductionOrderBlankGrid>(CurrentTab);
                 var saved = Stored("Bakery");
                 Assert.Equal("Restaurant", saved.Department.NameLocal);
-                Assert.Equal(DateTimeServerConstants.MaxDate, saved.DateEnd);
+                Assert.Equal(new DateTime(2027, 1, 12), saved.DateEnd.Date);
                 Assert.Equal("Pancakes", Assert.Single(Assert.Single(saved.BlankTabs).BlankItems).Product.NameLocal);
                 Assert.Contains("Bakery", Names(Get<GridView>(list, "gridView")));
             }

@@ -163,11 +163,14 @@ namespace Brarovo.Production.Tests
             using (var app = new App())
             {
                 var grid = OpenList(app);
-                var order = Save(Order("Cafe store", "Daily kitchen", DocumentStatus.PROCESSED, 2m));
+                var order = Save(Order("Cafe store", "Daily kitchen", DocumentStatus.PROCESSED, 6.4m, row: 1));
                 grid.RefreshGrid();
                 KeyDown(View(grid), Keys.Enter);
                 Assert.Equal(order.DocumentFullCaption, CurrentCaption);
                 Assert.Equal(order.DocumentNumber, Get<TextEdit>(CurrentTab, "textEditDocumentNumber").Text);
+                Assert.Equal(6.4m, Get<BlankControl>(CurrentTab, "blankControl").Model.AllTabsItems.Single(item => item.Product.Num == "101").CountPacking);
+                Answer(((ProductionOrderForm)CurrentTab).OnBrarovoOk, Press(DialogResult.Yes));
+                Assert.Equal(32m, Orders().Single().Items.Single().Amount);
 
                 TabManager.INSTANCE.AddOrSelectPage(null, string.Empty, OrderTab.Id);
                 Click(grid, "buttonCopy");
@@ -298,13 +301,13 @@ namespace Brarovo.Production.Tests
         }
 
         /// <summary>
-        /// An order of the blank's first row for tomorrow, from the store to the blank's department.
+        /// An order of a row of the blank's first tab (the first by default) for tomorrow, from the store to the blank's department.
         /// </summary>
-        private static ProductionOrderDocument Order(string store, string blankName, DocumentStatus status, decimal packages, DateTime? date = null)
+        private static ProductionOrderDocument Order(string store, string blankName, DocumentStatus status, decimal packages, DateTime? date = null, int row = 0)
         {
             var blank = Entity<ProductionOrderBlank>(b => b.BlankName == blankName);
             var tab = blank.BlankTabs.First();
-            var item = tab.BlankItems.First();
+            var item = tab.BlankItems[row];
             var order = new ProductionOrderDocument(Guid.NewGuid(), date ?? Tomorrow, null, status)
             {
                 OrderBlankId = blank.Id,

@@ -49,8 +49,8 @@ namespace Brarovo.Production.Tests
                 Assert.Equal(new[]
                 {
                     "1 Central warehouse, Kitchen: Beef 15 Box 5 kg, Potatoes 20 kg",
-                    "1 Central warehouse, Main store: Potatoes 8 kg",
-                    "2 Dairy supplier, Main store: Milk 10 Bottle 1 l"
+                    "2 Central warehouse, Main store: Potatoes 8 kg",
+                    "3 Dairy supplier, Main store: Milk 10 Bottle 1 l"
                 }, app.Tabs<KonturExternalOrderForm>().Select(Doc));
             }
         }
@@ -178,7 +178,7 @@ namespace Brarovo.Production.Tests
 
                     Assert.Equal(new[] { "Store replenishment", "Containers" }, dialogs);
                     Assert.Equal(new[] { "Beef | Pack 1 kg | Box 5 kg | Central warehouse" }, asked);
-                    Assert.Equal("1 Central warehouse, Kitchen: Milk 0 Bottle 1 l, Eggs 0 Tray 30 pcs, Sugar 0 Bag 1 kg, Beef 12 " + answer.Container, Doc(order));
+                    Assert.Equal(Array.IndexOf(answers, answer) + 1 + " Central warehouse, Kitchen: Milk 0 Bottle 1 l, Eggs 0 Tray 30 pcs, Sugar 0 Bag 1 kg, Beef 12 " + answer.Container, Doc(order));
                 }
             }
         }

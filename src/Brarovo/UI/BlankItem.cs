@@ -37,7 +37,7 @@ namespace Brarovo.UI
                 Comment = documentItem.Comment
             }, documentItem.Number)
         {
-            CountPacking = documentItem.CountPacking;
+            CountPacking = documentItem.Amount / CountInPacking;
         }
 
         public ProductionOrderBlankItem Item { get; private set; }

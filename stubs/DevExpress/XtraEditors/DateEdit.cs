@@ -51,6 +51,11 @@ namespace DevExpress.XtraEditors
                     return;
                 }
                 SetValueFromInner(picker.Value);
+                if (picker.CustomFormat == " ")
+                {
+                    // A date picked into an empty edit shows at once.
+                    UpdateInnerDisplay();
+                }
             };
             picker.KeyDown += (sender, e) =>
             {
