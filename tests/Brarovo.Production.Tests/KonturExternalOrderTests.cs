@@ -136,7 +136,45 @@ namespace Brarovo.Production.Tests
                     Assert.Equal(!editable, Get<GridColumn>(form, "columnConfirmedAmount").Visible);
                     Assert.Equal(editable ? "Created" : "Confirmed", Get<LabelControl>(form, "labelStatus").Text);
                     Assert.Equal(editable ? 2 : 1, Get<IList<EdiOrderItem>>(form, "recordList").Count);
+                    Assert.Equal(editable ? new[] { "Delete", "Copy", "Cut", "Paste" } : new[] { "Copy" }, RowMenu(Get<GridView>(form, "gridView")).Select(item => item.Caption));
                 }
+            }
+        }
+
+        [Fact]
+        public void RowMenuCopiesRowsIntoAnotherOrderCutsAndDeletesThem()
+        {
+            using (var app = new App())
+            {
+                Click(OpenList(app), "buttonNew");
+                var dairy = (KonturExternalOrderForm)CurrentTab;
+                dairy.StoreBuyer = Entity<Store>(store => store.NameLocal == "Kitchen");
+                dairy.Supplier = Supplier("Dairy supplier");
+                var view = Get<GridView>(dairy, "gridView");
+                foreach (var row in new[] { ("108", 5m), ("107", 3m), ("101", 2m) })
+                {
+                    Type(view, view.RowCount - 1, Get<GridColumn>(dairy, "columnProduct"), Product(row.Item1));
+                    Type(view, view.RowCount - 2, Get<GridColumn>(dairy, "columnOrderedAmountInPacking"), row.Item2);
+                }
+                Select(view, 0, 1);
+                ClickMenu(view, "Copy");
+
+                Click(OpenList(app), "buttonNew");
+                var central = (KonturExternalOrderForm)CurrentTab;
+                central.StoreBuyer = Entity<Store>(store => store.NameLocal == "Kitchen");
+                central.Supplier = Supplier("Central warehouse");
+                ClickMenu(Get<GridView>(central, "gridView"), "Paste");
+                Assert.Equal(new[] { "1 Milk Bottle 1 l 5 ", "2 Butter  3 ", "3   0 " }, Items(central));
+                Assert.Equal(new[] { "1 Milk Bottle 1 l 5 Dairy: milk 3.2% 1 l", "2 Butter  3 Dairy: butter 82% kg" }, Items(dairy).Take(2));
+
+                Select(view, 0);
+                ClickMenu(view, "Cut");
+                Select(view, 1);
+                ClickMenu(view, "Delete");
+                Assert.Equal(new[] { "1 Butter  3 Dairy: butter 82% kg", "2   0 " }, Items(dairy));
+                Select(view, 0);
+                ClickMenu(view, "Paste");
+                Assert.Equal(new[] { "1 Milk Bottle 1 l 5 Dairy: milk 3.2% 1 l", "2 Butter  3 Dairy: butter 82% kg", "3   0 " }, Items(dairy));
             }
         }
 
@@ -395,6 +433,14 @@ namespace Brarovo.Production.Tests
         {
             return Get<IList<EdiOrderItem>>(form, "recordList").Select(r => string.Format("{0} {1} {2:0.##} x {3:n2} = {4:n2} balance {5:0.##}",
                 r.Product, r.Container, r.Amount, r.OrderedPriceWithVat, r.SumWithVAT, r.StoreBalance)).ToArray();
+        }
+
+        /// <summary>
+        /// The form's rows: number, product, container, packages and supplier product.
+        /// </summary>
+        private static string[] Items(KonturExternalOrderForm form)
+        {
+            return Get<IList<EdiOrderItem>>(form, "recordList").Select(r => string.Format("{0} {1} {2} {3:0.##} {4}", r.Num, r.Product, r.Container, r.Amount, r.SupplierProduct)).ToArray();
         }
 
         private static DevExpress.Utils.AppearanceObject Appearance(GridView view, int handle)

@@ -208,6 +208,27 @@ namespace Brarovo.Production.Tests
         }
 
         [Fact]
+        public void ARightClickOnASelectedOrderKeepsTheSelectionForShowShipmentDocuments()
+        {
+            using (var app = new App())
+            {
+                var grid = OpenList(app);
+                foreach (var store in new[] { "Cafe store", "Bar" })
+                {
+                    ServiceClientFactory.ProductionService.CreateDocumentsByProductionOrder(Save(Order(store, "Daily kitchen", DocumentStatus.PROCESSED, 2m)).Id).CallSync();
+                }
+                grid.RefreshGrid();
+                Select(View(grid), 0, 1);
+                var table = View(grid).GridControl.Controls.OfType<DataGridView>().Single();
+                var cell = table.GetCellDisplayRectangle(0, 1, false);
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+                ClickMenu(View(grid), "Show shipment documents");
+                Assert.Equal(2, app.Tabs<InternalTransferView>().Count());
+            }
+        }
+
+        [Fact]
         public void ShipIsOfferedOnlyUnderItsRules()
         {
             using (var app = new App())

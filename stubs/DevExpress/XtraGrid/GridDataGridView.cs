@@ -1,4 +1,5 @@
 // Part of the stand-in for the DevExpress WinForms suite.
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -35,6 +36,16 @@ namespace DevExpress.XtraGrid
                 return;
             }
             view.RunWithoutUserFocus(() => base.OnBindingContextChanged(e));
+        }
+
+        /// <summary>Mono's DataGridView selects the row under any click; a right click on a selected row keeps the selection.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            var hit = HitTest(e.X, e.Y);
+            var selected = e.Button == MouseButtons.Right && hit.RowIndex >= 0 && Rows[hit.RowIndex].Selected
+                ? SelectedRows.Cast<DataGridViewRow>().ToList() : null;
+            base.OnMouseDown(e);
+            selected?.ForEach(row => row.Selected = true);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -1,4 +1,5 @@
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 
 namespace Brarovo.UI.Common.Controls.BrarovoGrid
 {
@@ -15,7 +16,7 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
     public delegate void GoToNextCell(object sender, GoToNextCellArgs arg);
 
     /// <summary>
-    /// The program's grid: a GridControl with a clipboard of rows.
+    /// The program's grid: a GridControl with a clipboard of rows and, when ShowContextMenu is set, its own row menu.
     /// </summary>
     public class BrarovoGrid : GridControl
     {
@@ -24,9 +25,9 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             Clipboard = new BrarovoGridClipboard(this);
             KeyDown += (sender, e) =>
             {
-                if (e.KeyCode == System.Windows.Forms.Keys.Delete && ShowDeleteMenuItem && ContextAction != null)
+                if (e.KeyCode == System.Windows.Forms.Keys.Delete && ShowDeleteMenuItem)
                 {
-                    ContextAction(this, new ContextMenuActionArgs(ActionType.Remove));
+                    RaiseContextAction(ActionType.Remove);
                 }
             };
         }
@@ -67,11 +68,45 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public bool UseMultyColumnSortHelper { get; set; }
 
         /// <summary>
+        /// Raises ContextAction; false when the page does not handle it.
+        /// </summary>
+        public bool RaiseContextAction(ActionType action)
+        {
+            ContextAction?.Invoke(this, new ContextMenuActionArgs(action));
+            return ContextAction != null;
+        }
+
+        /// <summary>
         /// Shows the data source again after the page set it up.
         /// </summary>
         public void UpdateSettings()
         {
             RefreshDataSource();
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            var view = MainView as GridView;
+            if (view != null)
+            {
+                view.PopupMenuShowing += AddOwnMenuItems;
+            }
+        }
+
+        /// <summary>
+        /// Adds the items of the grid's own row menu when ShowContextMenu is set.
+        /// </summary>
+        private void AddOwnMenuItems(object sender, PopupMenuShowingEventArgs e)
+        {
+            if (!ShowContextMenu || MenuItemsFactory == null || e.MenuType != GridMenuType.Row)
+            {
+                return;
+            }
+            foreach (var item in MenuItemsFactory.CreateItems(this))
+            {
+                e.Menu.Items.Add(item);
+            }
         }
 
         /// <summary>

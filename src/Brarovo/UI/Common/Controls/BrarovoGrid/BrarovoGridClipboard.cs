@@ -87,38 +87,52 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             }
         }
 
+        /// <summary>
+        /// The grid's view lets its rows be cut.
+        /// </summary>
+        public bool CanCut
+        {
+            get { return Allows(view => view.AllowCut && view.AllowCopy, view => view.AllowCut); }
+        }
+
+        /// <summary>
+        /// The grid's view takes pasted rows.
+        /// </summary>
+        public bool CanPaste
+        {
+            get { return Allows(view => view.AllowPaste, view => view.AllowPaste); }
+        }
+
+        /// <summary>
+        /// Copies the selected rows, then removes them: through the grid's ContextAction where its page handles
+        /// removals (so that the page sees the change), else from the list.
+        /// </summary>
         public void CutToClipBoard()
         {
-            var view = grid.MainView as ColumnView;
-            var brarovoView = view as BrarovoGridView;
-            var bandedView = view as BrarovoBandedGridView;
-            var list = grid.DataSource as IList;
-            if (view == null || list == null || (brarovoView != null && (!brarovoView.AllowCut || !brarovoView.AllowCopy)) || (bandedView != null && !bandedView.AllowCut))
+            if (!CanCut)
             {
                 return;
             }
-            var records = Copy(view);
-            if (records.Count == 0)
+            var records = Copy((ColumnView)grid.MainView);
+            if (records.Count == 0 || grid.RaiseContextAction(ActionType.Remove))
             {
                 return;
             }
             foreach (var record in records)
             {
-                list.Remove(record);
+                ((IList)grid.DataSource).Remove(record);
             }
             grid.RefreshDataSource();
         }
 
         public void PasteFromClipBoard()
         {
-            var view = grid.MainView as ColumnView;
-            var brarovoView = view as BrarovoGridView;
-            var bandedView = view as BrarovoBandedGridView;
-            var list = grid.DataSource as IList;
-            if (view == null || list == null || (brarovoView != null && !brarovoView.AllowPaste) || (bandedView != null && !bandedView.AllowPaste))
+            if (!CanPaste)
             {
                 return;
             }
+            var view = (ColumnView)grid.MainView;
+            var list = (IList)grid.DataSource;
             var itemType = GetItemType(list);
             var index = view.GetDataSourceRowIndex(view.FocusedRowHandle);
             if (index < 0)
@@ -141,6 +155,14 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             }
             grid.RefreshDataSource();
             AfterPasteFromClipBoard?.Invoke(new BrarovoClipboardOperationDataInfo(BrarovoClipboardOperationType.PASTE, indexes));
+        }
+
+        private bool Allows(Func<BrarovoGridView, bool> brarovoViewAllows, Func<BrarovoBandedGridView, bool> bandedViewAllows)
+        {
+            var brarovoView = grid.MainView as BrarovoGridView;
+            var bandedView = grid.MainView as BrarovoBandedGridView;
+            return grid.MainView is ColumnView && grid.DataSource is IList
+                && (brarovoView == null || brarovoViewAllows(brarovoView)) && (bandedView == null || bandedViewAllows(bandedView));
         }
 
         /// <summary>
