@@ -146,10 +146,7 @@ namespace Brarovo.Production.Tests
         {
             using (var app = new App())
             {
-                Click(OpenList(app), "buttonNew");
-                var dairy = (KonturExternalOrderForm)CurrentTab;
-                dairy.StoreBuyer = Entity<Store>(store => store.NameLocal == "Kitchen");
-                dairy.Supplier = Supplier("Dairy supplier");
+                var dairy = NewOrder(app, "Kitchen", "Dairy supplier");
                 var view = Get<GridView>(dairy, "gridView");
                 foreach (var row in new[] { ("108", 5m), ("107", 3m), ("101", 2m) })
                 {
@@ -159,10 +156,7 @@ namespace Brarovo.Production.Tests
                 Select(view, 0, 1);
                 ClickMenu(view, "Copy");
 
-                Click(OpenList(app), "buttonNew");
-                var central = (KonturExternalOrderForm)CurrentTab;
-                central.StoreBuyer = Entity<Store>(store => store.NameLocal == "Kitchen");
-                central.Supplier = Supplier("Central warehouse");
+                var central = NewOrder(app, "Kitchen", "Central warehouse");
                 ClickMenu(Get<GridView>(central, "gridView"), "Paste");
                 Assert.Equal(new[] { "1 Milk Bottle 1 l 5 ", "2 Butter  3 ", "3   0 " }, Items(central));
                 Assert.Equal(new[] { "1 Milk Bottle 1 l 5 Dairy: milk 3.2% 1 l", "2 Butter  3 Dairy: butter 82% kg" }, Items(dairy).Take(2));
@@ -312,10 +306,7 @@ namespace Brarovo.Production.Tests
             {
                 using (var app = new App())
                 {
-                    Click(OpenList(app), "buttonNew");
-                    var form = (KonturExternalOrderForm)CurrentTab;
-                    form.StoreBuyer = Entity<Store>(store => store.NameLocal == "Kitchen");
-                    form.Supplier = Supplier("Meat supplier");
+                    var form = NewOrder(app, "Kitchen", "Meat supplier");
                     var view = Get<GridView>(form, "gridView");
                     Type(view, 0, Get<GridColumn>(form, "columnProduct"), Product("108"));
                     Type(view, 0, Get<GridColumn>(form, "columnOrderedPrice"), 2m);

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using Brarovo.Data;
 using Brarovo.UI;
@@ -251,32 +249,6 @@ namespace Brarovo.Production.Tests
                 }
             });
             return string.Join(", ", products);
-        }
-
-        /// <summary>
-        /// A new external order from the Orders page with its buyer store, supplier and rows of product code and
-        /// container (null: the one that the form picks).
-        /// </summary>
-        private static KonturExternalOrderForm NewOrder(App app, string store, string supplier, params (string Num, string Container)[] rows)
-        {
-            app.Main.OpenPage(new OrderTab("Orders"));
-            var page = (OrdersGrid)CurrentTab;
-            Get<XtraTabControl>(page, "tabControl").SelectedTabPage = Get<XtraTabPage>(page, "tabPageExternalOrder");
-            Click(Get<KonturExternalOrderGrid>(page, "konturExternalOrderGrid"), "buttonNew");
-            var form = (KonturExternalOrderForm)CurrentTab;
-            form.StoreBuyer = Entity<Store>(s => s.NameLocal == store);
-            form.Supplier = supplier == null ? null : Entity<User>(user => user.NameLocal == supplier);
-            var view = Get<GridView>(form, "gridView");
-            for (var i = 0; i < rows.Length; i++)
-            {
-                var product = Product(rows[i].Num);
-                Type(view, i, Get<GridColumn>(form, "columnProduct"), product);
-                if (rows[i].Container != null)
-                {
-                    Type(view, i, Get<GridColumn>(form, "columnPackageType"), product.Containers.Single(container => container.Name == rows[i].Container));
-                }
-            }
-            return form;
         }
 
         /// <summary>
