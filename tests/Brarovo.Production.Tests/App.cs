@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Columns;
@@ -19,6 +20,7 @@ using Brarovo.UI;
 using Brarovo.UI.Common;
 using ReportRenderer;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 // The server stand-in, the tabs and the main window are static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -35,6 +37,30 @@ namespace Brarovo.Production.Tests
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         private static readonly string Home = Path.Combine(Path.GetTempPath(), "brarovo-tests-home-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+
+        /// <summary>
+        /// The threads that run work which the test's windows queued to the thread pool: the work carries the test's
+        /// execution context, and with it this value.
+        /// </summary>
+        private static readonly HashSet<Thread> Working = new HashSet<Thread>();
+
+        private static readonly AsyncLocal<bool> StartedByTest = new AsyncLocal<bool>(change =>
+        {
+            if (change.ThreadContextChanged && Thread.CurrentThread.IsThreadPoolThread)
+            {
+                lock (Working)
+                {
+                    if (change.CurrentValue)
+                    {
+                        Working.Add(Thread.CurrentThread);
+                    }
+                    else
+                    {
+                        Working.Remove(Thread.CurrentThread);
+                    }
+                }
+            }
+        });
 
         private readonly Timer guard = new Timer { Interval = 500 };
         private readonly HashSet<Form> waiting = new HashSet<Form>();
@@ -53,6 +79,7 @@ namespace Brarovo.Production.Tests
             {
                 Directory.Delete(Home, true);
             }
+            StartedByTest.Value = true;
             Main = new MainForm();
             MainFormInstance.MainForm = Main;
             Main.Show();
@@ -175,11 +202,13 @@ namespace Brarovo.Production.Tests
         }
 
         /// <summary>
-        /// Runs the call; each modal window that it opens goes to the next answer, windows past the answers are
-        /// cancelled. Returns each window's caption and message, in order.
+        /// Runs the call once the windows' background work is done (the call may close them); each modal window that
+        /// it opens goes to the next answer, windows past the answers are cancelled. Returns each window's caption and
+        /// message, in order.
         /// </summary>
         public static List<string> Answer(Action call, params Action<Form>[] answers)
         {
+            WaitForBackgroundWork();
             var seen = new List<string>();
             var handled = new HashSet<Form>();
             using (var timer = new Timer { Interval = 30 })
@@ -313,12 +342,38 @@ namespace Brarovo.Production.Tests
             }
         }
 
+        /// <summary>
+        /// Pumps messages (the work may invoke on the windows) until the work queued so far has run to its end.
+        /// </summary>
+        private static void WaitForBackgroundWork()
+        {
+            using (var queuedBefore = new ManualResetEvent(false))
+            {
+                ThreadPool.QueueUserWorkItem(_ => queuedBefore.Set());
+                do
+                {
+                    Application.DoEvents();
+                }
+                while (!queuedBefore.WaitOne(10) || BackgroundWorkRunning());
+            }
+        }
+
+        private static bool BackgroundWorkRunning()
+        {
+            lock (Working)
+            {
+                return Working.Any(thread => thread != Thread.CurrentThread);
+            }
+        }
+
         public void Dispose()
         {
+            WaitForBackgroundWork();
             foreach (var form in Application.OpenForms.Cast<Form>().Reverse().ToList())
             {
                 form.Dispose();
             }
+            WaitForBackgroundWork();
             MainFormInstance.MainForm = null;
             guard.Dispose();
         }
