@@ -40,13 +40,19 @@ namespace Brarovo.Production.Tests
 
         /// <summary>
         /// The threads that run work which the test's windows queued to the thread pool: the work carries the test's
-        /// execution context, and with it this value.
+        /// execution context, and with it this value. While a test runs, such work waits for its turn, which it gets
+        /// only while the test's thread waits for it (under Mono a control may not yet know its thread while its
+        /// handle is being made, and the work would then run on the windows beside the test).
         /// </summary>
         private static readonly HashSet<Thread> Working = new HashSet<Thread>();
 
+        private static readonly ManualResetEvent Turn = new ManualResetEvent(true);
+
+        private static Thread testThread;
+
         private static readonly AsyncLocal<bool> StartedByTest = new AsyncLocal<bool>(change =>
         {
-            if (change.ThreadContextChanged && Thread.CurrentThread.IsThreadPoolThread)
+            if (change.ThreadContextChanged && Thread.CurrentThread.IsThreadPoolThread && Thread.CurrentThread != testThread)
             {
                 lock (Working)
                 {
@@ -58,6 +64,10 @@ namespace Brarovo.Production.Tests
                     {
                         Working.Remove(Thread.CurrentThread);
                     }
+                }
+                if (change.CurrentValue)
+                {
+                    Turn.WaitOne();
                 }
             }
         });
@@ -79,6 +89,8 @@ namespace Brarovo.Production.Tests
             {
                 Directory.Delete(Home, true);
             }
+            testThread = Thread.CurrentThread;
+            Turn.Reset();
             StartedByTest.Value = true;
             Main = new MainForm();
             MainFormInstance.MainForm = Main;
@@ -343,18 +355,21 @@ namespace Brarovo.Production.Tests
         }
 
         /// <summary>
-        /// Pumps messages (the work may invoke on the windows) until the work queued so far has run to its end.
+        /// Gives the background work its turn and pumps messages (the work may invoke on the windows) until the work
+        /// queued so far has run to its end.
         /// </summary>
         private static void WaitForBackgroundWork()
         {
             using (var queuedBefore = new ManualResetEvent(false))
             {
+                Turn.Set();
                 ThreadPool.QueueUserWorkItem(_ => queuedBefore.Set());
                 do
                 {
                     Application.DoEvents();
                 }
                 while (!queuedBefore.WaitOne(10) || BackgroundWorkRunning());
+                Turn.Reset();
             }
         }
 
@@ -362,7 +377,7 @@ namespace Brarovo.Production.Tests
         {
             lock (Working)
             {
-                return Working.Any(thread => thread != Thread.CurrentThread);
+                return Working.Count > 0;
             }
         }
 
@@ -374,6 +389,7 @@ namespace Brarovo.Production.Tests
                 form.Dispose();
             }
             WaitForBackgroundWork();
+            Turn.Set();
             MainFormInstance.MainForm = null;
             guard.Dispose();
         }
