@@ -32,7 +32,7 @@ namespace Brarovo.UI
     {
         private DateTime date;
         private DepartmentEntity departmentTo;
-        List<ConsolidatedOrderField> consolidatedOrderFields;
+        List<ConsolidatedOrderField> consolidatedOrderFields = new List<ConsolidatedOrderField>();
         private bool isChanged;
 
         private readonly DXMenuItem menuItemRecalculateByConsolidatedOrder;
@@ -86,9 +86,9 @@ namespace Brarovo.UI
             SetData(date, departmentTo, dateChangedAmounts, orderBlankId);
         }
 
-        public static string GetFormId(DateTime date, DepartmentEntity department)
+        public static string GetFormId(DateTime date, DepartmentEntity department, Guid? orderBlankId)
         {
-            return date.Date + " - " + department;
+            return date.Date + " - " + department + " - " + orderBlankId;
         }
 
         public bool SetData(DateTime dateParam, DepartmentEntity departmentToParam,
@@ -389,6 +389,7 @@ namespace Brarovo.UI
                 date, orderMap.Select(pair => new Framework.Common.Pair<Product, decimal>(pair.Key, pair.Value)).ToList());
             };
             longTaskDialog.ShowDialog();
+            longTaskDialog.Dispose();
 
             if (resultReport == null)
             {
@@ -647,7 +648,10 @@ namespace Brarovo.UI
                 AsyncCallHelper helper2 = new AsyncCallHelper(this);
                 var method2 = ServiceClientFactory.ConsolidatedOrderService.SaveConsolidatedOrderDocument(newDocument,
                                                                                                           delete);
-                helper2.Call(method2);
+                if (helper2.Call(method2))
+                {
+                    isChanged = false;
+                }
             }
             return isDateChangedAmountsChanged;
         }
@@ -711,7 +715,8 @@ namespace Brarovo.UI
         public void OnBrarovoOk()
         {
             OnBrarovoApply();
-            Framework.UI.Common.TabManager.INSTANCE.DeleteCurrentTab();
+            if (!isChanged)
+                Framework.UI.Common.TabManager.INSTANCE.DeleteCurrentTab();
         }
 
         public void OnBrarovoCancel()
@@ -723,7 +728,6 @@ namespace Brarovo.UI
         public void OnBrarovoApply()
         {
             SaveProductionOrderDocument(null);
-            isChanged = false;
         }
 
         #endregion

@@ -429,11 +429,11 @@ namespace Brarovo.UI
             #region проверка необходимости подгрузки свежего прайса
             supplierPrice = (Supplier != null && (supplierPriceOutdated || forced))
                 ? SupplierPriceRepository.Instance.GetPriceList(this, Supplier, DateIncoming.Date)
-                : null;
+                : Supplier != null ? supplierPrice : null;
 
             independentPrice = (independentPriceOutdated || forced)
                 ? IndependentPriceListRepository.Instance.GetPriceList(DateIncoming.Date, this)
-                : null;
+                : independentPrice;
             #endregion
 
             var unsavedPriceRecordList = recordList.Where(record => !record.IsEmptyRecord).ToList();

@@ -11,6 +11,9 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using Brarovo.Data;
+using Brarovo.Data.Web;
+using Brarovo.Framework.UI.Common;
+using Brarovo.Server;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Xunit;
@@ -76,6 +79,52 @@ namespace Brarovo.Production.Tests
                     "Beef | kg | Box 5 kg | 1.000 | 2.000 | 0.000 | 4.000 | 3.000 | 3.000 | 15.000",
                     "Beef | kg | Pack 1 kg | 3.000 | 0.000 | 0.000 | 4.000 | 3.000 | 3.000 | 3.000"
                 }, Rows(form));
+
+                var bakery = Order("Bar", Day, ("301", 2, null));
+                bakery.OrderBlankId = Entity<ProductionOrderBlank>(b => b.BlankName == "Bakery weekly").Id;
+                ServiceClientFactory.DocumentService.SaveDocument(bakery).CallSync();
+                var list = OpenList(app);
+                Click(list, "buttonRefresh");
+                var view = Get<GridView>(list, "gridView");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(h => ListRows(view)[h].Contains("Bakery weekly"));
+                ItemClick(list, "barButtonItemOpen");
+                Assert.Equal("Consolidated order for " + Day.ToShortDateString() + " (Bakery weekly)", CurrentCaption);
+                Assert.Equal(2, app.Tabs<ConsolidatedOrderForm>().Count());
+            }
+        }
+
+        [Fact]
+        public void AFailedServerCallEmptiesTheListOpensAnEmptyOrderAndOkKeepsTheUnsavedPlan()
+        {
+            using (var app = new App())
+            {
+                Order("Cafe store", Day, ("301", 10, null));
+                var list = OpenList(app);
+                var view = Get<GridView>(list, "gridView");
+                using (var service = new FailingConsolidatedOrderService("SelectIntegratedOrders"))
+                {
+                    Assert.Equal(new[] { "Error: The server cannot be reached." }, Answer(() => Click(list, "buttonRefresh"), Press(DialogResult.OK)));
+                }
+                Assert.Equal(0, view.RowCount);
+
+                Click(list, "buttonRefresh");
+                using (var service = new FailingConsolidatedOrderService("SelectConsolidatedOrderFields"))
+                {
+                    Assert.Equal(new[] { "Error: The server cannot be reached." }, Answer(() => ItemClick(list, "barButtonItemOpen"), Press(DialogResult.OK)));
+                }
+                Assert.Equal(0, Blank((ConsolidatedOrderForm)CurrentTab).GridView.RowCount);
+
+                TabManager.INSTANCE.DeleteCurrentTab();
+                var form = Open(app);
+                Type(Blank(form).GridView, 0, Blank(form).GridView.Columns["ProductionPlan"], 12m);
+                using (var service = new FailingConsolidatedOrderService("SaveConsolidatedOrderDocument"))
+                {
+                    Assert.Equal(new[] { "Error: The server cannot be reached." }, Answer(Panel(form).ButtonOK.PerformClick, Press(DialogResult.OK)));
+                }
+                Assert.Same(form, CurrentTab);
+                Assert.Null(Plan());
+                Panel(form).ButtonOK.PerformClick();
+                Assert.Equal(12m, Plan().Items.Single().Amount);
             }
         }
 
@@ -404,6 +453,59 @@ namespace Brarovo.Production.Tests
         private static ConsolidatedOrderDocument Plan()
         {
             return ServiceClientFactory.ConsolidatedOrderService.SelectConsolidatedOrder(Day, Entity<DepartmentEntity>(d => d.NameLocal == "Restaurant")).CallSync();
+        }
+
+        /// <summary>
+        /// While it lives, the server's consolidated order service fails the call named, as when the server cannot be
+        /// reached, and does the others.
+        /// </summary>
+        private sealed class FailingConsolidatedOrderService : IConsolidatedOrderService, IDisposable
+        {
+            private static readonly FieldInfo Field = typeof(BackOfficeServer).GetField("ConsolidatedOrderService");
+            private readonly IConsolidatedOrderService server = BackOfficeServer.ConsolidatedOrderService;
+            private readonly string failing;
+
+            public FailingConsolidatedOrderService(string failing)
+            {
+                this.failing = failing;
+                Field.SetValue(null, this);
+            }
+
+            public void Dispose()
+            {
+                Field.SetValue(null, server);
+            }
+
+            private CallOperator<T> Call<T>(string name, Func<CallOperator<T>> call)
+            {
+                return name == failing ? new CallOperator<T>(() => throw new InvalidOperationException("The server cannot be reached.")) : call();
+            }
+
+            public CallOperator<List<ConsolidatedOrderField>> SelectConsolidatedOrderFields(DateTime date, DepartmentEntity department, Guid? orderBlankId)
+            {
+                return Call(nameof(SelectConsolidatedOrderFields), () => server.SelectConsolidatedOrderFields(date, department, orderBlankId));
+            }
+
+            public CallOperator<ConsolidatedOrderDocument> SelectConsolidatedOrder(DateTime date, DepartmentEntity department)
+            {
+                return Call(nameof(SelectConsolidatedOrder), () => server.SelectConsolidatedOrder(date, department));
+            }
+
+            public CallOperator<bool> SaveConsolidatedOrderDocument(ConsolidatedOrderDocument document, bool delete)
+            {
+                return Call(nameof(SaveConsolidatedOrderDocument), () => server.SaveConsolidatedOrderDocument(document, delete));
+            }
+
+            public CallOperator<List<IntegratedProductionOrder>> SelectIntegratedOrders(DateTime dateFrom, DateTime dateTo, BusinessDateSettings businessDateSettings)
+            {
+                return Call(nameof(SelectIntegratedOrders), () => server.SelectIntegratedOrders(dateFrom, dateTo, businessDateSettings));
+            }
+
+            public CallOperator<Dictionary<DocumentType, List<Guid>>> GetConsolidatedOrderLinkedDocumentsIds(DateTime date, DepartmentEntity department,
+                Guid? orderBlankId, bool withDeleted, bool withNotProcessed)
+            {
+                return Call(nameof(GetConsolidatedOrderLinkedDocumentsIds), () => server.GetConsolidatedOrderLinkedDocumentsIds(date, department, orderBlankId, withDeleted, withNotProcessed));
+            }
         }
 
         private static List<Guid> Linked()

@@ -201,7 +201,8 @@ namespace Brarovo.Production.Tests
                 Stored("Kitchen", "Meat supplier", EdiOrderStatus.READY_TO_SEND);
                 Stored("Cafe store", "Dairy supplier", EdiOrderStatus.READY_TO_SEND);
                 Stored("Main store", "Vegetable supplier", EdiOrderStatus.READY_TO_SEND);
-                var view = View(OpenList(app));
+                var list = OpenList(app);
+                var view = View(list);
                 Action sendAll = () => ClickMenu(view, "Send all processed orders");
                 Assert.Equal(new[] { "No EDI system is set for these suppliers:\n- Meat supplier" }, Messages(sendAll));
                 Select(view, 2);
@@ -215,6 +216,12 @@ namespace Brarovo.Production.Tests
                 Assert.Empty(Answer(() => ClickMenu(view, "Send selected orders")));
                 Assert.Equal(new[] { "4 Main store Ready to send", "3 Cafe store Created", "2 Kitchen Created", "1 Kitchen Not confirmed" }, Rows(view));
                 Assert.StartsWith("ORDERS 1 from Kitchen (GLN 4600000000024) to Dairy supplier (GLN 4600000000109)", EdiMessages().Single());
+
+                var withoutStore = Stored("Kitchen", "Dairy supplier", EdiOrderStatus.READY_TO_SEND);
+                withoutStore.Store = null;
+                ServiceClientFactory.DocumentService.SaveDocument(withoutStore).CallSync();
+                list.RefreshGrid(true);
+                Assert.Equal(new[] { "No GLN is set for these stores:\n- " + withoutStore.DocumentFullCaption }, Messages(sendAll));
             }
         }
 
@@ -315,6 +322,26 @@ namespace Brarovo.Production.Tests
                     var prices = Get<IList<EdiOrderItem>>(form, "recordList").Take(2).Select(row => row.OrderedPriceWithVat.GetValueOrDefault().ToString("0.00"));
                     Assert.Equal(answer == DialogResult.Yes ? new[] { "1.10", "7.90" } : new[] { "2.00", "7.90" }, prices);
                 }
+            }
+        }
+
+        [Fact]
+        public void ADateChangeKeepsTheSupplierPriceListStillValidAndAContainerChangeRepricesTheEdiUnit()
+        {
+            using (var app = new App())
+            {
+                var independent = Entity<IndependentPriceList>(priceList => true);
+                independent.GetType().BaseType.GetProperty("DateTo").SetValue(independent, DateTime.Today);
+                var form = NewOrder(app, "Kitchen", "Dairy supplier", ("108", null), ("101", "Box 5 kg"));
+                var view = Get<GridView>(form, "gridView");
+                Assert.Single(Answer(() => Get<DateEdit>(form, "dateEditDate").DateTime = DateTime.Today.AddDays(1), Press(DialogResult.No)));
+                var rows = Get<IList<EdiOrderItem>>(form, "recordList");
+                Assert.Equal("901", rows[0].SupplierProduct?.Num);
+
+                Type(view, 1, Get<GridColumn>(form, "columnMeasureUnit"), "KGM");
+                Assert.Equal(9.5m, rows[1].PriceWithVAT);
+                Type(view, 1, Get<GridColumn>(form, "columnPackageType"), Product("101").Containers.Single(container => container.Name == "Pack 1 kg"));
+                Assert.Equal(47.5m, rows[1].PriceWithVAT);
             }
         }
 

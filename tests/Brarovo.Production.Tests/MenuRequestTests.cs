@@ -18,7 +18,7 @@ namespace Brarovo.Production.Tests
         {
             using (new App())
             {
-                var register = Load(Stored("5", DateTime.Today.AddDays(1), "Cafe", DocumentStatus.PROCESSED, ("301", 10m, "Morning"), ("302", 20m, "Lunch")).Id);
+                var register = Load(Stored("5", DateTime.Today.AddDays(1), "Cafe", DocumentStatus.PROCESSED, ("301", 10m, "Morning"), ("302", 12m, "Lunch"), ("302", 8m, "Lunch")).Id);
                 var file = TempFile();
                 var exported = false;
                 using (var grid = new MenuRequestExportGrid())
@@ -40,6 +40,7 @@ namespace Brarovo.Production.Tests
                     Assert.True(exported);
                     Assert.Contains("The file has been saved", asked[2]);
                 }
+                Assert.Equal(new decimal?[] { 10m, 12m, 8m }, register.Items.Select(item => item.Amount));
                 var rows = Sheet(file);
                 Assert.Contains("Head | A. Leader | MENU REQUISITION No. 5 | OKUD form | 0504202", rows);
                 Assert.Contains(rows, row => row.EndsWith("Organization | Brarovo Ltd | OKPO | 0123"));

@@ -274,6 +274,13 @@ namespace Brarovo.Production.Tests
                     "2 | 201 | Stock base | 3 | l | Hot shop | Lunch",
                     "3 | 303 | Pancakes | 12 | portion | Cold shop | Morning"
                 }, lines.Skip(3));
+
+                // Sorted by two columns, the report follows the first.
+                Get<GridColumn>(form, "columnProduct").SortOrder = DevExpress.Data.ColumnSortOrder.None;
+                Get<GridColumn>(form, "columnSession").SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+                Get<GridColumn>(form, "columnProduct").SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+                Click(form, "mnuItemPreparedRegisterReport");
+                Assert.Equal(new[] { "303", "201", "302" }, Preview().Skip(3).Select(line => line.Split('|')[1].Trim()));
             }
         }
 

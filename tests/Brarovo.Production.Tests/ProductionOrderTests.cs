@@ -72,6 +72,32 @@ namespace Brarovo.Production.Tests
                 Assert.Equal(new DateTime(2099, 6, 1, 5, 0, 0), date.DateTime);
                 Answer(() => date.DateTime = new DateTime(2100, 1, 1), Press(DialogResult.Yes));
                 Assert.DoesNotContain("Weekend menu - Cafe", combo.Properties.Items.Cast<object>().Select(item => item.ToString()));
+
+                var bar = Entity<Store>(store => store.NameLocal == "Bar");
+                bar.Deleted = true;
+                var customers = Get<BrarovoCompletion>(form, "completionStoreFrom").Properties;
+                Assert.Equal(new object[] { bar }, customers.DataModel.GetItems("Bar", customers.ExactNameDeletedITemsShow).Select(customers.DataModel.GetValue));
+            }
+        }
+
+        [Fact]
+        public void ACustomerChangeKeepsTheAmountsOfAProductInTwoTabsAndARefreshWithoutTheBlankEmptiesTheOrder()
+        {
+            using (var app = new App())
+            {
+                var blank = Entity<ProductionOrderBlank>(b => b.BlankName == "Daily kitchen");
+                blank.BlankTabs[1].BlankItems.Add(new ProductionOrderBlankItem(Product("301")));
+                var form = NewOrder(app);
+                Fill(form, "Cafe store", "Daily kitchen", 4, 2);
+                var model = Get<BlankControl>(form, "blankControl").Model;
+                model.AllTabsItems.Last(item => item.Product.Num == "301").CountPacking = 7;
+                Get<BrarovoCompletion>(form, "completionStoreFrom").EditValue = Entity<Store>(s => s.NameLocal == "Bar");
+                model = Get<BlankControl>(form, "blankControl").Model;
+                Assert.Equal(new decimal?[] { 4, 7 }, model.AllTabsItems.Where(item => item.Product.Num == "301").Select(item => item.CountPacking));
+
+                blank.Deleted = true;
+                Answer(form.OnBrarovoRefresh, Press(DialogResult.Yes));
+                Assert.Empty(Get<BlankControl>(form, "blankControl").Model.AllTabsItems);
             }
         }
 
@@ -81,9 +107,12 @@ namespace Brarovo.Production.Tests
             using (var app = new App())
             {
                 var grid = OpenList(app);
+                var messageFilters = (System.Collections.IList)typeof(Application).GetField("message_filters", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+                var filterCount = messageFilters.Count;
                 var form = NewOrder(app);
                 Fill(form, "Cafe store", "Daily kitchen", 4, 2);
                 Assert.Equal(new[] { "Question: Save the document?" }, Answer(form.OnBrarovoOk, Press(DialogResult.Yes)));
+                Assert.Equal(filterCount, messageFilters.Count);
 
                 var stored = Orders().Single();
                 Assert.Equal(DocumentStatus.PROCESSED, stored.Status);

@@ -70,6 +70,8 @@ namespace Brarovo.Data
                 container = value;
                 ContainerId = value == null ? (Guid?)null : value.Id;
                 OnePlaceAmount = value == null ? 1m : value.Count;
+                RecalculatePriceEdi(true);
+                RecalculatePriceEdi(false);
                 RecalculateAmountAndSum();
             }
         }

@@ -663,6 +663,7 @@ namespace Brarovo.UI
                 resultReport = reportFactory.CreateReportPrinter(PreparedDocument.DateIncoming, productsInfo);
             };
             longTaskDialog.ShowDialog();
+            longTaskDialog.Dispose();
             return resultReport;
         }
 
@@ -677,6 +678,7 @@ namespace Brarovo.UI
                 resultReport = reportFactory.CreateReportPrinter(PreparedDocument.DateIncoming, items);
             };
             longTaskDialog.ShowDialog();
+            longTaskDialog.Dispose();
             return resultReport;
         }
 
@@ -753,7 +755,7 @@ namespace Brarovo.UI
         {
             List<PreparedRegisterItem> result = PreparedDocument.Items.Where(item => item.Product != null).ToList();
 
-            var sortedColumn = gridViewPrepared.SortedColumns.SingleOrDefault();
+            var sortedColumn = gridViewPrepared.SortedColumns.FirstOrDefault();
             if (sortedColumn == null || sortedColumn.SortOrder == ColumnSortOrder.None)
             {
                 return result;

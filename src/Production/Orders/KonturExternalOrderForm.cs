@@ -414,8 +414,8 @@ namespace Brarovo.UI
 		{
 			// обновление документа доступно для сохраненных документов
 			if (OrderDocument != null
-                && IsChanged
-                && GuiUtil.ShowConfirmationDialog(this, Resources.RefreshConfirmationDialogQuestion, Resources.RefreshConfirmButton) == DialogResult.Yes)
+                && (!IsChanged
+                || GuiUtil.ShowConfirmationDialog(this, Resources.RefreshConfirmationDialogQuestion, Resources.RefreshConfirmButton) == DialogResult.Yes))
 			{
 				var updatedDocument = UpdateDocument(OrderDocument.Id);
 				SetData(updatedDocument);

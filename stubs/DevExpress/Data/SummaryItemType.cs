@@ -6,5 +6,8 @@ namespace DevExpress.Data
         Sum,
         Count,
         None,
+        Average,
+        Min,
+        Max,
     }
 }

@@ -32,22 +32,34 @@ namespace Brarovo.Framework.Data
         public T Get<T>(Guid id) where T : PersistedEntity
         {
             PersistedEntity entity;
-            return Entities.TryGetValue(id, out entity) ? entity as T : null;
+            lock (syncRoot)
+            {
+                return Entities.TryGetValue(id, out entity) ? entity as T : null;
+            }
         }
 
         public IEnumerable<T> GetAll<T>() where T : PersistedEntity
         {
-            return Entities.Values.OfType<T>().ToList();
+            lock (syncRoot)
+            {
+                return Entities.Values.OfType<T>().ToList();
+            }
         }
 
         public IEnumerable<T> GetAll<T>(Func<T, bool> predicate) where T : PersistedEntity
         {
-            return Entities.Values.OfType<T>().Where(predicate).ToList();
+            lock (syncRoot)
+            {
+                return Entities.Values.OfType<T>().Where(predicate).ToList();
+            }
         }
 
         public IEnumerable<T> GetAllNotDeleted<T>() where T : PersistedEntity
         {
-            return Entities.Values.OfType<T>().Where(entity => !entity.Deleted).ToList();
+            lock (syncRoot)
+            {
+                return Entities.Values.OfType<T>().Where(entity => !entity.Deleted).ToList();
+            }
         }
 
         /// <summary>

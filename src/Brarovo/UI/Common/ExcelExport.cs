@@ -256,7 +256,7 @@ namespace Brarovo.UI.Common
                     });
                 }
             }
-            for (var handle = 0; handle < view.RowCount; handle++)
+            for (var handle = 0; handle < view.DataRowCount; handle++)
             {
                 var row = layout.AddRow(null);
                 foreach (var column in columns)
@@ -375,7 +375,7 @@ namespace Brarovo.UI.Common
         private static decimal GetSummary(GridView view, GridColumn column, GridSummaryItem item)
         {
             var values = new List<decimal>();
-            for (var handle = 0; handle < view.RowCount; handle++)
+            for (var handle = 0; handle < view.DataRowCount; handle++)
             {
                 var value = string.IsNullOrEmpty(item.FieldName) || item.FieldName == column.FieldName
                     ? view.GetRowCellValue(handle, column)
@@ -385,7 +385,19 @@ namespace Brarovo.UI.Common
                     values.Add(Convert.ToDecimal(value, CultureInfo.InvariantCulture));
                 }
             }
-            return item.SummaryType == SummaryItemType.Count ? view.RowCount : values.Sum();
+            switch (item.SummaryType)
+            {
+                case SummaryItemType.Count:
+                    return view.DataRowCount;
+                case SummaryItemType.Average:
+                    return values.DefaultIfEmpty().Average();
+                case SummaryItemType.Min:
+                    return values.DefaultIfEmpty().Min();
+                case SummaryItemType.Max:
+                    return values.DefaultIfEmpty().Max();
+                default:
+                    return values.Sum();
+            }
         }
 
         private static bool IsNumber(object value)

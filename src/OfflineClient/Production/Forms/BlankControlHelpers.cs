@@ -227,15 +227,16 @@ namespace Brarovo.UI {
 
 		public bool ApplyAmountsAndCommentsFrom(BlankControlModel other) {
 			bool flag = false;
-			Dictionary<BlankControlProductContainerKey, BlankItem> dictionary = other.AllTabsItems
-				.Where(item => item.Product != null).ToDictionary(
-					item => new BlankControlProductContainerKey(item.Product, item.Container), item => item);
+			Dictionary<BlankControlProductContainerKey, Queue<BlankItem>> dictionary = other.AllTabsItems
+				.Where(item => item.Product != null).GroupBy(
+					item => new BlankControlProductContainerKey(item.Product, item.Container)).ToDictionary(group => group.Key, group => new Queue<BlankItem>(group));
 			foreach (KeyValuePair<BlankControlProductContainerKey, BlankItem> keyValuePair in AllTabsItems
-				.Where(item => item.Product != null).ToDictionary(
-					item => new BlankControlProductContainerKey(item.Product, item.Container), item => item)) {
+				.Where(item => item.Product != null).Select(
+					item => new KeyValuePair<BlankControlProductContainerKey, BlankItem>(new BlankControlProductContainerKey(item.Product, item.Container), item))) {
 				BlankControlProductContainerKey key1 = keyValuePair.Key;
-				BlankItem blankItem;
-				if (dictionary.TryGetValue(key1, out blankItem)) {
+				Queue<BlankItem> blankItems;
+				if (dictionary.TryGetValue(key1, out blankItems) && blankItems.Count > 0) {
+					BlankItem blankItem = blankItems.Dequeue();
 					BlankItem value = keyValuePair.Value;
 					value.CountPacking = blankItem.CountPacking;
 					value.Comment = blankItem.Comment;

@@ -777,11 +777,12 @@ namespace Brarovo.UI {
         }
 
         private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProductionOrderBlankForm));
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject2 = new DevExpress.Utils.SerializableAppearanceObject();
             this.comboBoxProductContainer = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-            this.contextMenuDocuments = new System.Windows.Forms.ContextMenuStrip();
+            this.contextMenuDocuments = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuExport = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuPrint = new System.Windows.Forms.ToolStripMenuItem();
             this.tableLayoutPanelHeader = new System.Windows.Forms.TableLayoutPanel();
@@ -807,13 +808,13 @@ namespace Brarovo.UI {
             this.labelStore = new System.Windows.Forms.Label();
             this.completionStores = new BrarovoCompletion();
             this.buttonDeleteTab = new DevExpress.XtraEditors.SimpleButton();
-            this.contextProductMenuAdd = new System.Windows.Forms.ContextMenuStrip();
+            this.contextProductMenuAdd = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripProductAdd = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripProductDelete = new System.Windows.Forms.ToolStripMenuItem();
             this.tableLayoutPanelBottom = new System.Windows.Forms.TableLayoutPanel();
             this.labelBottomHelp = new DevExpress.XtraEditors.LabelControl();
             this.panelOkCancelApply = new BrarovoOkCancelApplyPanel();
-            this.contextTabMenuAdd = new System.Windows.Forms.ContextMenuStrip();
+            this.contextTabMenuAdd = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuAddTab = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuTabRename = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuTabDelete = new System.Windows.Forms.ToolStripMenuItem();
@@ -821,8 +822,8 @@ namespace Brarovo.UI {
             this.menuTabItemAdd = new System.Windows.Forms.MenuItem();
             this.menuTabItemDelete = new System.Windows.Forms.MenuItem();
             this.menuTabItemRename = new System.Windows.Forms.MenuItem();
-            this.toolTipController1 = new DevExpress.Utils.ToolTipController();
-            this.toolTipController2 = new DevExpress.Utils.ToolTipController();
+            this.toolTipController1 = new DevExpress.Utils.ToolTipController(this.components);
+            this.toolTipController2 = new DevExpress.Utils.ToolTipController(this.components);
             this.repositoryCompletionProduct = new RepositoryItemBrarovoCompletion();
             this.tableLayoutPanelMain = new System.Windows.Forms.TableLayoutPanel();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxProductContainer)).BeginInit();

@@ -137,7 +137,7 @@ namespace Brarovo.UI.MenuRequest
 				var existingItem = mergedItems.FirstOrDefault(item => Equals(item.Product, oldItem.Product) && item.Session == oldItem.Session);
 				if (existingItem == null)
 				{
-					mergedItems.Add(oldItem);
+					mergedItems.Add(new PreparedRegisterItem(oldItem.Id, oldItem.Document, oldItem.Product, oldItem.Amount, oldItem.Session, oldItem.AmountUnit));
 					continue;
 				}
 
@@ -163,8 +163,9 @@ namespace Brarovo.UI.MenuRequest
 
 				return true;
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
+				GuiUtil.ShowErrorMessage(MainFormInstance.MainForm, e.Message);
 				return false;
 			}
 			finally

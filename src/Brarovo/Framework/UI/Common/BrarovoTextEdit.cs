@@ -40,7 +40,8 @@ namespace Brarovo.Framework.UI.Common
             decimal number;
             if (!decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number)
                 || number < properties.MinDecimalValue || number > properties.MaxDecimalValue
-                || (number < 0 && (!properties.AllowNegativNumber || properties.DataType == DataType.NonNegativeInteger)))
+                || (number < 0 && (!properties.AllowNegativNumber || properties.DataType == DataType.NonNegativeInteger))
+                || (properties.DataType == DataType.NonNegativeInteger && number > int.MaxValue))
             {
                 return EditValue;
             }

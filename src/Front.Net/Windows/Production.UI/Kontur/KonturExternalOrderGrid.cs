@@ -178,7 +178,7 @@ namespace Brarovo.UI {
 
             var storesWithoutGln = orders
                 .Where(order => !IsExistsGlnForStore(order.Store))
-                .Select(order => order.Store.FullName)
+                .Select(order => order.Store?.FullName ?? order.DocumentFullCaption)
                 .Distinct()
                 .OrderBy(storeName => storeName)
                 .ToArray();

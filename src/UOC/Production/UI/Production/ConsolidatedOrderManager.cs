@@ -132,6 +132,7 @@ namespace Brarovo.UI
 
             if (!loader.Call(call))
             {
+                gridView.RefreshData();
                 return false;
             }
 
@@ -230,7 +231,7 @@ namespace Brarovo.UI
             if (!record.BlankName.IsNullOrWhiteSpace())
                 title += $" ({record.BlankName})";
 
-            TabManager.INSTANCE.AddOrSelectPage(form, title, ConsolidatedOrderForm.GetFormId(record.Date, record.DepartmentTo), ControlExtensions.CheckForClose, 1005);
+            TabManager.INSTANCE.AddOrSelectPage(form, title, ConsolidatedOrderForm.GetFormId(record.Date, record.DepartmentTo, record.Blank?.Id), ControlExtensions.CheckForClose, 1005);
         }
 
         /// <summary>

@@ -87,6 +87,12 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return rows.Count; }
         }
 
+        /// <summary>The data rows shown (the stand-in makes no group rows, so these are all its rows).</summary>
+        public int DataRowCount
+        {
+            get { return rows.Count; }
+        }
+
         /// <summary>The visible columns in the order they are shown.</summary>
         public virtual IList<GridColumn> VisibleColumns
         {

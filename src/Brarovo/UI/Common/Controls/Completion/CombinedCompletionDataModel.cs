@@ -10,10 +10,22 @@ namespace Brarovo.UI.Common.Controls.Completion
     {
         private readonly ICompletionDataModel[] models;
         private readonly Dictionary<object, ICompletionDataModel> owners = new Dictionary<object, ICompletionDataModel>();
+        private string typedText = string.Empty;
+        private bool showDeletedOnTypedText;
 
         public CombinedCompletionDataModel(params ICompletionDataModel[] models)
         {
             this.models = models;
+        }
+
+        /// <summary>
+        /// The items for the text: each model offers its own, deleted and soft-filtered ones as it does.
+        /// </summary>
+        public override IList<object> GetItems(string text, bool showDeletedOnExactText)
+        {
+            typedText = text;
+            showDeletedOnTypedText = showDeletedOnExactText;
+            return base.GetItems(text, showDeletedOnExactText);
         }
 
         public override string GetItemText(object item)
@@ -32,7 +44,7 @@ namespace Brarovo.UI.Common.Controls.Completion
         }
 
         /// <summary>
-        /// The items of all the models; each remembers its model.
+        /// The items that the models offer for the typed text; each remembers its model.
         /// </summary>
         protected override IEnumerable<object> GetAllItems()
         {
@@ -40,7 +52,7 @@ namespace Brarovo.UI.Common.Controls.Completion
             var items = new List<object>();
             foreach (var model in models)
             {
-                foreach (var item in model.GetItems(string.Empty, false))
+                foreach (var item in model.GetItems(typedText, showDeletedOnTypedText))
                 {
                     owners[item] = model;
                     items.Add(item);

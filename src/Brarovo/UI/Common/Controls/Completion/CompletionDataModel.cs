@@ -13,7 +13,7 @@ namespace Brarovo.UI.Common.Controls.Completion
     {
         private readonly List<Func<object, bool>> activeSoftFilters = new List<Func<object, bool>>();
 
-        public IList<object> GetItems(string text, bool showDeletedOnExactText)
+        public virtual IList<object> GetItems(string text, bool showDeletedOnExactText)
         {
             var typed = (text ?? string.Empty).Trim();
             var items = new List<object>();

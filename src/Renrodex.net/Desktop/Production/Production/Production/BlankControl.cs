@@ -702,6 +702,7 @@ namespace Brarovo.UI
         {
             if (readOnly == readOnlyParam)
                 return;
+            readOnly = readOnlyParam;
             SetColumnsReadOnly(readOnlyParam, columnProduct, columnPacking, columnCountPacking, columnComment);
         }
 
@@ -861,7 +862,7 @@ namespace Brarovo.UI
 		        newHandle = 0;
 		    }
 			var item = records[gridViewBlank.GetDataSourceRowIndex(handle)];
-			records.RemoveAt(handle);
+			records.RemoveAt(gridViewBlank.GetDataSourceRowIndex(handle));
 
 			records.Insert(newHandle, item);
 			ApplyChangesToModel();
@@ -1634,6 +1635,10 @@ namespace Brarovo.UI
             {
                 components.Dispose();
             }
+            if (disposing && keysFilter != null)
+            {
+                Application.RemoveMessageFilter(keysFilter);
+            }
             base.Dispose(disposing);
         }
 
@@ -2190,7 +2195,7 @@ namespace Brarovo.UI
                 }
             }
 
-            tab.Items = templItems.Where(item => item.StoreTotals.Any(a => a.PackageAmount != decimal.Zero)).ToArray();
+            tab.Items = templItems.Where(item => item != null && item.StoreTotals.Any(a => a.PackageAmount != decimal.Zero)).ToArray();
 
             if (tab.Items.IsEmpty())
             {

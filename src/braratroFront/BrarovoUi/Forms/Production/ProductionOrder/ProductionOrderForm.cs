@@ -222,7 +222,7 @@ namespace Brarovo.UI
         {
             var activeBlanks = GetActiveProductionOrderBlanks(dateEditDate.DateTime);
 
-            if (executorBlankPartyPair?.Blank?.Id != null && activeBlanks.Any())
+            if (executorBlankPartyPair?.Blank?.Id != null && activeBlanks.Any(b => b.Id == executorBlankPartyPair.Blank.Id))
             {
                 blank = activeBlanks.First(b => b.Id == executorBlankPartyPair.Blank.Id);
             }
@@ -275,7 +275,7 @@ namespace Brarovo.UI
             if (newDocument == null)
                 return;
 
-            var consolidatedOrderFormId = ConsolidatedOrderForm.GetFormId(newDocument.DateIncoming, newDocument.DocDepartmentTo);
+            var consolidatedOrderFormId = ConsolidatedOrderForm.GetFormId(newDocument.DateIncoming, newDocument.DocDepartmentTo, newDocument.OrderBlankId);
             if (TabManager.INSTANCE.GetControlById(consolidatedOrderFormId) is ConsolidatedOrderForm orderForm)
             {
                 orderForm.SetData(newDocument.DateIncoming, newDocument.DocDepartmentTo, newDocument.DateChangedAmounts, newDocument.OrderBlankId);
