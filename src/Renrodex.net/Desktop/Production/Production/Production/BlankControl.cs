@@ -862,7 +862,7 @@ namespace Brarovo.UI
 		        newHandle = 0;
 		    }
 			var item = records[gridViewBlank.GetDataSourceRowIndex(handle)];
-			records.RemoveAt(gridViewBlank.GetDataSourceRowIndex(handle));
+			records.Remove(item);
 
 			records.Insert(newHandle, item);
 			ApplyChangesToModel();
