@@ -272,10 +272,10 @@ namespace Brarovo.UI
         /// </summary>
         private void SetStatus(ICollection<AbstractDocumentListRecord> records, DocumentStatus status)
         {
-            foreach (var type in records.GroupBy(record => record.DocumentType))
+            foreach (var recordsOfType in records.GroupBy(record => record.DocumentType))
             {
                 var call = new AsyncCallHelper<List<AbstractDocument>>(this);
-                if (!call.Call(ServiceClientFactory.DocumentService.GetDocuments(type.Key, type.Select(record => record.DocumentID.Value).ToList())))
+                if (!call.Call(ServiceClientFactory.DocumentService.GetDocuments(recordsOfType.Key, recordsOfType.Select(record => record.DocumentID.Value).ToList())))
                 {
                     break;
                 }
