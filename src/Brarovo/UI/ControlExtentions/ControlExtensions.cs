@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace Brarovo.UI.ControlExtentions
 {
     /// <summary>
-    /// The tabs' close check under the name that the order blank list calls: Common.ControlExtentions.ControlExtensions'.
+    /// The close check of a tab's control, as Common.ControlExtentions.ControlExtensions makes it, for code in Brarovo.UI.
     /// </summary>
     public static class ControlExtensions
     {
