@@ -315,7 +315,7 @@ namespace Brarovo.Production.Tests
         /// <summary>
         /// Edits a cell as the user does: its in-place editor gets the value, then closes.
         /// </summary>
-        public static void Type(GridView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column, object value)
+        public static void Type(GridView view, int rowHandle, GridColumn column, object value)
         {
             view.FocusedRowHandle = rowHandle;
             view.FocusedColumn = column;
