@@ -44,11 +44,11 @@ namespace Brarovo.Production.Tests
                 Assert.Equal(System.Drawing.Color.Pink, Appearance(view, 1).BackColor);
                 Assert.NotEqual(System.Drawing.Color.Pink, Appearance(view, 0).BackColor);
 
-                foreach (var permissions in new[] { "CAN_CREATE_EXTERNAL_ORDERS", "CAN_SEND_EXTERNAL_ORDERS", "CAN_VIEW_STORE_REST" })
+                foreach (var permission in new[] { "CAN_CREATE_EXTERNAL_ORDERS", "CAN_SEND_EXTERNAL_ORDERS", "CAN_VIEW_STORE_REST" })
                 {
-                    ServerSession.CurrentSession = new ServerSession(new User(Guid.NewGuid(), "Clerk", false, new[] { permissions }));
+                    ServerSession.CurrentSession = new ServerSession(new User(Guid.NewGuid(), "Clerk", false, new[] { permission }));
                     var tab = Get<XtraTabPage>(new OrdersGrid(), "tabPageExternalOrder");
-                    Assert.Equal(permissions != "CAN_VIEW_STORE_REST", tab.PageVisible);
+                    Assert.Equal(permission != "CAN_VIEW_STORE_REST", tab.PageVisible);
                 }
             }
         }
