@@ -1,4 +1,4 @@
-// Part of the stand-in for the DevExpress WinForms suite (added by the list page base, which names one).
+// Part of the stand-in for the DevExpress WinForms suite.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;

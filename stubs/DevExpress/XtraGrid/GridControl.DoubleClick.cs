@@ -1,5 +1,4 @@
-// Part of the stand-in for the DevExpress WinForms suite (added by the list page base, which opens a row on a
-// double click).
+// Part of the stand-in for the DevExpress WinForms suite.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid
