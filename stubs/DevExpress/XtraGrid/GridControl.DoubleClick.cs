@@ -9,10 +9,10 @@ namespace DevExpress.XtraGrid
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
-            var rows = e.Control as DataGridView;
-            if (rows != null)
+            var grid = e.Control as DataGridView;
+            if (grid != null)
             {
-                rows.CellDoubleClick += (sender, args) =>
+                grid.CellDoubleClick += (sender, args) =>
                 {
                     if (args.RowIndex >= 0)
                     {
