@@ -68,8 +68,7 @@ namespace DevExpress.XtraEditors
                     TabStop = false,
                 };
                 button.FlatAppearance.BorderSize = 0;
-                var pressed = editorButton;
-                button.Click += (sender, e) => OnButtonClick(new ButtonPressedEventArgs(pressed));
+                button.Click += (sender, e) => OnButtonClick(new ButtonPressedEventArgs(editorButton));
                 (editorButton.IsLeft ? leftButtons : rightButtons).Controls.Add(button);
             }
             leftButtons.Visible = leftButtons.Controls.Count > 0;
