@@ -1,5 +1,4 @@
-// Part of the stand-in for the DevExpress WinForms suite (added by the list page base, which opens a row on a
-// double click).
+// Part of the stand-in for the DevExpress WinForms suite.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid
@@ -10,10 +9,10 @@ namespace DevExpress.XtraGrid
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
-            var rows = e.Control as DataGridView;
-            if (rows != null)
+            var grid = e.Control as DataGridView;
+            if (grid != null)
             {
-                rows.CellDoubleClick += (sender, args) =>
+                grid.CellDoubleClick += (sender, args) =>
                 {
                     if (args.RowIndex >= 0)
                     {
