@@ -384,7 +384,7 @@ namespace Brarovo.UI
 				}
 			);
 
-			((DevExpress.XtraGrid.Views.Base.BaseView)gridView).RefreshData();
+			gridView.RefreshData();
 			columnMeasureUnit.OptionsColumn.AllowEdit = EdiSystem.IsKontur(Supplier);
 
 			// Обновить прайс-лист 

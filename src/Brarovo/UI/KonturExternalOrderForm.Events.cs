@@ -128,7 +128,7 @@ namespace Brarovo.UI {
 						: record.ConfirmedAmountInPrimaryUnits;
 				} else {
 					e.Value = record.IsAmountEqualsAmountInPacking(false)
-						? record.Amount as decimal?
+						? record.Amount
 						: record.AmountInPrimaryUnits;
 				}
 			}

@@ -203,8 +203,8 @@ namespace Brarovo.UI
             }
 
             var today = DateTime.Today;
-            ((RepositoryItemDateEdit)dateEditDate.Properties).MinValue = today;
-            ((RepositoryItemDateEdit)dateEditDeliveryDate.Properties).MinValue = today;
+            dateEditDate.Properties.MinValue = today;
+            dateEditDeliveryDate.Properties.MinValue = today;
 
             this.completionStoreBuyer.Properties.DataModel = BrarovoCompletionModels.INSTANCE.CreateAnyStore();
             var supplierCompletionModel = BrarovoCompletionModels.INSTANCE.CreateSupplier(false, false, false);
