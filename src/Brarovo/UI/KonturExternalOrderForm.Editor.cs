@@ -20,6 +20,7 @@ using Brarovo.UI.DocumentManager.Tabs;
 using Brarovo.UI.Printing;
 using Brarovo.UI.Production;
 using Container = Brarovo.Data.Container;
+using Brarovo.UI.Validation;
 using Brarovo.UI.Validation.Production;
 using Brarovo.Framework.Common.Collections;
 using Brarovo.Framework.Data;
@@ -468,7 +469,7 @@ namespace Brarovo.UI
 
 			if ((e.Column == columnSupplierProductCode) || (e.Column == columnSupplierProduct) || (e.Column == columnPackageType))
 			{
-				if (ValidateByPriceList(record).ValidationResultType != 0)
+				if (ValidateByPriceList(record).ValidationResultType != ValidationResultType.Valid)
 				{
 					e.Appearance.BackColor = colorExclamationBackColor;
 					return;
