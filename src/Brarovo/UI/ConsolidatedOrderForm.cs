@@ -28,7 +28,7 @@ using Brarovo.UI.Production;
 
 namespace Brarovo.UI
 {
-    public class ConsolidatedOrderForm : DevExpress.XtraEditors.XtraUserControl, Framework.Common.ICheckForClose, Common.IBrarovoRefreshOkCancelApply
+    public class ConsolidatedOrderForm : XtraUserControl, ICheckForClose, IBrarovoRefreshOkCancelApply
     {
         private DateTime date;
         private DepartmentEntity departmentTo;
@@ -386,7 +386,7 @@ namespace Brarovo.UI
             {
                 StationCardReportFactory factory = new StationCardReportFactory(settings);
                 resultReport = factory.CreateReportPrinter(
-                date, orderMap.Select(pair => new Framework.Common.Pair<Product, decimal>(pair.Key, pair.Value)).ToList());
+                date, orderMap.Select(pair => new Pair<Product, decimal>(pair.Key, pair.Value)).ToList());
             };
             longTaskDialog.ShowDialog();
             longTaskDialog.Dispose();
@@ -736,7 +736,7 @@ namespace Brarovo.UI
         {
             var records = blankControl.Model.GetConsolidatedRecords()
                 .Where(record => record.Product != null && record.ProductionPlan != null && record.ProductionPlan.Value != 0)
-                .Select(record => new Framework.Common.Pair<Product, decimal>(record.Product, record.ProductionPlan.Value));
+                .Select(record => new Pair<Product, decimal>(record.Product, record.ProductionPlan.Value));
 
             CookingPlaceTaskControl.ShowInTab(date, records, CookingPlaceTaskBuildType.AllLevels, departmentTo.NameLocal);
         }

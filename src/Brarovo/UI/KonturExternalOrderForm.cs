@@ -31,17 +31,17 @@ namespace Brarovo.UI
     using Brarovo.UI.Validation;
     using Brarovo.UI.Validation.Engine;
 
-    public partial class KonturExternalOrderForm : UI.DocumentManager.BaseDocumentEditor, IReplenishmentable
+    public partial class KonturExternalOrderForm : BaseDocumentEditor, IReplenishmentable
     {
         private bool supressEvent;
 
-        private readonly IList<Brarovo.Data.EdiOrderItem> recordList = new BindingList<EdiOrderItem>();
+        private readonly IList<EdiOrderItem> recordList = new BindingList<EdiOrderItem>();
 
-        private readonly IList<Brarovo.Data.EdiAdditionalItem> additionalItems = new List<EdiAdditionalItem>();
+        private readonly IList<EdiAdditionalItem> additionalItems = new List<EdiAdditionalItem>();
 
-        private Brarovo.Data.SupplierPriceList supplierPrice;
+        private SupplierPriceList supplierPrice;
 
-        private Brarovo.Data.IndependentPriceList independentPrice;
+        private IndependentPriceList independentPrice;
 
         private readonly Color colorExclamationText = Color.Crimson;
         private readonly Color colorRegularText = Color.MediumBlue;
@@ -477,7 +477,7 @@ namespace Brarovo.UI
 
         private ValidationResult ValidateByPriceList(EdiOrderItem orderItem)
         {
-            if (this.supplierPrice == null || !Brarovo.Common.Config.UseSupplierProducts || orderItem.SupplierProduct == null)
+            if (this.supplierPrice == null || !Config.UseSupplierProducts || orderItem.SupplierProduct == null)
             {
                 return new ValidationResult(ValidationResultType.SUCCESS, string.Empty);
             }

@@ -171,7 +171,7 @@ namespace Brarovo.UI
             var call = ServiceClientFactory.StoreReplenishmentService.CalculateReplenishments(dateTime,
                 dialogModel.Supplier, storesProducts.ToList(),
                 dialogModel.ExcludeZeroAmounts,
-                Brarovo.Common.Config.NeedSubstituteSupplierPrice,
+                Config.NeedSubstituteSupplierPrice,
                 dialogModel.GroupByStore,
                 dialogModel.GroupBySupplier,
                 dialogModel.AlgorithmType,
