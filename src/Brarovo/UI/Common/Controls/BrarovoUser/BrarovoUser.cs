@@ -1,5 +1,4 @@
-// ProductionOrderHelper imports this namespace and uses nothing from it (StoreHelper lives in Brarovo.UI.Common.Helpers,
-// which both of its callers import); an empty declaration keeps the import valid.
+// ProductionOrderHelper imports this namespace and uses nothing from it; an empty declaration keeps the import valid.
 namespace Brarovo.UI.Common.Controls.BrarovoUser
 {
 }

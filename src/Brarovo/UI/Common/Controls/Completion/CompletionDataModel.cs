@@ -53,9 +53,6 @@ namespace Brarovo.UI.Common.Controls.Completion
         public abstract string GetDisplayText(object value);
 
         /// <summary>
-        /// A filter every offered item passes.
-        /// </summary>
-        /// <summary>
         /// The filters that every item shown must pass.
         /// </summary>
         public List<CompletionDataFilter> HardFilters { get; } = new List<CompletionDataFilter>();
