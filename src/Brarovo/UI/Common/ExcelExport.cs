@@ -38,7 +38,7 @@ namespace Brarovo.UI.Common
 
         public static void Export(ExcelExportParams exportParams)
         {
-            var owner = exportParams.Owner ?? (IWin32Window)exportParams.DataSource?.FindForm() ?? MainFormInstance.MainForm;
+            var owner = exportParams.Owner ?? exportParams.DataSource?.FindForm() ?? MainFormInstance.MainForm;
             string fileName;
             using (var dialog = new SaveFileDialog())
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Brarovo.Data;
 using Brarovo.Framework.Data;
 
@@ -37,7 +36,7 @@ namespace Brarovo.UI.Common.Controls.Completion
 
         protected override IEnumerable<object> GetAllItems()
         {
-            return EntityManager.INSTANCE.GetAll<T>().Cast<object>();
+            return EntityManager.INSTANCE.GetAll<T>();
         }
 
         protected override bool IsDeleted(object item)

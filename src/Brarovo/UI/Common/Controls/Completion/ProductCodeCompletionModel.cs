@@ -32,7 +32,7 @@ namespace Brarovo.UI.Common.Controls.Completion
         {
             return EntityManager.INSTANCE.GetAll<Product>()
                 .Where(product => !string.IsNullOrEmpty(product.Num))
-                .Select(product => (object)new ProductNumCompletionData(product));
+                .Select(product => new ProductNumCompletionData(product));
         }
 
         protected override bool IsDeleted(object item)
