@@ -59,7 +59,7 @@ namespace Brarovo.UI.Common.Controls.Completion
 
         public void AddHardFilter(string name, Func<object, bool> filter)
         {
-            HardFilters.Add(new CompletionDataFilter(item => name, filter));
+            HardFilters.Add(new CompletionDataFilter(handler => name, filter));
         }
 
         /// <summary>
