@@ -53,16 +53,13 @@ namespace Brarovo.UI.Common.Controls.Completion
         public abstract string GetDisplayText(object value);
 
         /// <summary>
-        /// A filter every offered item passes.
-        /// </summary>
-        /// <summary>
         /// The filters that every item shown must pass.
         /// </summary>
         public List<CompletionDataFilter> HardFilters { get; } = new List<CompletionDataFilter>();
 
         public void AddHardFilter(string name, Func<object, bool> filter)
         {
-            HardFilters.Add(new CompletionDataFilter(item => name, filter));
+            HardFilters.Add(new CompletionDataFilter(handler => name, filter));
         }
 
         /// <summary>
