@@ -1309,9 +1309,9 @@ namespace Brarovo.UI
             var checkColumn = false;
             if (e.Column.FieldName == "TotalOrderedAmount" || e.Column.FieldName == "ProductionPlan")
             {
-                var tmpVal = e.CellValue as decimal?;
+                var cellValue = e.CellValue as decimal?;
                 e.Appearance.Font = new Font(e.Appearance.Font,
-                    e.Appearance.Font.Style | ( (tmpVal != null && tmpVal > 0) ? FontStyle.Bold : 0));
+                    e.Appearance.Font.Style | ( (cellValue != null && cellValue > 0) ? FontStyle.Bold : 0));
             }
             else if (e.Column.FieldName == "CountPacking")
             {
@@ -1577,8 +1577,8 @@ namespace Brarovo.UI
                     return null;
                 }
 
-                var supplierParty = OnGetBlankParams();
-                return supplierParty.CustomerParty == null ? null : supplierParty.CustomerParty.Store;
+                var blankParams = OnGetBlankParams();
+                return blankParams.CustomerParty == null ? null : blankParams.CustomerParty.Store;
             }
         }
 

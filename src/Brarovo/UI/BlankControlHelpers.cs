@@ -35,9 +35,9 @@ namespace Brarovo.UI {
 						try {
 							if (control is BlankControl c && c.IsValidWnd(msg.HWnd.ToInt32())) {
 								int ctrl = GetKeyState(17);
-								int captial = GetKeyState(16);
+								int shift = GetKeyState(16);
 								if ((ctrl & (1 << 15)) != 0) {
-									if ((captial & (1 << 15)) != 0) {
+									if ((shift & (1 << 15)) != 0) {
 										c.SelectPrevTab();
 									} else {
 										c.SelectNextTab();
@@ -226,25 +226,25 @@ namespace Brarovo.UI {
 		}
 
 		public bool ApplyAmountsAndCommentsFrom(BlankControlModel other) {
-			bool flag = false;
-			Dictionary<BlankControlProductContainerKey, Queue<BlankItem>> dictionary = other.AllTabsItems
+			bool anyApplied = false;
+			Dictionary<BlankControlProductContainerKey, Queue<BlankItem>> otherItems = other.AllTabsItems
 				.Where(item => item.Product != null).GroupBy(
 					item => new BlankControlProductContainerKey(item.Product, item.Container)).ToDictionary(group => group.Key, group => new Queue<BlankItem>(group));
 			foreach (KeyValuePair<BlankControlProductContainerKey, BlankItem> keyValuePair in AllTabsItems
 				.Where(item => item.Product != null).Select(
 					item => new KeyValuePair<BlankControlProductContainerKey, BlankItem>(new BlankControlProductContainerKey(item.Product, item.Container), item))) {
-				BlankControlProductContainerKey key1 = keyValuePair.Key;
+				BlankControlProductContainerKey key = keyValuePair.Key;
 				Queue<BlankItem> blankItems;
-				if (dictionary.TryGetValue(key1, out blankItems) && blankItems.Count > 0) {
-					BlankItem blankItem = blankItems.Dequeue();
-					BlankItem value = keyValuePair.Value;
-					value.CountPacking = blankItem.CountPacking;
-					value.Comment = blankItem.Comment;
-					flag = true;
+				if (otherItems.TryGetValue(key, out blankItems) && blankItems.Count > 0) {
+					BlankItem otherItem = blankItems.Dequeue();
+					BlankItem item = keyValuePair.Value;
+					item.CountPacking = otherItem.CountPacking;
+					item.Comment = otherItem.Comment;
+					anyApplied = true;
 				}
 			}
 
-			return flag;
+			return anyApplied;
 		}
 
 		public bool WillLoseData(BlankParams blankParams) {

@@ -102,14 +102,14 @@ namespace Brarovo.UI {
                 gridControl = blankControl.BrarovoGrid;
 
                 columnProduct = gridView.Columns["Product"];
-                сolumnContainer = gridView.Columns["Container"];
+                columnContainer = gridView.Columns["Container"];
                 TuneProductIdColumn();
                 if (!readOnly) {
                     columnProduct.ColumnEdit = repositoryCompletionProduct;
                     repositoryCompletionProduct.EditValueChanged += rcProduct_EditValueChanged;
 
                     comboBoxProductContainer.EditValueChanged += comboBoxProductContainer_EditValueChanged;
-                    сolumnContainer.ColumnEdit = comboBoxProductContainer;
+                    columnContainer.ColumnEdit = comboBoxProductContainer;
 
                     // Инициализируем вход по закладкам
                     tabControl = blankControl.TabControl;
@@ -301,7 +301,7 @@ namespace Brarovo.UI {
             var item = gridView.GetFocusedRow<BlankItem>();
             if (item == null) return;
             UpdateItemType(item);
-            if (blankControl.GridView.FocusedColumn == сolumnContainer
+            if (blankControl.GridView.FocusedColumn == columnContainer
                 && comboBoxProductContainer.Items.Count <= 1
                 && item.Container == null) {
                 e.Cancel = true;
@@ -751,7 +751,7 @@ namespace Brarovo.UI {
         private BrarovoGridView gridView;
         private BrarovoGrid gridControl;
         private DevExpress.XtraGrid.Columns.GridColumn columnProduct;
-        private DevExpress.XtraGrid.Columns.GridColumn сolumnContainer;
+        private DevExpress.XtraGrid.Columns.GridColumn columnContainer;
         private DevExpress.XtraTab.XtraTabControl tabControl;
         private DevExpress.XtraEditors.LabelControl labelBottomHelp;
         private DevExpress.XtraEditors.SimpleButton buttonAddTab;
