@@ -79,7 +79,7 @@ namespace Brarovo.UI {
 		public void SetTabItems(ProductionOrderBlankTab tab, IEnumerable<BlankItem> tabItems) {
 			if (tab == null || !data.ContainsKey(tab))
 				return;
-			CollectionHelper.Set((ICollection<BlankItem>) data[tab], tabItems);
+			data[tab].Set(tabItems);
 		}
 
 		public void RemoveTab(ProductionOrderBlankTab tab) {

@@ -83,8 +83,8 @@ namespace Brarovo.UI {
         #region LayoutControl
 
         private DateTime? DateEnd {
-            get { return brarovoDateEditDateEnd.EditValue == null || ((DateEdit)brarovoDateEditDateEnd).DateTime == DateTime.MinValue ? (DateTime?)null : ((DateEdit)brarovoDateEditDateEnd).DateTime; }
-            set { ((BaseEdit)brarovoDateEditDateEnd).EditValue = value; }
+            get { return brarovoDateEditDateEnd.EditValue == null || brarovoDateEditDateEnd.DateTime == DateTime.MinValue ? (DateTime?)null : brarovoDateEditDateEnd.DateTime; }
+            set { brarovoDateEditDateEnd.EditValue = value; }
         }
 
         #endregion LayoutControl
@@ -417,7 +417,7 @@ namespace Brarovo.UI {
             OnDocumentChanged(false);
             productionOrderBlank.DateStart = brarovoDateEditDateStart.DateTime;
             productionOrderBlank.DateChanged = DateTime.Now;
-            productionOrderBlank.DateEnd = brarovoDateEditDateEnd.EditValue != null && ((DateEdit)brarovoDateEditDateEnd).DateTime != DateTime.MinValue ? ((DateEdit)brarovoDateEditDateEnd).DateTime : DateTimeServerConstants.MaxDate;
+            productionOrderBlank.DateEnd = brarovoDateEditDateEnd.EditValue != null && brarovoDateEditDateEnd.DateTime != DateTime.MinValue ? brarovoDateEditDateEnd.DateTime : DateTimeServerConstants.MaxDate;
             productionOrderBlank.OrderLimitTime = orderTimeLimitPreEnd;
             productionOrderBlank.OrderEndTime = orderTimeLimitEnd;
 
@@ -449,7 +449,7 @@ namespace Brarovo.UI {
                 return;
             }
 
-            hitInfoDrag = ((GridView)blankControl.GridView).CalcHitInfo(new Point(e.X, e.Y));
+            hitInfoDrag = blankControl.GridView.CalcHitInfo(new Point(e.X, e.Y));
             if (hitInfoDrag.RowHandle < 0) {
                 hitInfoDrag = null;
             }
@@ -830,7 +830,7 @@ namespace Brarovo.UI {
             this.contextMenuDocuments.SuspendLayout();
             this.tableLayoutPanelHeader.SuspendLayout();
             this.tableLayoutPanel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(((DevExpress.XtraEditors.MemoExEdit)this.memoComment).Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.memoComment.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditName.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.brarovoDateEditDateStart.Properties.CalendarTimeProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.brarovoDateEditDateStart.Properties)).BeginInit();
@@ -902,12 +902,12 @@ namespace Brarovo.UI {
             resources.ApplyResources(this.memoComment, "memoComment");
             this.memoComment.EditText = null;
             this.memoComment.Name = "memoComment";
-            ((DevExpress.XtraEditors.MemoExEdit)this.memoComment).Properties.AppearanceReadOnly.BackColor = ((System.Drawing.Color)(resources.GetObject("memoComment.Properties.AppearanceReadOnly.BackColor")));
-            ((DevExpress.XtraEditors.MemoExEdit)this.memoComment).Properties.AppearanceReadOnly.Options.UseBackColor = true;
-            ((DevExpress.XtraEditors.MemoExEdit)this.memoComment).Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.memoComment.Properties.AppearanceReadOnly.BackColor = ((System.Drawing.Color)(resources.GetObject("memoComment.Properties.AppearanceReadOnly.BackColor")));
+            this.memoComment.Properties.AppearanceReadOnly.Options.UseBackColor = true;
+            this.memoComment.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("memoComment.Properties.Buttons"))))});
-            ((DevExpress.XtraEditors.MemoExEdit)this.memoComment).Properties.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            ((DevExpress.XtraEditors.MemoExEdit)this.memoComment).Properties.ShowIcon = false;
+            this.memoComment.Properties.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.memoComment.Properties.ShowIcon = false;
             this.memoComment.EditValueChanged += new System.EventHandler(this.control_EditValueChanged);
             // 
             // buttonDocument
@@ -1234,7 +1234,7 @@ namespace Brarovo.UI {
             this.tableLayoutPanelHeader.ResumeLayout(false);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(((DevExpress.XtraEditors.MemoExEdit)this.memoComment).Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.memoComment.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditName.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.brarovoDateEditDateStart.Properties.CalendarTimeProperties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.brarovoDateEditDateStart.Properties)).EndInit();

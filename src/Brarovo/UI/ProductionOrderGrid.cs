@@ -113,7 +113,7 @@ namespace Brarovo.UI
 
 		protected override void OpenDocument(Guid id, DocumentType docType)
 		{
-			((IChainCommon)ChainCommonInstance.INSTANCE).OpenProductionOrder(id);
+			ChainCommonInstance.INSTANCE.OpenProductionOrder(id);
 		}
 
 		protected override void OpenDuplicatedDocument(AbstractDocument document)
