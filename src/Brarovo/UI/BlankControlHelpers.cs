@@ -132,9 +132,7 @@ namespace Brarovo.UI {
 				keyValuePair.Value.RemoveAll(rec => {
 					decimal? amount = rec.TotalProductCount;
 					if (amount.HasValue) {
-						amount = rec.TotalProductCount;
-						var num = 0M;
-						return amount.GetValueOrDefault() == num & amount.HasValue;
+						return amount.Value == 0M;
 					}
 
 					return true;
@@ -198,7 +196,7 @@ namespace Brarovo.UI {
 		public IEnumerable<BlankControlProductContainerKey> GetDuplicateProducts() {
 			return AllTabsItems.Where(item => item.Product != null).Select(item =>
 					new BlankControlProductContainerKey(item.Product, item.Container))
-				.Select(productWithContainer => productWithContainer).GroupBy(productWithContainer =>
+				.GroupBy(productWithContainer =>
 					productWithContainer).Where(group => group.Count() > 1).Select(group => group.Key);
 		}
 
@@ -262,11 +260,9 @@ namespace Brarovo.UI {
 			return AllTabsItems.Where(item => item.Product != null).Any(item => {
 				if (!productsAfterChange.Contains(
 					    new BlankControlProductContainerKey(item.Product, item.Container))) {
-					decimal? nullable = item.CountPacking;
-					if (nullable.HasValue) {
-						nullable = item.CountPacking;
-						var num = 0M;
-						return !(nullable.GetValueOrDefault() == num & nullable.HasValue);
+					decimal? countPacking = item.CountPacking;
+					if (countPacking.HasValue) {
+						return countPacking.Value != 0M;
 					}
 				}
 

@@ -548,7 +548,7 @@ namespace Brarovo.UI
 
         public IDictionary<Product, IEnumerable<Container>> GetProductContainers()
         {
-            var productsToContainers = blankControl.Model.AllTabsItems
+            return blankControl.Model.AllTabsItems
                 .Select(item => item.ProductContainerKey)
                 .Where(pck => pck != null)
                 .GroupBy(key => key.Product)
@@ -556,7 +556,6 @@ namespace Brarovo.UI
                     group => group.Key,
                     group => group
                         .Select(key => key.Container));
-            return productsToContainers;
         }
 
         private void SetChanged(bool value)

@@ -11,7 +11,7 @@ namespace Brarovo.UI.Production {
 	/// Представляет параметр ProductionOrder, способный принимать значения Department или Supplier.
 	/// </summary>
 	public class ProductionOrderParty : IEquatable<ProductionOrderParty>, IComparable<ProductionOrderParty> {
-		private readonly ILog log = Brarovo.Framework.Common.ILoggingFactoryExtensions.GetLogger<ProductionOrderParty>(Brarovo.Framework.Common.LogFactory.Instance);
+		private readonly ILog log = LogFactory.Instance.GetLogger<ProductionOrderParty>();
 
 		public ProductionOrderParty(ProductionOrderBlank blank) {
 			if(blank == null) {
