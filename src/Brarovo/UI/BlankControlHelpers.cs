@@ -31,11 +31,11 @@ namespace Brarovo.UI {
 		public bool PreFilterMessage(ref System.Windows.Forms.Message msg) {
 			if (control is BlankControl) {
 				if (msg.Msg == 256) {
-					if (msg.WParam.ToInt32() == 9) {
+					if (msg.WParam.ToInt32() == (int)System.Windows.Forms.Keys.Tab) {
 						try {
 							if (control is BlankControl c && c.IsValidWnd(msg.HWnd.ToInt32())) {
-								int ctrl = GetKeyState(17);
-								int shift = GetKeyState(16);
+								int ctrl = GetKeyState((int)System.Windows.Forms.Keys.ControlKey);
+								int shift = GetKeyState((int)System.Windows.Forms.Keys.ShiftKey);
 								if ((ctrl & (1 << 15)) != 0) {
 									if ((shift & (1 << 15)) != 0) {
 										c.SelectPrevTab();
