@@ -31,13 +31,13 @@ namespace Brarovo.UI {
 		public bool PreFilterMessage(ref System.Windows.Forms.Message msg) {
 			if (control is BlankControl) {
 				if (msg.Msg == 256) {
-					if (msg.WParam.ToInt32() == 9) {
+					if (msg.WParam.ToInt32() == (int)System.Windows.Forms.Keys.Tab) {
 						try {
 							if (control is BlankControl c && c.IsValidWnd(msg.HWnd.ToInt32())) {
-								int ctrl = GetKeyState(17);
-								int captial = GetKeyState(16);
+								int ctrl = GetKeyState((int)System.Windows.Forms.Keys.ControlKey);
+								int shift = GetKeyState((int)System.Windows.Forms.Keys.ShiftKey);
 								if ((ctrl & (1 << 15)) != 0) {
-									if ((captial & (1 << 15)) != 0) {
+									if ((shift & (1 << 15)) != 0) {
 										c.SelectPrevTab();
 									} else {
 										c.SelectNextTab();
@@ -79,7 +79,7 @@ namespace Brarovo.UI {
 		public void SetTabItems(ProductionOrderBlankTab tab, IEnumerable<BlankItem> tabItems) {
 			if (tab == null || !data.ContainsKey(tab))
 				return;
-			CollectionHelper.Set((ICollection<BlankItem>) data[tab], tabItems);
+			data[tab].Set(tabItems);
 		}
 
 		public void RemoveTab(ProductionOrderBlankTab tab) {
@@ -132,9 +132,7 @@ namespace Brarovo.UI {
 				keyValuePair.Value.RemoveAll(rec => {
 					decimal? amount = rec.TotalProductCount;
 					if (amount.HasValue) {
-						amount = rec.TotalProductCount;
-						var num = 0M;
-						return amount.GetValueOrDefault() == num & amount.HasValue;
+						return amount.Value == 0M;
 					}
 
 					return true;
@@ -198,7 +196,7 @@ namespace Brarovo.UI {
 		public IEnumerable<BlankControlProductContainerKey> GetDuplicateProducts() {
 			return AllTabsItems.Where(item => item.Product != null).Select(item =>
 					new BlankControlProductContainerKey(item.Product, item.Container))
-				.Select(productWithContainer => productWithContainer).GroupBy(productWithContainer =>
+				.GroupBy(productWithContainer =>
 					productWithContainer).Where(group => group.Count() > 1).Select(group => group.Key);
 		}
 
@@ -226,25 +224,25 @@ namespace Brarovo.UI {
 		}
 
 		public bool ApplyAmountsAndCommentsFrom(BlankControlModel other) {
-			bool flag = false;
-			Dictionary<BlankControlProductContainerKey, Queue<BlankItem>> dictionary = other.AllTabsItems
+			bool anyApplied = false;
+			Dictionary<BlankControlProductContainerKey, Queue<BlankItem>> otherItems = other.AllTabsItems
 				.Where(item => item.Product != null).GroupBy(
 					item => new BlankControlProductContainerKey(item.Product, item.Container)).ToDictionary(group => group.Key, group => new Queue<BlankItem>(group));
 			foreach (KeyValuePair<BlankControlProductContainerKey, BlankItem> keyValuePair in AllTabsItems
 				.Where(item => item.Product != null).Select(
 					item => new KeyValuePair<BlankControlProductContainerKey, BlankItem>(new BlankControlProductContainerKey(item.Product, item.Container), item))) {
-				BlankControlProductContainerKey key1 = keyValuePair.Key;
+				BlankControlProductContainerKey key = keyValuePair.Key;
 				Queue<BlankItem> blankItems;
-				if (dictionary.TryGetValue(key1, out blankItems) && blankItems.Count > 0) {
-					BlankItem blankItem = blankItems.Dequeue();
-					BlankItem value = keyValuePair.Value;
-					value.CountPacking = blankItem.CountPacking;
-					value.Comment = blankItem.Comment;
-					flag = true;
+				if (otherItems.TryGetValue(key, out blankItems) && blankItems.Count > 0) {
+					BlankItem otherItem = blankItems.Dequeue();
+					BlankItem item = keyValuePair.Value;
+					item.CountPacking = otherItem.CountPacking;
+					item.Comment = otherItem.Comment;
+					anyApplied = true;
 				}
 			}
 
-			return flag;
+			return anyApplied;
 		}
 
 		public bool WillLoseData(BlankParams blankParams) {
@@ -262,11 +260,9 @@ namespace Brarovo.UI {
 			return AllTabsItems.Where(item => item.Product != null).Any(item => {
 				if (!productsAfterChange.Contains(
 					    new BlankControlProductContainerKey(item.Product, item.Container))) {
-					decimal? nullable = item.CountPacking;
-					if (nullable.HasValue) {
-						nullable = item.CountPacking;
-						var num = 0M;
-						return !(nullable.GetValueOrDefault() == num & nullable.HasValue);
+					decimal? countPacking = item.CountPacking;
+					if (countPacking.HasValue) {
+						return countPacking.Value != 0M;
 					}
 				}
 
