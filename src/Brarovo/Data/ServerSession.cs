@@ -1,8 +1,8 @@
 namespace Brarovo.Data
 {
     /// <summary>
-    /// The session with the server: the signed-in user. Sign-in is not rebuilt: the first session is the
-    /// server's current user.
+    /// The session with the server: the signed-in user. There is no sign-in: the first session is the server's
+    /// current user.
     /// </summary>
     public class ServerSession
     {

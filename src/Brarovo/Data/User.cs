@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Brarovo.Data
 {
     /// <summary>
-    /// A user of the back office (also an employee, a supplier or a guest in the later pages).
+    /// A user of the back office (also an employee or a supplier: see UserType).
     /// </summary>
     public class User : NamedEntity
     {
