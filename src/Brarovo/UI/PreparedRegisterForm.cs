@@ -557,8 +557,8 @@ namespace Brarovo.UI
             {
                 return;
             }
-            if (item.Product == null && gridViewPrepared.FocusedColumn != (GridColumn) columnProduct &&
-                gridViewPrepared.FocusedColumn != (GridColumn) columnProductId)
+            if (item.Product == null && gridViewPrepared.FocusedColumn != columnProduct &&
+                gridViewPrepared.FocusedColumn != columnProductId)
             {
                 e.Cancel = true;
             }

@@ -60,7 +60,7 @@ namespace Brarovo.UI.PreparedRegisters
         public static Dictionary<Product, decimal> CreateOrderMap(IEnumerable<IDocumentRecordWithProductSize> records)
         {
             var orderMap = new Dictionary<Product, decimal>();
-            foreach (var rec in records.Where(rec => (object)rec?.Product != null))
+            foreach (var rec in records.Where(rec => rec?.Product != null))
             {
                 if (!orderMap.ContainsKey(rec.Product))
                     orderMap.Add(rec.Product, rec.Amount);
