@@ -747,8 +747,7 @@ namespace Brarovo.UI
                 item =>
                     new PreparedRegisterTemplateItem(
                     item.Product.Num, item.Product.NameLocal, item.Amount.GetValueOrDefault(), item.AmountUnit.NameLocal, item.CookingPlaceType, item.Session)));
-            var templates = new PreparedRegisterTemplateContainer(values, dataSource);
-            return templates;
+            return new PreparedRegisterTemplateContainer(values, dataSource);
         }
 
         private IEnumerable<PreparedRegisterItem> GetItemsForReport()

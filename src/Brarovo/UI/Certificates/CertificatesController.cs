@@ -91,9 +91,7 @@ namespace Brarovo.UI.Certificates
 		/// <param name="record">Проверяемая запись.</param>
 		public DevExpress.XtraEditors.DXErrorProvider.ErrorInfo ValidateData(CertificateRecord record)
 		{
-			var firstError = GetFirstError(record);
-
-			return firstError;
+			return GetFirstError(record);
 		}
 
 		private static DevExpress.XtraEditors.DXErrorProvider.ErrorInfo GetFirstError<T>(
