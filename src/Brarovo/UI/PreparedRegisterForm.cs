@@ -741,8 +741,8 @@ namespace Brarovo.UI
         private IPrintTemplateContainer GetPreparedRegisterReport()
         {
             var documentDate = (DateTime?) dateEditDate.DateTime;
-            var storage = comboDepartmentTo.SelectedItem as DepartmentEntity;
-            var values = new PreparedRegisterTemplateProperties(documentDate, storage == null ? String.Empty : storage.NameLocal, textDocumentNumber.Text);
+            var department = comboDepartmentTo.SelectedItem as DepartmentEntity;
+            var values = new PreparedRegisterTemplateProperties(documentDate, department == null ? String.Empty : department.NameLocal, textDocumentNumber.Text);
             var dataSource = new List<PreparedRegisterTemplateItem>(GetItemsForReport().Select(
                 item =>
                     new PreparedRegisterTemplateItem(

@@ -311,15 +311,15 @@ namespace Brarovo.UI.MenuRequest
 
             private void CreateDetailAreaImpl(object sender, CreateAreaEventArgs e)
             {
-                float pageHeight = e.Graph.ClientPageSize.Width;
+                float pageWidth = e.Graph.ClientPageSize.Width;
                 foreach (var excelExportCell in row)
                 {
                     var oldFont = e.Graph.Font;
                     if (excelExportCell.Font != null)
                         e.Graph.Font = excelExportCell.Font;
 
-                    float left = (float)Math.Round(pageHeight*excelExportCell.Left, 4);
-                    float width = (float)Math.Round(pageHeight*excelExportCell.Width, 4);
+                    float left = (float)Math.Round(pageWidth*excelExportCell.Left, 4);
+                    float width = (float)Math.Round(pageWidth*excelExportCell.Width, 4);
                     
                     //при программной установке ширины/высоты ячейки в Excel она становится шире/выше.
                     //подобрали коэффициенты расчета высоты, чтобы получать ровные цифры в Excel (в пунктах)
