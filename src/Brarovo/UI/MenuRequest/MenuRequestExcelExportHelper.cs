@@ -13,9 +13,9 @@ namespace Brarovo.UI.MenuRequest
         /// Ширина одной ячейки при выводе в Excel
         /// </summary>
         private const float ExcelSingleCellWidth = 0.1f;
-        private static readonly Font bigFont    = new Font("Arial", 10);
-        private static readonly Font mediumFont = new Font("Arial", 8);
-        private static readonly Font smallFont  = new Font("Arial", 6);
+        private static readonly Font bigFont    = new Font(FontName, BigFontSize);
+        private static readonly Font mediumFont = new Font(FontName, MediumFontSize);
+        private static readonly Font smallFont  = new Font(FontName, SmallFontSize);
 
         private const string FontName         = "Arial";
         private const float  BigFontSize      = 10;
