@@ -51,7 +51,7 @@ namespace Brarovo.UI
                 preparedRegister.Id.ToString(),
                 ControlExtensions.CheckForClose);
             preparedRegisterForm.SetData(preparedRegister);
-            // РїСЂРё СЃРѕР·РґР°РЅРёРё РєРѕРїРёРё, РѕР±РЅРѕРІРёРј Р·Р°РіРѕР»РѕРІРѕРє РѕРєРЅР° Рё  СЃС‚Р°С‚СѓСЃ РґРѕРєСѓРјРµРЅС‚Р°
+            // при создании копии, обновим заголовок окна и  статус документа
             preparedRegisterForm.UpdateForNewDocument(true);
         }
     }
