@@ -725,7 +725,7 @@ namespace Brarovo.UI
         {
             var exportParams = new ExcelExportParams();
             exportParams.DataSource = gridPrepared;
-            Brarovo.UI.Common.ExcelExport.Export(exportParams);
+            ExcelExport.Export(exportParams);
         }
 
         private void mnuItemPrintPreparedRegister_Click(object sender, EventArgs e)
@@ -854,7 +854,7 @@ namespace Brarovo.UI
             }
         }
 
-        private void mnuItemCookingPlaceTasks_Click(object sender, System.EventArgs e)
+        private void mnuItemCookingPlaceTasks_Click(object sender, EventArgs e)
         {
             CookingPlaceTaskControl.ShowInTab(PreparedDocument);
         }
@@ -881,13 +881,13 @@ namespace Brarovo.UI
 
         private void mnuItemShowTransactions_Click(object sender, EventArgs e)
         {
-            Brarovo.UI.Common.FinanceCommonInstance.INSTANCE.OpenAllTransactionsForDocument(OpenedDocument);
+            FinanceCommonInstance.INSTANCE.OpenAllTransactionsForDocument(OpenedDocument);
         }
 
         private void mnuActions_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             mnuItemShowTransactions.Enabled = OpenedDocument != null;
-            mnuItemShowTransactions.Visible = Brarovo.Data.Permission.CAN_ACCESS_FINANCES.IsAllowedForCurrentUser && Brarovo.Data.Permission.CAN_VIEW_CASH_BOOK.IsAllowedForCurrentUser;
+            mnuItemShowTransactions.Visible = Permission.CAN_ACCESS_FINANCES.IsAllowedForCurrentUser && Permission.CAN_VIEW_CASH_BOOK.IsAllowedForCurrentUser;
         }
     }
 }

@@ -33,23 +33,23 @@ namespace Brarovo.UI.MenuLayoutReport
 
         public string TopGridHeaderColor = ColorTranslator.ToHtml(Color.FromArgb(208, 206, 206));
 
-        public System.Drawing.Color TopGridHeaderColorValue => ColorTranslator.FromHtml(Instance.TopGridHeaderColor);
+        public Color TopGridHeaderColorValue => ColorTranslator.FromHtml(Instance.TopGridHeaderColor);
 
         public string SessionColor = ColorTranslator.ToHtml(Color.FromArgb(208, 206, 206));
 
-        public System.Drawing.Color SessionColorValue => ColorTranslator.FromHtml(Instance.SessionColor);
+        public Color SessionColorValue => ColorTranslator.FromHtml(Instance.SessionColor);
 
         public string AveragePriceColor = ColorTranslator.ToHtml(Color.Transparent);
 
-        public System.Drawing.Color AveragePriceColorValue => ColorTranslator.FromHtml(Instance.AveragePriceColor);
+        public Color AveragePriceColorValue => ColorTranslator.FromHtml(Instance.AveragePriceColor);
 
         public string DishColor = ColorTranslator.ToHtml(Color.Transparent);
 
-        public System.Drawing.Color DishColorValue => ColorTranslator.FromHtml(Instance.DishColor);
+        public Color DishColorValue => ColorTranslator.FromHtml(Instance.DishColor);
 
         public string BotGridHeaderColor = ColorTranslator.ToHtml(Color.FromArgb(231, 230, 230));
 
-        public System.Drawing.Color BotGridHeaderColorValue => ColorTranslator.FromHtml(Instance.BotGridHeaderColor);
+        public Color BotGridHeaderColorValue => ColorTranslator.FromHtml(Instance.BotGridHeaderColor);
 
         public string FontName = "Calibri";
 

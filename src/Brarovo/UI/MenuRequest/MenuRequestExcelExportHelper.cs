@@ -26,7 +26,7 @@ namespace Brarovo.UI.MenuRequest
 
         public static Font MediumFont { get { return mediumFont; } }
 
-        public static DevExpress.XtraPrintingLinks.CompositeLink CreateHeader(MenuRequestDataModel dataModel)
+        public static CompositeLink CreateHeader(MenuRequestDataModel dataModel)
         {
             var result = new CompositeLink(new PrintingSystem());
             result.Links.Add(new TextLink(HeaderRow1(), true));
@@ -52,7 +52,7 @@ namespace Brarovo.UI.MenuRequest
             return result;
         }
 
-        public static DevExpress.XtraPrintingLinks.CompositeLink CreateFooter()
+        public static CompositeLink CreateFooter()
         {
             var result = new CompositeLink(new PrintingSystem());
             result.Links.Add(new TextLink(FooterRow1(), true));

@@ -32,7 +32,7 @@ namespace Brarovo.UI.MenuRequest
 	/// <summary>
 	/// Контрол - расширение BrarovoGrid - выбор параметров и непосредственно отображения экспорта расходной накладной
 	/// </summary>
-	public class MenuRequestExportGrid : DevExpress.XtraEditors.XtraUserControl
+	public class MenuRequestExportGrid : XtraUserControl
 	{
 		private PreparedRegisterDocument document;
 

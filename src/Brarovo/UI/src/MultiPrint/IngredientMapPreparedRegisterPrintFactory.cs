@@ -53,7 +53,7 @@ namespace Brarovo.UI.src.MultiPrint
         {
             if (SettingsDialogParent == null)
             {
-                throw new System.ArgumentNullException("SettingsDialogParent", "Parent form must be set before showing settings window.");
+                throw new ArgumentNullException("SettingsDialogParent", "Parent form must be set before showing settings window.");
             }
             Settings = StiSubreportUtil.ShowSubreportSettingsDialog(SettingsDialogParent);
         }
