@@ -557,8 +557,8 @@ namespace Brarovo.UI
             {
                 return;
             }
-            if (item.Product == null && gridViewPrepared.FocusedColumn != (GridColumn) columnProduct &&
-                gridViewPrepared.FocusedColumn != (GridColumn) columnProductId)
+            if (item.Product == null && gridViewPrepared.FocusedColumn != columnProduct &&
+                gridViewPrepared.FocusedColumn != columnProductId)
             {
                 e.Cancel = true;
             }
@@ -725,7 +725,7 @@ namespace Brarovo.UI
         {
             var exportParams = new ExcelExportParams();
             exportParams.DataSource = gridPrepared;
-            Brarovo.UI.Common.ExcelExport.Export(exportParams);
+            ExcelExport.Export(exportParams);
         }
 
         private void mnuItemPrintPreparedRegister_Click(object sender, EventArgs e)
@@ -741,14 +741,13 @@ namespace Brarovo.UI
         private IPrintTemplateContainer GetPreparedRegisterReport()
         {
             var documentDate = (DateTime?) dateEditDate.DateTime;
-            var storage = comboDepartmentTo.SelectedItem as DepartmentEntity;
-            var values = new PreparedRegisterTemplateProperties(documentDate, storage == null ? String.Empty : storage.NameLocal, textDocumentNumber.Text);
+            var department = comboDepartmentTo.SelectedItem as DepartmentEntity;
+            var values = new PreparedRegisterTemplateProperties(documentDate, department == null ? String.Empty : department.NameLocal, textDocumentNumber.Text);
             var dataSource = new List<PreparedRegisterTemplateItem>(GetItemsForReport().Select(
                 item =>
                     new PreparedRegisterTemplateItem(
                     item.Product.Num, item.Product.NameLocal, item.Amount.GetValueOrDefault(), item.AmountUnit.NameLocal, item.CookingPlaceType, item.Session)));
-            var templates = new PreparedRegisterTemplateContainer(values, dataSource);
-            return templates;
+            return new PreparedRegisterTemplateContainer(values, dataSource);
         }
 
         private IEnumerable<PreparedRegisterItem> GetItemsForReport()
@@ -855,7 +854,7 @@ namespace Brarovo.UI
             }
         }
 
-        private void mnuItemCookingPlaceTasks_Click(object sender, System.EventArgs e)
+        private void mnuItemCookingPlaceTasks_Click(object sender, EventArgs e)
         {
             CookingPlaceTaskControl.ShowInTab(PreparedDocument);
         }
@@ -882,13 +881,13 @@ namespace Brarovo.UI
 
         private void mnuItemShowTransactions_Click(object sender, EventArgs e)
         {
-            Brarovo.UI.Common.FinanceCommonInstance.INSTANCE.OpenAllTransactionsForDocument(OpenedDocument);
+            FinanceCommonInstance.INSTANCE.OpenAllTransactionsForDocument(OpenedDocument);
         }
 
         private void mnuActions_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             mnuItemShowTransactions.Enabled = OpenedDocument != null;
-            mnuItemShowTransactions.Visible = Brarovo.Data.Permission.CAN_ACCESS_FINANCES.IsAllowedForCurrentUser && Brarovo.Data.Permission.CAN_VIEW_CASH_BOOK.IsAllowedForCurrentUser;
+            mnuItemShowTransactions.Visible = Permission.CAN_ACCESS_FINANCES.IsAllowedForCurrentUser && Permission.CAN_VIEW_CASH_BOOK.IsAllowedForCurrentUser;
         }
     }
 }

@@ -13,9 +13,9 @@ namespace Brarovo.UI.MenuRequest
         /// Ширина одной ячейки при выводе в Excel
         /// </summary>
         private const float ExcelSingleCellWidth = 0.1f;
-        private static readonly Font bigFont    = new Font("Arial", 10);
-        private static readonly Font mediumFont = new Font("Arial", 8);
-        private static readonly Font smallFont  = new Font("Arial", 6);
+        private static readonly Font bigFont    = new Font(FontName, BigFontSize);
+        private static readonly Font mediumFont = new Font(FontName, MediumFontSize);
+        private static readonly Font smallFont  = new Font(FontName, SmallFontSize);
 
         private const string FontName         = "Arial";
         private const float  BigFontSize      = 10;
@@ -26,7 +26,7 @@ namespace Brarovo.UI.MenuRequest
 
         public static Font MediumFont { get { return mediumFont; } }
 
-        public static DevExpress.XtraPrintingLinks.CompositeLink CreateHeader(MenuRequestDataModel dataModel)
+        public static CompositeLink CreateHeader(MenuRequestDataModel dataModel)
         {
             var result = new CompositeLink(new PrintingSystem());
             result.Links.Add(new TextLink(HeaderRow1(), true));
@@ -52,7 +52,7 @@ namespace Brarovo.UI.MenuRequest
             return result;
         }
 
-        public static DevExpress.XtraPrintingLinks.CompositeLink CreateFooter()
+        public static CompositeLink CreateFooter()
         {
             var result = new CompositeLink(new PrintingSystem());
             result.Links.Add(new TextLink(FooterRow1(), true));
@@ -311,15 +311,15 @@ namespace Brarovo.UI.MenuRequest
 
             private void CreateDetailAreaImpl(object sender, CreateAreaEventArgs e)
             {
-                float pageHeight = e.Graph.ClientPageSize.Width;
+                float pageWidth = e.Graph.ClientPageSize.Width;
                 foreach (var excelExportCell in row)
                 {
                     var oldFont = e.Graph.Font;
                     if (excelExportCell.Font != null)
                         e.Graph.Font = excelExportCell.Font;
 
-                    float left = (float)Math.Round(pageHeight*excelExportCell.Left, 4);
-                    float width = (float)Math.Round(pageHeight*excelExportCell.Width, 4);
+                    float left = (float)Math.Round(pageWidth*excelExportCell.Left, 4);
+                    float width = (float)Math.Round(pageWidth*excelExportCell.Width, 4);
                     
                     //при программной установке ширины/высоты ячейки в Excel она становится шире/выше.
                     //подобрали коэффициенты расчета высоты, чтобы получать ровные цифры в Excel (в пунктах)
