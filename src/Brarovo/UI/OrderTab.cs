@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Brarovo.Framework.UI.Common;
 namespace Brarovo.UI {
     /// <summary>
-    /// Р’РєР»Р°РґРєР° СЃ \"Р—Р°РєР°Р·С‹\" - СЃРѕРґРµСЂР¶РёС‚ РІРЅСѓС‚СЂРµРЅРЅРёРµ Рё РІРЅРµС€РЅРёРµ Р·Р°РєР°Р·С‹
+    /// Вкладка с \"Заказы\" - содержит внутренние и внешние заказы
     /// </summary>
     public class OrderTab : BaseTabPage {
 

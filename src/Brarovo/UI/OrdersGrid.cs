@@ -17,7 +17,7 @@ using Brarovo.UI.Common.Helpers;
 using Brarovo.UI.DocumentManager;
 namespace Brarovo.UI {
     /// <summary>
-    /// РЎРѕРґРµСЂР¶РёС‚ РІРЅСѓС‚СЂРµРЅРЅРёРµ Рё РІРЅРµС€РЅРёРµ Р·Р°РєР°Р·С‹ 
+    /// Содержит внутренние и внешние заказы 
     /// </summary>
     public partial class OrdersGrid : XtraUserControl, ICheckForClose, IRefreshableDocumentManager, IButtonShortcutHandler {
         private readonly ProductionOrderGrid productionOrderGrid;
@@ -33,7 +33,7 @@ namespace Brarovo.UI {
             tabPageProductionOrder.PageVisible = (CompanySetup.IsReplicationConfigured || CompanySetup.IsChain || FranchiseSettings.IsFranchiseEnabled()) &&
                 (Permission.CAN_ACCESS_PRODUCTION_ORDERS_FROM.IsAllowedForCurrentUser ||
                  Permission.CAN_ACCESS_PRODUCTION_ORDERS_TO.IsAllowedForCurrentUser);
-            // РІРєР»Р°РґРєР° РїРѕРєР°Р·С‹РІР°РµС‚СЃСЏ, СЃРѕРґРµСЂР¶РёРјРѕРµ РѕР±РЅРѕРІР»СЏРµС‚СЃСЏ РїСЂРё LoadData
+            // вкладка показывается, содержимое обновляется при LoadData
 
             konturExternalOrderGrid = new KonturExternalOrderGrid();
             konturExternalOrderGrid.Dock = DockStyle.Fill;
